@@ -1,0 +1,14 @@
+using Hnc.Chart;
+using Hnc.Controls;
+using HclAppModule;
+using HelpContent = Hcl.Resource.Strings;
+
+namespace Hcl.Actor.Diagram
+{
+    /// <summary>
+    /// Declares no members; all behaviour is inherited from HclParamActor.
+    /// </summary>
+    class DiagramAddAssistantActor : HclParamActor
+    {
+    }
+}

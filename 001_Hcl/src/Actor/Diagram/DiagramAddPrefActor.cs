@@ -1,0 +1,18 @@
+using Hnc.Controls;
+using HclAppModule;
+using Hnc.Controls.Uix.Menu;
+using Hnc.Chart;
+using HelpContent = Hcl.Resource.Strings;
+using HncParameterSetModule;
+using HncHouShapeAttrModule;
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Actor.Diagram
+{
+    /// <summary>
+    /// Declares no members; all behaviour is inherited from HclParamActor.
+    /// </summary>
+    class DiagramAddPrefActor : HclParamActor
+    {
+    }
+}

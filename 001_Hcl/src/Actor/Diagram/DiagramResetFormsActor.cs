@@ -1,0 +1,18 @@
+using Hnc.Controls;
+using HclAppModule;
+using Hnc.Controls.Uix.Menu;
+using Hnc.Chart;
+using HelpContent = Hcl.Resource.Strings;
+using LengthExTypeModule;
+using HelpUxModule;
+using DrawObjectGeomModule;
+
+namespace Hcl.Actor.Diagram
+{
+	/// <summary>
+	/// Declares no members; all behaviour is inherited from HclParamActor.
+	/// </summary>
+	class DiagramResetFormsActor : HclParamActor
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using HelpContent = Hcl.Resource.Strings;
+using AccLauncher = Hcl.Resource.Strings.ID_S_SELECTIONLAUNCHER;
+using Hnc.Chart;
+
+namespace Hcl.Actor.ObjectSelection
+{
+    /// <summary>
+    /// Declares no members; all behaviour is inherited from HclParamActor.
+    /// </summary>
+    class SelectionObjectListMoveUPActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Updater.Data
+{
+	/// <summary>
+	/// Adds nothing; enabling and visibility follow the HclUpdater defaults.
+	/// </summary>
+	class AddInRangePickableDlgUpdater : HclUpdater
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Updater.Data
+{
+	/// <summary>
+	/// Adds nothing; enabling and visibility follow the HclUpdater defaults.
+	/// </summary>
+	class ExportMetatagDlgUpdater : HclUpdater
+	{
+	}
+}

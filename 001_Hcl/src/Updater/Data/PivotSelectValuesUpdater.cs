@@ -1,0 +1,14 @@
+using HclEngineWrapper;
+
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Updater.Data
+{
+	/// <summary>
+	/// Adds nothing; enabling and visibility follow the HclUpdater defaults.
+	/// </summary>
+	class PivotSelectValuesUpdater : HclUpdater
+	{
+	}
+}

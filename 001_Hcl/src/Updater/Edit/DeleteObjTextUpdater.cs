@@ -1,0 +1,11 @@
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Updater.Edit
+{
+	/// <summary>
+	/// Adds nothing; enabling and visibility follow the HclUpdater defaults.
+	/// </summary>
+	class DeleteObjTextUpdater : HclUpdater
+	{
+	}
+}

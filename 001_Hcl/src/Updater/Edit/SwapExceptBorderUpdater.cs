@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Edit
+{
+	/// <summary>
+	/// Adds no behaviour; all state comes from HclActionUpdater.
+	/// </summary>
+	class SwapExceptBorderUpdater : HclActionUpdater
+	{
+	}
+}

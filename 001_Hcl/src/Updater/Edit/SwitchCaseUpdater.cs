@@ -1,0 +1,12 @@
+using Hnc.Controls.Widgets;
+using Hnc.Controls;
+
+namespace Hcl.Updater.Edit
+{
+	/// <summary>
+	/// Adds nothing; enabling and visibility follow the HclUpdater defaults.
+	/// </summary>
+	class SwitchCaseUpdater : HclUpdater
+	{
+	}
+}

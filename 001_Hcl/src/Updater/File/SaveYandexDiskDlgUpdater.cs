@@ -1,0 +1,15 @@
+namespace Hcl.Updater.File
+{
+	class SaveYandexDiskDlgUpdater : HclFileUpdater
+	{
+		/// <summary>
+		/// Skips the base OLE-server check. Only application property 136 decides.
+		/// </summary>
+		protected override bool OnIsEnabled()
+		{
+			bool property = true;
+			HclApp.Instance.AppProperty.GetProperty(136, out property);
+			return property;
+		}
+	}
+}

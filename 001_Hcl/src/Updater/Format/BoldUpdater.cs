@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using Talretec.Controls.Widgets;
+
+using HclAppModule = Hcl.Application;
+using HclEngineWrapperModule = Hcl.EngineWrapper;
+
+namespace Hcl.Updater.Format
+{
+    /// <summary>
+    /// Toggle state and enabling come wholly from the action updater base.
+    /// </summary>
+    class BoldUpdater : HclActionUpdater
+    {
+    }
+}

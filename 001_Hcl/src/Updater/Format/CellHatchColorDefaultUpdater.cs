@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using Talretec.Controls.Widgets;
+
+using Hcl.Define;
+
+using HclDefineModule = Hcl.Define;
+using HclAppModule = Hcl.Application;
+using HclEngineWrapperModule = Hcl.EngineWrapper;
+
+using TalretecParameterSetModule = Talretec.ParameterSet;
+
+namespace Hcl.Updater.Format
+{
+    /// <summary>
+    /// Checked state comes wholly from the checkable updater base.
+    /// </summary>
+    class CellHatchColorDefaultUpdater : HclCheckableUpdater
+    {
+    }
+}

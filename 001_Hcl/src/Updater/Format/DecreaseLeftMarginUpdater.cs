@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using Talretec.Controls.Widgets;
+
+using HclAppModule = Hcl.Application;
+using HclEngineWrapperModule = Hcl.EngineWrapper;
+
+namespace Hcl.Updater.Format
+{
+    /// <summary>
+    /// Enabling comes wholly from the base updater.
+    /// </summary>
+    class DecreaseLeftMarginUpdater : HclUpdater
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using Talretec.Controls.Widgets;
+
+using Hcl.Define;
+
+using HclDefineModule = Hcl.Define;
+using HclAppModule = Hcl.Application;
+using HclEngineWrapperModule = Hcl.EngineWrapper;
+
+namespace Hcl.Updater.Format
+{
+    /// <summary>
+    /// Enabling comes wholly from the base updater.
+    /// </summary>
+    class IncreaseSpacingUpdater : HclUpdater
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+using Talretec.Controls.Widgets;
+
+using HclDefineModule = Hcl.Define;
+using HclAppModule = Hcl.Application;
+using HclEngineWrapperModule = Hcl.EngineWrapper;
+
+using TalretecParameterSetModule = Talretec.ParameterSet;
+
+using TalretecCommonModule = Talretec.Common;
+using Talretec.Base.Function;
+
+namespace Hcl.Updater.Format
+{
+    /// <summary>
+    /// Enabling comes wholly from the base updater; it adds no checks.
+    /// </summary>
+    class TextToNumberUpdater : HclUpdater
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using Hcl.Define;
+using Hcl.Status;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Foundation.Owm;
+
+namespace Hcl.Updater.StatusBar
+{
+    /// <summary>
+    /// Context menu entry for the PageNumCount status bar part.
+    /// </summary>
+    class StatusBarPageNumCountCtxUpdater : StatusBarContextMenuUpdater
+    {
+        protected override HclStatusbarManager.Id GetContextId()
+        {
+            return HclStatusbarManager.Id.PageNumCount;
+        }
+    }
+}

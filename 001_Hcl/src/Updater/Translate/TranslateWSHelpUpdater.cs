@@ -1,0 +1,22 @@
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+
+using HncOfficeModule;
+
+using HclAppModule;
+
+namespace Hcl.Updater.Translate
+{
+	class TranslateWSHelpUpdater : HclUpdater
+	{
+		override protected void OnVisible(Widget widget)
+		{
+			base.OnVisible(widget);
+
+			// Shown only for paying accounts outside TFOffice. It is set after the base call, so
+			// this result wins.
+			widget.Visibility = (TranslateUtil.IsPayment() && widget.Engine.Framework.IsOption("TFOffice") == false) ?
+				Hnc.Foundation.Interface.AttrType.Visibility.Visible : Hnc.Foundation.Interface.AttrType.Visibility.Collapse;
+		}
+	}
+}
