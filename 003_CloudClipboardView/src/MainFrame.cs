@@ -6,11 +6,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Input;
-using Hnc.Controls;
-using Hnc.Controls.Manager;
+using Talretec.Controls;
+using Talretec.Controls.Manager;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Hnc.Controls.Native;
+using Talretec.Controls.Native;
 using System.Net.NetworkInformation;
 using CloudClipboard.Dlg;
 using CloudClipboardLib;
@@ -406,7 +406,7 @@ namespace CloudClipboard.View
 				return;
 			PREVIEW_TEXT_BG = Brushes.White;
 			PREVIEW_IMAGE_BG = new ImageBrush();
-			Hnc.Controls.Image backgroundImage = App.Instance.FrameEngine.ControlEngine.ImageManager.GetImage("bg_peview.png", ImageCategory.Toolbar);
+			Talretec.Controls.Image backgroundImage = App.Instance.FrameEngine.ControlEngine.ImageManager.GetImage("bg_peview.png", ImageCategory.Toolbar);
 			if (backgroundImage != null) {
 				PREVIEW_IMAGE_BG.ImageSource = backgroundImage.Source;
 				backgroundImage.Dispose();
@@ -427,7 +427,7 @@ namespace CloudClipboard.View
 			ACCOUNT_ONLINE_COLOR = new SolidColorBrush(Color.FromRgb(175, 149, 228));
 			LINE_ONLINE_COLOR = new SolidColorBrush(Color.FromRgb(135, 103, 204));
 
-			Hnc.Controls.Image icon = App.Instance.FrameEngine.ControlEngine.ImageManager.GetImage("offline_menu.png", ImageCategory.Toolbar);
+			Talretec.Controls.Image icon = App.Instance.FrameEngine.ControlEngine.ImageManager.GetImage("offline_menu.png", ImageCategory.Toolbar);
 			if (icon != null) {
 				offline_menu_icon_path = icon.Source;
 				icon.Dispose();
@@ -908,12 +908,12 @@ namespace CloudClipboard.View
 				Engine engine = App.Instance.FrameEngine.ControlEngine;
 				String message = App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_LOGOFF_MESSAGE", ContainerType.Dialog);
 				String title = App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName");
-				Hnc.Controls.MessageBox.ButtonStyle buttonStyle = Hnc.Controls.MessageBox.ButtonStyle.TwoButton;
-				Hnc.Controls.MessageBox.IconStyle iconStyle = Hnc.Controls.MessageBox.IconStyle.Question;
+				Talretec.Controls.MessageBox.ButtonStyle buttonStyle = Talretec.Controls.MessageBox.ButtonStyle.TwoButton;
+				Talretec.Controls.MessageBox.IconStyle iconStyle = Talretec.Controls.MessageBox.IconStyle.Question;
 				String[] buttons = { App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_End"), App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_Cancel") };
-				Hnc.Controls.MessageBox.Result result = Hnc.Controls.MessageBox.Show(engine, message, title, buttonStyle, iconStyle, buttons);
+				Talretec.Controls.MessageBox.Result result = Talretec.Controls.MessageBox.Show(engine, message, title, buttonStyle, iconStyle, buttons);
 				// Button1 is the first caption in buttons, the end/confirm choice.
-				if (result == Hnc.Controls.MessageBox.Result.Button1) {
+				if (result == Talretec.Controls.MessageBox.Result.Button1) {
 					accountName.Text = App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_PleaseLogin");
 					accountName.Foreground = ACCOUNT_OFFLINE_COLOR;
 					logoutBtn.RenderCaption = App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_Login");

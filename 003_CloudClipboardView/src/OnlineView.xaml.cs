@@ -16,8 +16,8 @@ using System.Drawing.Imaging;
 
 using System.Windows.Media.Imaging;
 using CloudClipboardLib;
-using Hnc.Controls;
-using stringId = Hnc.Controls.MessageBox;
+using Talretec.Controls;
+using stringId = Talretec.Controls.MessageBox;
 using Utility = CloudClipboard.Utility;
 using DataObject = System.Windows.Forms.DataObject;
 using IDataObject = System.Windows.Forms.IDataObject;
@@ -27,18 +27,15 @@ using UserControl = System.Windows.Controls.UserControl;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using KeyEventHandler = System.Windows.Input.KeyEventHandler;
 using Cursors = System.Windows.Input.Cursors;
-using Hnc.Controls.Native;
+using Talretec.Controls.Native;
 
 using System.Windows.Threading;
 
 using Application = System.Windows.Application;
 
-using Button = Hnc.Controls.Native.ButtonImpl;
+using Button = Talretec.Controls.Native.ButtonImpl;
 
 namespace CloudClipboard.View{
-    public delegate bool IsShowFrame();
-    public delegate void ShowNotiBalloonTip(int type);
-    public delegate bool GetNetworkAvailable();
 
     public partial class OnlineView : UserControl{
         private delegate void UpdateListItem(List<CloudClipboardLib.clipboard.ClipboardData> result, bool error);
@@ -337,7 +334,7 @@ namespace CloudClipboard.View{
             listView.KeyDown += new KeyEventHandler(listView_KeyDown);
             listView.Resources = resourceList;
 
-            Hnc.Controls.Image previewEmptyIcon = App.Instance.FrameEngine.ControlEngine.ImageManager.GetImage("ic_info.png", Hnc.Controls.Manager.ImageCategory.Normal);
+            Talretec.Controls.Image previewEmptyIcon = App.Instance.FrameEngine.ControlEngine.ImageManager.GetImage("ic_info.png", Talretec.Controls.Manager.ImageCategory.Normal);
             if (previewEmptyIcon != null){
                 PreviewEmptyImage.Source = previewEmptyIcon.Source;
                 previewEmptyIcon.Dispose();
@@ -680,7 +677,7 @@ namespace CloudClipboard.View{
                 }
             }
             stringId.Show(App.Instance.FrameEngine.ControlEngine, message, App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName"),
-                                        Hnc.Controls.MessageBox.ButtonStyle.OK, Hnc.Controls.MessageBox.IconStyle.Warning);
+                                        Talretec.Controls.MessageBox.ButtonStyle.OK, Talretec.Controls.MessageBox.IconStyle.Warning);
         }
         private void UpdateCompleted(List<CloudClipboardLib.clipboard.ClipboardData> data, bool result){
             UpdateListItem ulI = new UpdateListItem(updateListItem);
@@ -739,12 +736,12 @@ namespace CloudClipboard.View{
         private void DoDelete(){
             // With no selection, a warning formatted with count 0 is shown and nothing is deleted.
             if (listView.SelectedItems == null || listView.SelectedItems.Count == 0){
-                String message = string.Format(App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_DELTE_MESSAGE_ERROR", Hnc.Controls.ContainerType.MessageBox),
+                String message = string.Format(App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_DELTE_MESSAGE_ERROR", Talretec.Controls.ContainerType.MessageBox),
                                                 (listView.SelectedItems.Count));
                 stringId.Show(App.Instance.FrameEngine.ControlEngine, message, App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName"),
                                     stringId.ButtonStyle.OK, stringId.IconStyle.Warning);
             }else{
-                String message = string.Format(App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_DELTE_MESSAGE", Hnc.Controls.ContainerType.MessageBox),
+                String message = string.Format(App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_DELTE_MESSAGE", Talretec.Controls.ContainerType.MessageBox),
                                                 (listView.SelectedItems.Count));
                 stringId.Result result = stringId.Show(App.Instance.FrameEngine.ControlEngine, message, App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName"),
                                                     stringId.ButtonStyle.OKCancel, stringId.IconStyle.Question);
@@ -759,8 +756,8 @@ namespace CloudClipboard.View{
             }
         }
         private void DoDeleteAll(){
-            stringId.Result result = stringId.Show(App.Instance.FrameEngine.ControlEngine, App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_DELTE_ALL_MESSAGE", Hnc.Controls.ContainerType.MessageBox),
-                                              App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName"), Hnc.Controls.MessageBox.ButtonStyle.OKCancel, Hnc.Controls.MessageBox.IconStyle.Question);
+            stringId.Result result = stringId.Show(App.Instance.FrameEngine.ControlEngine, App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_DELTE_ALL_MESSAGE", Talretec.Controls.ContainerType.MessageBox),
+                                              App.Instance.FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName"), Talretec.Controls.MessageBox.ButtonStyle.OKCancel, Talretec.Controls.MessageBox.IconStyle.Question);
             if (result == stringId.Result.ButtonOK){
                 if (getNetworkAvailable != null && getNetworkAvailable()){
                     UseWaitCursor(true);
