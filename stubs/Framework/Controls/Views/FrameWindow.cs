@@ -46,6 +46,16 @@ namespace Talretec.Controls.Views
             return window.ShowDialog();
         }
 
+        public FrameWindowImpl GetNativeImpl()
+        {
+            return (FrameWindowImpl)Impl;
+        }
+
+        public void Activate()
+        {
+            GetNativeImpl().Activate();
+        }
+
         public void Close()
         {
             if (impl != null)

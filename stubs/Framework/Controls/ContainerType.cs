@@ -1,0 +1,9 @@
+// Stand-in for the maker's UI framework (Talretec.Controls): where a string is shown.
+namespace Talretec.Controls
+{
+    public enum ContainerType
+    {
+        Dialog,
+        MessageBox,
+    }
+}
