@@ -501,6 +501,7 @@ namespace CloudClipboard.View
 
                     MemoryStream imgBytes = new MemoryStream();
                     thumnail.Save(imgBytes, ImageFormat.Png);
+                    imgBytes.Position = 0;
 
                     BitmapImage bitmap = new BitmapImage();
                     bitmap.BeginInit();

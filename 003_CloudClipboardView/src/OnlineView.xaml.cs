@@ -831,7 +831,8 @@ namespace CloudClipboard.View{
                                 pasteData.SetData(DataFormats.Html, htmlStream);
                             }
                             else if (result.type[0].Equals("CF_BITMAP")){
-                                pasteData.SetData(DataFormats.Bitmap, new Bitmap(System.Drawing.Image.FromFile(result.localpath)));
+                                using (System.Drawing.Image image = System.Drawing.Image.FromFile(result.localpath))
+                                    pasteData.SetData(DataFormats.Bitmap, new Bitmap(image));
                             } else if (Path.GetExtension(result.localpath).Equals(".mem")){
                                 using (FileStream fstream = new FileStream(result.localpath, FileMode.Open, FileAccess.Read)){
                                     MemoryStream ms = new MemoryStream();

@@ -1,7 +1,8 @@
 // Stand-in for the embedded browser (CefSharp.Wpf): a browser that renders nothing. It loads pages from
 // files: a page whose first line is "Location: <address>" sends it on to that address; an address it
-// cannot load (a missing file, another scheme such as netffice:) raises LoadError. Loads run on a worker
-// and raise their events from it, as the real browser does.
+// cannot load (a missing file, another scheme such as netffice:) raises LoadError. As with the real
+// browser, an address set before the control is shown loads once it is; loads run on a worker and raise
+// their events from it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,7 @@ namespace CefSharp.Wpf
         private readonly List<string> history = new List<string>();
         private int current = -1;
         private string address;
+        private bool loadWhenLoaded;
         private bool disposed;
 
         public ChromiumWebBrowser()
@@ -27,6 +29,14 @@ namespace CefSharp.Wpf
             // Nothing is rendered, so there is nothing to print or to show the source of.
             PrintCommand = new BrowserCommand(() => false, () => { });
             ViewSourceCommand = new BrowserCommand(() => false, () => { });
+            Loaded += (sender, e) =>
+            {
+                if (loadWhenLoaded)
+                {
+                    loadWhenLoaded = false;
+                    Load(address);
+                }
+            };
             Cef.Opened(this);
         }
 
@@ -43,7 +53,15 @@ namespace CefSharp.Wpf
                 history.RemoveRange(current + 1, history.Count - current - 1);
                 history.Add(value);
                 current = history.Count - 1;
-                Load(value);
+                address = value;
+                if (IsLoaded)
+                {
+                    Load(value);
+                }
+                else
+                {
+                    loadWhenLoaded = true;
+                }
             }
         }
 
