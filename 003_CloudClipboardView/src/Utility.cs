@@ -56,9 +56,10 @@ namespace CloudClipboard
                     if (bitmap != null)
                     {
                         using (MemoryStream stream = new MemoryStream())
+                        using (System.Security.Cryptography.SHA256 sha = System.Security.Cryptography.SHA256.Create())
                         {
                             bitmap.Save(stream, ImageFormat.Png);
-                            image = Convert.ToBase64String(System.Security.Cryptography.SHA256.Create().ComputeHash(stream.ToArray()));
+                            image = Convert.ToBase64String(sha.ComputeHash(stream.ToArray()));
                         }
                     }
                 }

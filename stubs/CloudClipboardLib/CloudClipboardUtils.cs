@@ -121,20 +121,21 @@ namespace CloudClipboardLib
             Task.Run(() =>
             {
                 DataObject result = null;
-                string folder = autoSave ? NewItemFolder(getLocalClipboardFolder()) : NewStagingFolder();
+                string staging = NewStagingFolder();
                 try
                 {
-                    ZipFile.ExtractToDirectory(data.localpath, folder);
-                    result = getClipboardData(folder);
+                    ZipFile.ExtractToDirectory(data.localpath, staging);
+                    result = getClipboardData(staging);
+                    if (result != null && autoSave)
+                    {
+                        Directory.CreateDirectory(getLocalClipboardFolder());
+                        Directory.Move(staging, NewItemFolder(getLocalClipboardFolder()));
+                    }
                 }
                 catch (Exception)
                 {
-                    DeleteFolder(folder);
                 }
-                if (!autoSave)
-                {
-                    DeleteFolder(folder);
-                }
+                DeleteFolder(staging);
                 callback(sync, result);
             });
         }

@@ -33,6 +33,11 @@ namespace CloudClipboardLib
             return Path.Combine(Path.Combine(serverFolder, "sessions"), sid);
         }
 
+        private static string LoginPagePath(string serverFolder, string sid)
+        {
+            return Path.Combine(Path.Combine(serverFolder, "login"), sid);
+        }
+
         /// <summary>Checks the stored session against the cloud and reports whether it is signed in.</summary>
         public static void initLogin(AsyncBooleanResult callback)
         {
@@ -47,7 +52,7 @@ namespace CloudClipboardLib
                     result = true;
                 }
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is UriFormatException || e is ArgumentException)
             {
             }
             if (!result)
@@ -67,7 +72,7 @@ namespace CloudClipboardLib
             string sid = Guid.NewGuid().ToString("N");
             Directory.CreateDirectory(Path.Combine(server, "sessions"));
             File.WriteAllText(SessionPath(server, sid), Environment.UserName);
-            string page = Path.Combine(Path.Combine(server, "login"), sid);
+            string page = LoginPagePath(server, sid);
             Directory.CreateDirectory(Path.GetDirectoryName(page));
             File.WriteAllText(page, "Location: netffice:login?sid=" + sid + "&server_url=" + Uri.EscapeDataString(new Uri(server).AbsoluteUri)
                 + "&account_type=local&provider=" + Uri.EscapeDataString(Environment.MachineName));
@@ -93,7 +98,10 @@ namespace CloudClipboardLib
             return parameters;
         }
 
-        /// <summary>Signs in with a session the cloud knows, and keeps it for the next start.</summary>
+        /// <summary>
+        /// Signs in with a session the cloud knows, and keeps it for the next start. The login page of the
+        /// session is used up.
+        /// </summary>
         public static void logIn(string sid, string serverUrl, string accountType, loginCompleted callback)
         {
             bool result = false;
@@ -102,6 +110,7 @@ namespace CloudClipboardLib
                 string session = SessionPath(new Uri(serverUrl).LocalPath, sid);
                 if (File.Exists(session))
                 {
+                    File.Delete(LoginPagePath(new Uri(serverUrl).LocalPath, sid));
                     ConfigData.Set("SessionId", sid);
                     ConfigData.Set("ServerUrl", serverUrl);
                     ConfigData.Set("AccountType", accountType);

@@ -1,7 +1,7 @@
-// Stand-in for the maker's UI framework (Talretec.Controls.Native): its label.
+// Stand-in for the maker's UI framework (Talretec.Controls.Native): its label, which shows its caption as it is.
 namespace Talretec.Controls.Native
 {
-    public class LabelImpl : System.Windows.Controls.Label
+    public class LabelImpl : System.Windows.Controls.ContentControl
     {
         public string Caption
         {
