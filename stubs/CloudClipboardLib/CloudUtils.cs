@@ -63,20 +63,25 @@ namespace CloudClipboardLib
         }
 
         /// <summary>
-        /// Opens a sign-in for this machine's user: the cloud keeps the new session, and the login
-        /// page that the returned address names sends the browser on to the netffice: address.
+        /// Opens a sign-in for this machine's user: the cloud keeps a new session, and the login page
+        /// that the returned address names sends the browser on to the netffice: address. A sign-in
+        /// not yet used is handed out again.
         /// </summary>
         public static string getNetfficeLoginUrl(bool testServer)
         {
             string server = GetCloudFolder(testServer);
-            string sid = Guid.NewGuid().ToString("N");
-            Directory.CreateDirectory(Path.Combine(server, "sessions"));
-            File.WriteAllText(SessionPath(server, sid), Environment.UserName);
-            string page = LoginPagePath(server, sid);
-            Directory.CreateDirectory(Path.GetDirectoryName(page));
-            File.WriteAllText(page, "Location: netffice:login?sid=" + sid + "&server_url=" + Uri.EscapeDataString(new Uri(server).AbsoluteUri)
-                + "&account_type=local&provider=" + Uri.EscapeDataString(Environment.MachineName));
-            return new Uri(page).AbsoluteUri;
+            string sid = ConfigData.Get("LoginSessionId");
+            if (sid == null || !File.Exists(SessionPath(server, sid)) || !File.Exists(LoginPagePath(server, sid)))
+            {
+                sid = Guid.NewGuid().ToString("N");
+                Directory.CreateDirectory(Path.Combine(server, "sessions"));
+                File.WriteAllText(SessionPath(server, sid), Environment.UserName);
+                Directory.CreateDirectory(Path.Combine(server, "login"));
+                File.WriteAllText(LoginPagePath(server, sid), "Location: netffice:login?sid=" + sid + "&server_url=" + Uri.EscapeDataString(new Uri(server).AbsoluteUri)
+                    + "&account_type=local&provider=" + Uri.EscapeDataString(Environment.MachineName));
+                ConfigData.Set("LoginSessionId", sid);
+            }
+            return new Uri(LoginPagePath(server, sid)).AbsoluteUri;
         }
 
         public static NameValueCollection GetQueryStringParameters(Uri uri)
