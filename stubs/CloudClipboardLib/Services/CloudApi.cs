@@ -20,8 +20,8 @@ namespace CloudClipboardLib.Services
         private readonly string server;
         private readonly string sid;
         private readonly string accountFolder;
-        /// <summary>Tells this client's own synced uploads from those of other clients.</summary>
-        private readonly string clientId = Guid.NewGuid().ToString("N");
+        /// <summary>Tells this machine's own synced uploads from those of other clients.</summary>
+        private readonly string clientId;
         private bool initialized;
         private bool disposed;
         private string listStamp;
@@ -31,6 +31,12 @@ namespace CloudClipboardLib.Services
             server = serverFolder;
             this.sid = sid;
             accountFolder = Path.Combine(Path.Combine(serverFolder, "accounts"), accountName);
+            clientId = ConfigData.Get("ClientId");
+            if (clientId == null)
+            {
+                clientId = Guid.NewGuid().ToString("N");
+                ConfigData.Set("ClientId", clientId);
+            }
         }
 
         private string ItemsFolder
