@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Interop;
 
 using Talretec.Controls;
-using Talretec.Controls.AttrType;
+using static Talretec.Controls.AttrType;
 using Talretec.Controls.Widgets;
 using Talretec.Controls.Views;
 using Talretec.Controls.Manager;
@@ -15,7 +15,7 @@ using Talretec.Office.Util;
 using Talretec.Static;
 using Hcl.Widgets;
 using Hcl.Popup;
-using Hcl.Define.HclDef;
+using static Hcl.Define.HclDef;
 using HclAppModule;
 using TalretecOfficeModule;
 

@@ -4,3 +4,6 @@ namespace Talretec.Framework.UI { internal static class NamespaceMarker { } }
 namespace Talretec.Foundation { internal static class NamespaceMarker { } }
 namespace Talretec.Office { internal static class NamespaceMarker { } }
 namespace Talretec.Window.Win32Native { internal static class NamespaceMarker { } }
+namespace Talretec.Static { internal static class NamespaceMarker { } }
+namespace Talretec.Controls.Panels { internal static class NamespaceMarker { } }
+namespace Talretec.Frame.Command { internal static class NamespaceMarker { } }

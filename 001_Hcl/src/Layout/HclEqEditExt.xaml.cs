@@ -12,7 +12,7 @@ namespace Hcl.Layout
 	/// EQEdit 편집을 스프레드시트와 분리시키기 위한 Extension class.
 	/// EQEdit 편집 창을 분리해서 편집 가능하도록 board cast함.
 	/// </summary>
-	public partial class HclEqEditExt : Popup, IDisposable
+	public partial class HclEqEditExt : System.Windows.Controls.Primitives.Popup, IDisposable
 	{
 		#region [Fields]
 
@@ -46,8 +46,8 @@ namespace Hcl.Layout
 		private bool disposed;
 
 		#region factor
-		private Hnc.Controls.Native.SliderImpl mEqOpacitySlider;
-		private Hnc.Controls.Native.CheckBoxImpl mEqPin;
+		private Talretec.Controls.Native.SliderImpl mEqOpacitySlider;
+		private Talretec.Controls.Native.CheckBoxImpl mEqPin;
 
 		#endregion [FrameWorkFactor]
 
@@ -90,7 +90,7 @@ namespace Hcl.Layout
 			}
 		}
 
-		Hnc.Controls.Views.FrameWindow frameWindow
+		Talretec.Controls.Views.FrameWindow frameWindow
 		{
 			get
 			{
@@ -154,11 +154,11 @@ namespace Hcl.Layout
 			// the slider and the pin, and the calls below fail.
 			EqResizer.ApplyTemplate(); // Template 강제기동
 
-			mEqOpacitySlider = (Hnc.Controls.Native.SliderImpl)EqResizer.Template.FindName("EqOpacitySlider", EqResizer);
+			mEqOpacitySlider = (Talretec.Controls.Native.SliderImpl)EqResizer.Template.FindName("EqOpacitySlider", EqResizer);
 			mEqOpacitySlider.ValueChanged += new RoutedPropertyChangedEventHandler<double>(mEqOpacitySlider_ValueChanged);
 			mEqOpacitySlider.ToolTip = HclApp.StringManager.GetString("IDS_Transparency");
 
-			mEqPin = (Hnc.Controls.Native.CheckBoxImpl)EqResizer.Template.FindName("EqPin", EqResizer);
+			mEqPin = (Talretec.Controls.Native.CheckBoxImpl)EqResizer.Template.FindName("EqPin", EqResizer);
 			mEqPin.Caption = HclApp.StringManager.GetString("IDS_TogglePin");
 			mEqPin.Checked += new RoutedEventHandler(mEqPin_Click);
 			mEqPin.Unchecked += new RoutedEventHandler(mEqPin_Click);
@@ -245,7 +245,7 @@ namespace Hcl.Layout
 				mWindow.LocationChanged -= new EventHandler(mWindow_LocationChanged);
 				mWindow.SizeChanged -= new SizeChangedEventHandler(mWindow_SizeChanged);
 				mWindow.StateChanged -= new EventHandler(mWindow_StateChanged);
-				(mWindow as Hnc.Controls.Native.FrameWindowImpl).WindowMessageProc -= HclEqEditExt_WindowMessageProc;
+				(mWindow as Talretec.Controls.Native.FrameWindowImpl).WindowMessageProc -= HclEqEditExt_WindowMessageProc;
 			}
 			#region [Factor]
 			if (mEqOpacitySlider != null)
@@ -323,17 +323,17 @@ namespace Hcl.Layout
 
 		private bool IsFocusedView()
 		{
-			Hcl.View.HclViewHost viewHost = mEqView.NormalLayout.SheetTabView.GetView(Hnc.Controls.Views.DocumentTabItem.ViewPos.Left) as Hcl.View.HclViewHost;
-			Hcl.View.HclViewHost viewHost2 = mEqView.NormalLayout.SheetTabView.GetView(Hnc.Controls.Views.DocumentTabItem.ViewPos.Right) as Hcl.View.HclViewHost;
-			Hcl.View.HclViewHost viewHost3 = mEqView.NormalLayout.SheetTabView.GetView(Hnc.Controls.Views.DocumentTabItem.ViewPos.Top) as Hcl.View.HclViewHost;
-			Hcl.View.HclViewHost viewHost4 = mEqView.NormalLayout.SheetTabView.GetView(Hnc.Controls.Views.DocumentTabItem.ViewPos.Bottom) as Hcl.View.HclViewHost;
+			Hcl.View.HclViewHost viewHost = mEqView.NormalLayout.SheetTabView.GetView(Talretec.Controls.Views.DocumentTabItem.ViewPos.Left) as Hcl.View.HclViewHost;
+			Hcl.View.HclViewHost viewHost2 = mEqView.NormalLayout.SheetTabView.GetView(Talretec.Controls.Views.DocumentTabItem.ViewPos.Right) as Hcl.View.HclViewHost;
+			Hcl.View.HclViewHost viewHost3 = mEqView.NormalLayout.SheetTabView.GetView(Talretec.Controls.Views.DocumentTabItem.ViewPos.Top) as Hcl.View.HclViewHost;
+			Hcl.View.HclViewHost viewHost4 = mEqView.NormalLayout.SheetTabView.GetView(Talretec.Controls.Views.DocumentTabItem.ViewPos.Bottom) as Hcl.View.HclViewHost;
 
 			bool bRet = false;
 
-			if (viewHost != null && viewHost.Handle == Hnc.Controls.Native.NativeMethods.GetFocus()
-				|| viewHost2 != null && viewHost2.Handle == Hnc.Controls.Native.NativeMethods.GetFocus()
-				|| viewHost3 != null && viewHost3.Handle == Hnc.Controls.Native.NativeMethods.GetFocus()
-				|| viewHost4 != null && viewHost4.Handle == Hnc.Controls.Native.NativeMethods.GetFocus())
+			if (viewHost != null && viewHost.Handle == Talretec.Controls.Native.NativeMethods.GetFocus()
+				|| viewHost2 != null && viewHost2.Handle == Talretec.Controls.Native.NativeMethods.GetFocus()
+				|| viewHost3 != null && viewHost3.Handle == Talretec.Controls.Native.NativeMethods.GetFocus()
+				|| viewHost4 != null && viewHost4.Handle == Talretec.Controls.Native.NativeMethods.GetFocus())
 			{
 				bRet = true;
 			}
@@ -350,7 +350,7 @@ namespace Hcl.Layout
 			if (source != null && !IsFocusedView() && !DocProxy.IsEditingInCell())
 			{
 				IntPtr sourceHandle = source.Handle;
-				Hnc.Controls.Native.NativeMethods.SetFocus(sourceHandle);
+				Talretec.Controls.Native.NativeMethods.SetFocus(sourceHandle);
 				mEqView.EqEdit.Focus();
 			}
 			else
@@ -372,7 +372,7 @@ namespace Hcl.Layout
 				mWindow.LocationChanged += new EventHandler(mWindow_LocationChanged);
 				mWindow.SizeChanged += new SizeChangedEventHandler(mWindow_SizeChanged);
 				mWindow.StateChanged += new EventHandler(mWindow_StateChanged);
-				(mWindow as Hnc.Controls.Native.FrameWindowImpl).WindowMessageProc += HclEqEditExt_WindowMessageProc;
+				(mWindow as Talretec.Controls.Native.FrameWindowImpl).WindowMessageProc += HclEqEditExt_WindowMessageProc;
 			}
 			#region [Factor]
 			if (mEqPin != null
@@ -427,7 +427,7 @@ namespace Hcl.Layout
 					&& mEqView != null
 					&& mEqView.EqEdit != null
 					&& !mEqView.EqEdit.IsFocused
-					&& Hnc.Controls.Native.NativeMethods.GetFocus() == ((IntPtr)frameWindow.GetWindowHandle())
+					&& Talretec.Controls.Native.NativeMethods.GetFocus() == ((IntPtr)frameWindow.GetWindowHandle())
 					&& System.Windows.Forms.Control.MouseButtons == System.Windows.Forms.MouseButtons.None
 					&& frameWindow.GetNativeImpl().IsKeyboardFocusWithin
 					&& !HclApp.ControlEngine.ContextMenuManager.IsOpenedContextMenu(false)
@@ -821,7 +821,7 @@ namespace Hcl.Layout
 		internal static extern bool MoveWindow(IntPtr hWnd, int pixelX, int pixelY, int pixelWidth, int pixelHeight, bool bRepaint);
 
 		[System.Runtime.InteropServices.DllImport("user32.dll")]
-		public static extern bool GetWindowRect(IntPtr hWnd, out Hnc.Controls.Native.RECT pixelRect);
+		public static extern bool GetWindowRect(IntPtr hWnd, out Talretec.Controls.Native.RECT pixelRect);
 
 		#endregion [DLL Import]
 

@@ -8,12 +8,12 @@ namespace Hcl.Layout
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Input;
-    using Hnc.Controls.Native;
+    using Talretec.Controls.Native;
     using Hcl.Widgets;	
 	using HclAppModule;
 	using HclEngineWrapperModule;
-    using HncOfficeModule;
-    using HncParameterSetModule;
+    using TalretecOfficeModule;
+    using TalretecParameterSetModule;
     using HccUIHelperModule;
 
 
@@ -671,11 +671,11 @@ namespace Hcl.Layout
         public void UpdateFuncList()
         {
             RecentFuncCombo.Items.Clear();
-            HncParameterSet ps = new HncParameterSet(1090);
+            TalretecParameterSet ps = new TalretecParameterSet(1090);
             ps = DocProxy.LoadRecentFuncList(ps);
             if (ps.ItemExist(16396))
             {
-                HncParameterArray arry = ps.GetItemArray(16396);
+                TalretecParameterArray arry = ps.GetItemArray(16396);
                 int i, n;
                 for (i = 0; i < (n = arry.GetCount()); i++)
                 {

@@ -14,5 +14,7 @@ namespace Talretec.Controls
 
         /// <summary>The key=value pairs that follow the name on its line of the command list.</summary>
         public IDictionary<string, string> Attributes { get; } = new Dictionary<string, string>();
+
+        public bool IsCustom { get; set; } = true;
     }
 }

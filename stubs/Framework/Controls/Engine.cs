@@ -4,5 +4,35 @@ namespace Talretec.Controls
     public class Engine
     {
         public Talretec.Controls.Manager.CommandManager CommandManager { get; } = new Talretec.Controls.Manager.CommandManager();
+
+        public Engine()
+        {
+            ActorManager = new Talretec.Controls.Manager.ActorManager(this);
+        }
+
+        public Talretec.Controls.Manager.ActorManager ActorManager { get; private set; }
+
+        public Talretec.Controls.Manager.UpdaterManager UpdaterManager { get; } = new Talretec.Controls.Manager.UpdaterManager();
+
+        public Talretec.Controls.Manager.StringManager StringManager { get; } = new Talretec.Controls.Manager.StringManager();
+
+        public Talretec.Controls.Manager.PathManager PathManager { get; } = new Talretec.Controls.Manager.PathManager();
+
+        public Talretec.Controls.Manager.ImageManager ImageManager { get; } = new Talretec.Controls.Manager.ImageManager();
+
+        public Talretec.Controls.Manager.SkinManager SkinManager { get; } = new Talretec.Controls.Manager.SkinManager();
+
+        public Talretec.Controls.Manager.ContextMenuManager ContextMenuManager { get; } = new Talretec.Controls.Manager.ContextMenuManager();
+
+        public Talretec.Controls.Manager.DataSourceManager DataSourceManager { get; } = new Talretec.Controls.Manager.DataSourceManager();
+
+        public Talretec.Controls.Manager.RecentManager RecentManager { get; set; } = new Talretec.Office.Util.OfficeRecentManager();
+
+        public Talretec.Frame.Loader.UxXmlLoader UxXmlLoader { get; } = new Talretec.Frame.Loader.UxXmlLoader();
+
+        public Talretec.Frame.OfficeFramework Framework { get; } = new Talretec.Frame.OfficeFramework();
+
+        /// <summary>Arranges the app's frame windows; set by the frame engine.</summary>
+        public FrameSite FrameSite { get; set; }
     }
 }

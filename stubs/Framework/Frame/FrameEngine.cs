@@ -7,12 +7,16 @@ using Talretec.Controls.Manager;
 
 namespace Talretec.Frame
 {
+    /// <summary>A status report of the companion service: the status code and the function key it concerns.</summary>
+    public delegate void HNetCommunicateHandler(object sender, int status, string functionKey);
+
     public class FrameEngine
     {
         public FrameEngine()
         {
             ControlEngine = new Engine();
             FrameManager = new FrameManager(ControlEngine);
+            ControlEngine.FrameSite = new FrameSite(FrameManager);
         }
 
         public Engine ControlEngine { get; private set; }
@@ -22,6 +26,33 @@ namespace Talretec.Frame
         public CommandManager CommandManager
         {
             get { return ControlEngine.CommandManager; }
+        }
+
+        public Talretec.Frame.Loader.UxXmlLoader UxXmlLoader
+        {
+            get { return ControlEngine.UxXmlLoader; }
+        }
+
+        /// <summary>The arguments the companion service host was started with; null while it is not running.</summary>
+        public string ServiceHostArguments { get; private set; }
+
+        /// <summary>Receives the companion service's status reports.</summary>
+        public HNetCommunicateHandler HNetCommunicateHandler { get; private set; }
+
+        /// <summary>Starts the companion (voice control) service host on this machine.</summary>
+        public void StartVCServiceHost()
+        {
+            ServiceHostArguments = "";
+        }
+
+        public void StartHNetHostServiceManual(string arguments)
+        {
+            ServiceHostArguments = arguments;
+        }
+
+        public void SetHNetCommunicateHandler(object owner, HNetCommunicateHandler handler)
+        {
+            HNetCommunicateHandler = handler;
         }
 
         public virtual FrameEngine Create()
@@ -35,6 +66,9 @@ namespace Talretec.Frame
         /// </summary>
         public virtual bool Init(string productName, string versionName, string appName, string uxXmlName = null, string skinName = null, string cultureName = null, string helpMainUrl = null)
         {
+            ControlEngine.PathManager.AppName = appName;
+            ControlEngine.PathManager.VersionName = versionName;
+            ControlEngine.StringManager.AppName = appName;
             return CommandManager.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, uxXmlName ?? appName + ".commands"));
         }
 

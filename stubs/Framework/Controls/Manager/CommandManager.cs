@@ -62,6 +62,16 @@ namespace Talretec.Controls.Manager
             return true;
         }
 
+        /// <summary>Marks whether the user may customise the command (put it on toolbars, change its keys).</summary>
+        public void SetIsCustom(string commandName, bool isCustom)
+        {
+            Command command = GetCommand(commandName);
+            if (command != null)
+            {
+                command.IsCustom = isCustom;
+            }
+        }
+
         public void Clear()
         {
             Commands.Clear();

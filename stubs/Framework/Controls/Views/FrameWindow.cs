@@ -8,7 +8,7 @@ namespace Talretec.Controls.Views
 {
     public delegate void FrameEventHandler(FrameWindow frame);
 
-    public class FrameWindow
+    public partial class FrameWindow
     {
         private object impl;
 
@@ -33,6 +33,7 @@ namespace Talretec.Controls.Views
                     FrameWindowImpl window = new FrameWindowImpl();
                     window.Closed += (sender, e) => OnClosed();
                     impl = window;
+                    AttachImpl(window);
                 }
                 return (System.Windows.UIElement)impl;
             }
@@ -52,7 +53,7 @@ namespace Talretec.Controls.Views
             {
                 ((FrameWindowImpl)impl).Close();
             }
-            else
+            else if (RaiseClosing())
             {
                 OnClosed();
             }

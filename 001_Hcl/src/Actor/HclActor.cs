@@ -1,0 +1,54 @@
+namespace Hcl.Actor
+{
+    using Talretec.Controls;
+
+    /// <summary>
+    /// The base of the spreadsheet's actors. A run binds the actor to its command (the engine action
+    /// and parameter set that the command list names) and to the marker of the document, then runs
+    /// OnInit, OnIsEnabled and OnRun in turn; a false from one ends the run with false.
+    /// </summary>
+    public class HclActor : IActor
+    {
+        public HclAppModule.HclMarker Marker { get; set; }
+
+        public HclCommand Command { get; private set; }
+
+        /// <summary>The engine action of the command; -1 when it has none.</summary>
+        public int ActionId
+        {
+            get { return Command == null ? -1 : Command.ActionId; }
+        }
+
+        /// <summary>The parameter set of the command's action; -1 when it has none.</summary>
+        public int SetId
+        {
+            get { return Command == null ? -1 : Command.SetId; }
+        }
+
+        public bool Run(RunEventArgs args)
+        {
+            Marker = args.Marker;
+            return OnInit(args.Command as HclCommand) && OnIsEnabled(args) && OnRun(args);
+        }
+
+        protected virtual bool OnInit(HclCommand command)
+        {
+            Command = command;
+            return true;
+        }
+
+        protected virtual bool OnIsEnabled(RunEventArgs args)
+        {
+            return true;
+        }
+
+        protected virtual bool OnRun(RunEventArgs args)
+        {
+            return false;
+        }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,101 @@
+namespace Hcl
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Interop;
+    using Microsoft.Win32;
+
+    /// <summary>
+    /// The spreadsheet's file dialogs: open (also for a recent file and for PDF conversion) and
+    /// save as, owned by the frame's window.
+    /// </summary>
+    internal class HclFileDialogManager
+    {
+        private const string OpenFilter = "Spreadsheets (*.cell;*.xlsx;*.xls;*.csv)|*.cell;*.xlsx;*.xls;*.csv|All files (*.*)|*.*";
+        private const string PdfFilter = "PDF (*.pdf)|*.pdf";
+        private static readonly HclFileDialogManager instance = new HclFileDialogManager();
+
+        public enum Type
+        {
+            OPEN,
+            RECENT_FILE,
+            PDF_CONVERT,
+        }
+
+        public static HclFileDialogManager Instance
+        {
+            get { return instance; }
+        }
+
+        /// <summary>Shows the dialog of this type; false when it is cancelled.</summary>
+        public bool OnPopupDialog(ref HclFileDialogInfo info, HclAppModule.HclMarker marker, IntPtr owner, Type type, int filterIndex, string title, bool allowMultiSelect)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = type == Type.PDF_CONVERT ? PdfFilter : OpenFilter;
+            dialog.FilterIndex = filterIndex + 1;
+            dialog.Multiselect = allowMultiSelect;
+            dialog.ReadOnlyChecked = false;
+            dialog.ShowReadOnly = true;
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            if (ShowDialog(dialog, owner) != true)
+            {
+                return false;
+            }
+            info = new HclFileDialogInfo { ReadOnlyChecked = dialog.ReadOnlyChecked, FileNames = dialog.FileNames };
+            return true;
+        }
+
+        public static bool GetOpenFilename(ref List<string> pathList, ref uint openAttr, HclAppModule.HclMarker marker, IntPtr owner, string fileFilter, int filterIndex, string dialogTitle, bool allowMultiSelect)
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = string.IsNullOrEmpty(fileFilter) ? OpenFilter : fileFilter, FilterIndex = filterIndex, Multiselect = allowMultiSelect, ShowReadOnly = true };
+            if (!string.IsNullOrEmpty(dialogTitle))
+            {
+                dialog.Title = dialogTitle;
+            }
+            if (ShowDialog(dialog, owner) != true)
+            {
+                return false;
+            }
+            pathList = new List<string>(dialog.FileNames);
+            if (dialog.ReadOnlyChecked)
+            {
+                openAttr |= 0x40;
+            }
+            return true;
+        }
+
+        public static bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, HclAppModule.HclMarker marker, IntPtr owner, string initialFileName, string fileFilter, string dialogTitle)
+        {
+            SaveFileDialog dialog = new SaveFileDialog { Filter = string.IsNullOrEmpty(fileFilter) ? OpenFilter : fileFilter, FilterIndex = filterIndex, FileName = initialFileName ?? string.Empty };
+            if (!string.IsNullOrEmpty(dialogTitle))
+            {
+                dialog.Title = dialogTitle;
+            }
+            if (ShowDialog(dialog, owner) != true)
+            {
+                return false;
+            }
+            path = dialog.FileName;
+            filterIndex = dialog.FilterIndex;
+            return true;
+        }
+
+        private static bool? ShowDialog(FileDialog dialog, IntPtr owner)
+        {
+            System.Windows.Window ownerWindow = owner == IntPtr.Zero ? null : HwndSource.FromHwnd(owner).RootVisual as System.Windows.Window;
+            return ownerWindow == null ? dialog.ShowDialog() : dialog.ShowDialog(ownerWindow);
+        }
+
+        public class HclFileDialogInfo
+        {
+            public bool ReadOnlyChecked { get; set; }
+
+            public bool CopyOpenChecked { get; set; }
+
+            public IEnumerable<string> FileNames { get; set; }
+        }
+    }
+}

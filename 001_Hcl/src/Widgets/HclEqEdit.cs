@@ -1,0 +1,23 @@
+namespace Hcl.Widgets
+{
+    using System.Windows.Controls;
+
+    /// <summary>The formula bar's edit box: the active cell's formula, several lines when the bar is taller.</summary>
+    public class HclEqEdit : TextBox
+    {
+        public HclFrame Frame { get; private set; }
+
+        public void InitHclEqEdit(HclFrame frame)
+        {
+            Frame = frame;
+            AcceptsReturn = true;
+            TextWrapping = System.Windows.TextWrapping.Wrap;
+            VerticalScrollBarVisibility = ScrollBarVisibility.Hidden;
+        }
+
+        public void Dispose()
+        {
+            Frame = null;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+namespace Hcl.Workspace
+{
+    using Talretec.Controls.Views;
+
+    /// <summary>The object property pane (size, fill and line of the selected object).</summary>
+    public class ObjectPropertyWS : WorkspaceItem
+    {
+    }
+
+    /// <summary>The quick-run (action) pane.</summary>
+    public class ActionWS : WorkspaceItem
+    {
+    }
+
+    /// <summary>The pivot table field pane.</summary>
+    public class PivotTableWS : WorkspaceItem
+    {
+    }
+
+    /// <summary>The user catalog pane.</summary>
+    public class UserCatalogWS : WorkspaceItem
+    {
+    }
+}
+
+namespace Hcl.Dlg
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Hcl.Popup
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -1,0 +1,258 @@
+// Stand-in for the native engine (HclAppModule): the engine side of one frame. It holds the frame's
+// document and the state the frame sets (activation, size, plug-ins, bars).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace HclAppModule
+{
+    public class HclFrameProxy : IDisposable
+    {
+        internal static readonly List<HclFrameProxy> Live = new List<HclFrameProxy>();
+
+        private readonly HclMarker marker;
+        private readonly UIHelper uiHelper;
+        private readonly UIImageManager imageManager = new UIImageManager();
+        private HclDocProxy document;
+
+        /// <summary>The automation site is the framework's FrameAutomationSite.</summary>
+        public HclFrameProxy(IHclFrameSiteCli site, object automationSite)
+        {
+            Site = site;
+            marker = new HclMarker(this);
+            uiHelper = new UIHelper(this);
+            SheetTabsVisible = true;
+            HScrollBarVisible = true;
+            VScrollBarVisible = true;
+            Live.Add(this);
+        }
+
+        public IHclFrameSiteCli Site { get; private set; }
+
+        public bool Active { get; private set; }
+
+        public int Width { get; private set; }
+
+        public int Height { get; private set; }
+
+        public int IdleCount { get; private set; }
+
+        public bool SheetTabsVisible { get; set; }
+
+        public bool HScrollBarVisible { get; set; }
+
+        public bool VScrollBarVisible { get; set; }
+
+        public bool PluginActionModuleRegistered { get; private set; }
+
+        public bool PluginWorkspaceModuleRegistered { get; private set; }
+
+        public bool XllActionModuleRegistered { get; private set; }
+
+        /// <summary>The printer of the last print from the shell; null before any.</summary>
+        public string PrintedTo { get; private set; }
+
+        public int AutoSaveLoadCount { get; private set; }
+
+        public HclMarker GetMarker()
+        {
+            return marker;
+        }
+
+        /// <summary>The frame's document; null before the first new or opened document.</summary>
+        public HclDocProxy GetDocProxy()
+        {
+            return document;
+        }
+
+        public UIHelper GetUIHelper()
+        {
+            return uiHelper;
+        }
+
+        public UIImageManager GetUIImageManager()
+        {
+            return imageManager;
+        }
+
+        /// <summary>Makes the frame's document a new empty workbook; 0 is success.</summary>
+        public int NewDocument()
+        {
+            if (document == null)
+            {
+                document = new HclDocProxy();
+            }
+            document.Reset(null, false);
+            return 0;
+        }
+
+        /// <summary>Loads the file into the frame's document; false when there is no such file.</summary>
+        public bool OpenDocument(string path, uint openType, uint openAttribute, string argument)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            {
+                return false;
+            }
+            if (document == null)
+            {
+                document = new HclDocProxy();
+            }
+            document.Reset(Path.GetFullPath(path), (openAttribute & 0x40) != 0);
+            return true;
+        }
+
+        /// <summary>Writes the document to path (or its own path); false when it has neither.</summary>
+        public bool SaveDocument(string path, int fileType, uint saveAttribute)
+        {
+            if (document == null)
+            {
+                return false;
+            }
+            string target = path ?? document.GetDocumentFullName();
+            if (string.IsNullOrEmpty(target))
+            {
+                return false;
+            }
+            File.WriteAllText(target, string.Empty);
+            document.Reset(Path.GetFullPath(target), false);
+            return true;
+        }
+
+        public bool CloseDocument()
+        {
+            if (document == null)
+            {
+                return false;
+            }
+            document.Reset(null, false);
+            return true;
+        }
+
+        /// <summary>The engine's part of closing the frame (the save prompt); the stand-in never refuses.</summary>
+        public bool OnClosingFrame(int saveOption)
+        {
+            return true;
+        }
+
+        /// <summary>Reopens the autosaved copies of the last session; the stand-in keeps none, so nothing opens.</summary>
+        public bool LoadAutoSaveFiles(bool embedded)
+        {
+            AutoSaveLoadCount++;
+            return false;
+        }
+
+        public void PrintDocFromShell(string printerName, string printerDriver, string printerPort)
+        {
+            PrintedTo = printerName ?? string.Empty;
+        }
+
+        public void OnActivate(bool active)
+        {
+            Active = active;
+            ViewFocused = active && ViewFocused;
+        }
+
+        public void OnIdle()
+        {
+            IdleCount++;
+        }
+
+        public void OnSizeChanged(int width, int height)
+        {
+            Width = width;
+            Height = height;
+        }
+
+        public void LayoutUpdated()
+        {
+        }
+
+        public void OnMenuTabChanged()
+        {
+        }
+
+        public void OnBeforeClose()
+        {
+        }
+
+        /// <summary>Runs a menu command id of the native UI as an action.</summary>
+        public void OnCommandAction(int commandId, ref bool handled)
+        {
+            handled = HclActionManager.GetInstance().ExecuteAction(marker, commandId);
+        }
+
+        public bool PreTranslateMessage(IntPtr hwnd, int message, IntPtr wParam, IntPtr lParam)
+        {
+            return false;
+        }
+
+        /// <summary>The paths of a native drop handle; the stand-in has no native drops.</summary>
+        public string[] GetDropFilesPath(IntPtr dropHandle)
+        {
+            return null;
+        }
+
+        public bool OleCloseInplaceItem()
+        {
+            return false;
+        }
+
+        public bool DoVerbOleClient(int verb)
+        {
+            return false;
+        }
+
+        /// <summary>True while the sheet view has the keyboard focus.</summary>
+        public bool ViewFocused { get; private set; }
+
+        public void SetFocusMainView()
+        {
+            ViewFocused = true;
+        }
+
+        public bool IsActiveViewFocused()
+        {
+            return ViewFocused;
+        }
+
+        public bool GetSheetTabsVisibleFlag()
+        {
+            return SheetTabsVisible;
+        }
+
+        public bool GetHScrollBarVisibleFlag()
+        {
+            return HScrollBarVisible;
+        }
+
+        public bool GetVScrollBarVisibleFlag()
+        {
+            return VScrollBarVisible;
+        }
+
+        public void RegisterStartPluginActionModule()
+        {
+            PluginActionModuleRegistered = true;
+        }
+
+        public void RegisterXllActionModule()
+        {
+            XllActionModuleRegistered = true;
+        }
+
+        public void UnRegisterXllActionModule()
+        {
+            XllActionModuleRegistered = false;
+        }
+
+        public void RegisterStartPluginWorkspaceModule()
+        {
+            PluginWorkspaceModuleRegistered = true;
+        }
+
+        public void Dispose()
+        {
+            Live.Remove(this);
+        }
+    }
+}

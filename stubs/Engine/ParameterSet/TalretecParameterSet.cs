@@ -1,0 +1,101 @@
+// Stand-in for the native engine (TalretecParameterSetModule): a parameter set of an action, items by id.
+using System;
+using System.Collections.Generic;
+
+namespace TalretecParameterSetModule
+{
+    public class TalretecParameterSet : IDisposable
+    {
+        private readonly Dictionary<uint, object> items = new Dictionary<uint, object>();
+
+        public TalretecParameterSet(int setId)
+        {
+            SetId = setId;
+        }
+
+        public int SetId { get; private set; }
+
+        /// <summary>The item ids present, for the engine stand-in's copies.</summary>
+        public IEnumerable<uint> ItemIds
+        {
+            get { return items.Keys; }
+        }
+
+        public bool ItemExist(uint itemId)
+        {
+            return items.ContainsKey(itemId);
+        }
+
+        public void SetInt(uint itemId, int type, int value)
+        {
+            items[itemId] = value;
+        }
+
+        public int GetInt(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) && value is int ? (int)value : 0;
+        }
+
+        public void SetString(uint itemId, string value)
+        {
+            items[itemId] = value;
+        }
+
+        public string GetString(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) ? value as string : null;
+        }
+
+        public void SetItemArray(uint itemId, TalretecParameterArray array)
+        {
+            items[itemId] = array;
+        }
+
+        public TalretecParameterArray GetItemArray(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) ? value as TalretecParameterArray : null;
+        }
+
+        /// <summary>Copies every item of the other set into this one.</summary>
+        public void CopyFrom(TalretecParameterSet other)
+        {
+            foreach (KeyValuePair<uint, object> item in other.items)
+            {
+                items[item.Key] = item.Value;
+            }
+        }
+
+        public void Dispose()
+        {
+            items.Clear();
+        }
+    }
+
+    public class TalretecParameterArray
+    {
+        private readonly object[] values;
+
+        public TalretecParameterArray(int count)
+        {
+            values = new object[count];
+        }
+
+        public int GetCount()
+        {
+            return values.Length;
+        }
+
+        public void SetString(int index, string value)
+        {
+            values[index] = value;
+        }
+
+        public string GetString(int index)
+        {
+            return values[index] as string;
+        }
+    }
+}

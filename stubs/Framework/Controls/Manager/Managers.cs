@@ -1,0 +1,100 @@
+// Stand-in for the maker's UI framework (Talretec.Controls.Manager): the string, path, image, skin,
+// context-menu, data-source and recent-file managers of an app, as plain objects that keep their state.
+using System.Collections.Generic;
+using Talretec.Controls.Widgets;
+
+namespace Talretec.Controls.Manager
+{
+    /// <summary>The part's strings by key; a key the part has no string for is its own text.</summary>
+    public class StringManager
+    {
+        public Dictionary<string, string> Strings { get; } = new Dictionary<string, string>();
+
+        public string AppName { get; set; }
+
+        public string GetString(string key)
+        {
+            string text;
+            return key != null && Strings.TryGetValue(key, out text) ? text : key;
+        }
+
+        public string GetString(string key, bool withAccessKey)
+        {
+            return GetString(key);
+        }
+
+        public string GetFormatString(string key)
+        {
+            return GetString(key);
+        }
+
+        public string GetFormatString(string key, Talretec.Controls.ContainerType container)
+        {
+            return GetString(key);
+        }
+    }
+
+    public class PathManager
+    {
+        public string AppName { get; set; }
+
+        public string VersionName { get; set; }
+    }
+
+    /// <summary>The part's images; the stand-in has no art and gives blank placeholders.</summary>
+    public class ImageManager
+    {
+    }
+
+    public class SkinManager
+    {
+        private object dic;
+
+        /// <summary>The skin's resources (sizes, brushes) by key.</summary>
+        public System.Windows.ResourceDictionary Dic
+        {
+            get
+            {
+                if (dic == null)
+                {
+                    dic = new System.Windows.ResourceDictionary();
+                }
+                return (System.Windows.ResourceDictionary)dic;
+            }
+        }
+    }
+
+    public class ContextMenuManager
+    {
+        /// <summary>The context menu open now; null when none is.</summary>
+        public string OpenedMenuId { get; private set; }
+
+        public Widget OpenedTarget { get; private set; }
+
+        public void Open(string menuId, Widget owner, Widget target, bool atMouse)
+        {
+            OpenedMenuId = menuId;
+            OpenedTarget = target;
+        }
+
+        public void Close()
+        {
+            OpenedMenuId = null;
+            OpenedTarget = null;
+        }
+
+        public bool IsOpenedContextMenu(bool includeSubMenu)
+        {
+            return OpenedMenuId != null;
+        }
+    }
+
+    public class DataSourceManager
+    {
+    }
+
+    /// <summary>The recently used files and the settings kept with them.</summary>
+    public class RecentManager
+    {
+    }
+}

@@ -1,0 +1,465 @@
+// Stand-in for the maker's UI framework (Talretec.Controls.Views): the frame window's panels, state and
+// events. Events of WPF delegate types keep their handlers as plain delegates, so the class loads
+// without WPF; the WPF window raises them once it is made.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Interop;
+using Talretec.Controls.Native;
+using Talretec.Controls.Widgets;
+
+namespace Talretec.Controls.Views
+{
+    public partial class FrameWindow
+    {
+        private static int lastId;
+        private readonly Dictionary<string, Delegate> wpfHandlers = new Dictionary<string, Delegate>();
+        private readonly MenuBar menuBar = new MenuBar();
+        private readonly StatusBarPanel statusBarPanel = new StatusBarPanel();
+        private readonly ToolBarPanel toolBarPanel = new ToolBarPanel();
+        private readonly ToolBoxPanel toolBoxPanel = new ToolBoxPanel();
+        private readonly Launcher launcher = new Launcher();
+        private readonly string id = "Frame" + ++lastId;
+        private WorkspaceManager workspaceManager;
+        private object view;
+        private object oleInPlaceElement;
+        private object dispatcher;
+        private int windowState;
+        private bool visible;
+
+        public event FrameEventHandler Activated;
+
+        public event FrameEventHandler Deactivated;
+
+        public event FrameEventHandler Loaded;
+
+        public event CancelEventHandler Closing;
+
+        public event EventHandler LocationChanged;
+
+        public event EventHandler MenuTabChanged;
+
+        public event EventHandler UpdateMenuTabRequested;
+
+        public event EventHandler WindowMessageClose;
+
+        public event StringEventHandler SearchTextChanged;
+
+        public event WindowMessageProcHandler WindowMessageProc;
+
+        public event EventHandler<MenuTabClosingEventArgs> MenuTabClosed;
+
+        public event ActiveOleInPlaceEventHandler ActiveOleInPlaceChanged;
+
+        public event System.Windows.Input.KeyEventHandler KeyDown
+        {
+            add { AddWpfHandler("KeyDown", value); }
+            remove { RemoveWpfHandler("KeyDown", value); }
+        }
+
+        public event SizeChangedEventHandler SizeChanged
+        {
+            add { AddWpfHandler("SizeChanged", value); }
+            remove { RemoveWpfHandler("SizeChanged", value); }
+        }
+
+        public event DragEventHandler Drop
+        {
+            add { AddWpfHandler("Drop", value); }
+            remove { RemoveWpfHandler("Drop", value); }
+        }
+
+        public event RoutedEventHandler FocusedOnEditingView
+        {
+            add { AddWpfHandler("FocusedOnEditingView", value); }
+            remove { RemoveWpfHandler("FocusedOnEditingView", value); }
+        }
+
+        public event RoutedEventHandler DocumentClosing
+        {
+            add { AddWpfHandler("DocumentClosing", value); }
+            remove { RemoveWpfHandler("DocumentClosing", value); }
+        }
+
+        public string Id
+        {
+            get { return id; }
+        }
+
+        public string Title { get; set; }
+
+        public string AppTitle { get; set; }
+
+        public string OleClientAppIconPath { get; set; }
+
+        public bool IsActive { get; private set; }
+
+        public bool IsAutomated { get; set; }
+
+        public bool IsFullScreen { get; set; }
+
+        public bool IsOleClient { get; set; }
+
+        public bool IsUpdateLock { get; set; }
+
+        public bool ToolAreaExpanded { get; set; } = true;
+
+        public bool ToolBarPanelVisible { get; private set; } = true;
+
+        public string SelectedMenuTabId { get; private set; }
+
+        public string LastMenuTabId { get; set; }
+
+        public MenuBar MenuBar
+        {
+            get { return menuBar; }
+        }
+
+        public StatusBarPanel StatusBarPanel
+        {
+            get { return statusBarPanel; }
+        }
+
+        public ToolBarPanel ToolBarPanel
+        {
+            get { return toolBarPanel; }
+        }
+
+        public ToolBoxPanel ToolBoxPanel
+        {
+            get { return toolBoxPanel; }
+        }
+
+        public Launcher Launcher
+        {
+            get { return launcher; }
+        }
+
+        public WorkspaceManager WorkspaceManager
+        {
+            get
+            {
+                if (workspaceManager == null)
+                {
+                    workspaceManager = new WorkspaceManager(Engine.UxXmlLoader);
+                }
+                return workspaceManager;
+            }
+        }
+
+        /// <summary>The content of the frame: the app's current layout.</summary>
+        public FrameworkElement View
+        {
+            get { return (FrameworkElement)view; }
+            set
+            {
+                view = value;
+                if (impl != null)
+                {
+                    ((FrameWindowImpl)impl).Content = value;
+                }
+            }
+        }
+
+        public System.Windows.Threading.Dispatcher Dispatcher
+        {
+            get
+            {
+                if (dispatcher == null)
+                {
+                    dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+                }
+                return (System.Windows.Threading.Dispatcher)dispatcher;
+            }
+        }
+
+        public WindowState WindowState
+        {
+            get { return (WindowState)windowState; }
+            set
+            {
+                windowState = (int)value;
+                if (impl != null)
+                {
+                    ((FrameWindowImpl)impl).WindowState = value;
+                }
+            }
+        }
+
+        public WindowState GetWindowState()
+        {
+            return WindowState;
+        }
+
+        public System.Windows.UIElement GetNativeImpl()
+        {
+            return Impl;
+        }
+
+        public IntPtr GetWindowHandle(bool ensure = true)
+        {
+            if (impl == null)
+            {
+                return IntPtr.Zero;
+            }
+            WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
+            return ensure ? helper.EnsureHandle() : helper.Handle;
+        }
+
+        public bool IsVisible()
+        {
+            return visible;
+        }
+
+        public void Show()
+        {
+            visible = true;
+            ((FrameWindowImpl)Impl).Show();
+        }
+
+        public void Hide()
+        {
+            visible = false;
+            if (impl != null)
+            {
+                ((FrameWindowImpl)impl).Hide();
+            }
+        }
+
+        public void Activate()
+        {
+            if (impl != null)
+            {
+                ((FrameWindowImpl)impl).Activate();
+            }
+            else
+            {
+                OnActivated(true);
+            }
+        }
+
+        public void Focus()
+        {
+            if (impl != null)
+            {
+                ((FrameWindowImpl)impl).Focus();
+            }
+        }
+
+        public void Minimize()
+        {
+            WindowState = WindowState.Minimized;
+        }
+
+        public void Maximize()
+        {
+            WindowState = WindowState.Maximized;
+        }
+
+        public void Normalize()
+        {
+            WindowState = WindowState.Normal;
+        }
+
+        public void RestoreState()
+        {
+            if (WindowState == WindowState.Minimized)
+            {
+                Normalize();
+            }
+        }
+
+        public void UpdateLayout()
+        {
+            if (impl != null)
+            {
+                ((FrameWindowImpl)impl).UpdateLayout();
+            }
+        }
+
+        public void ToggleToolArea()
+        {
+            ToolAreaExpanded = !ToolAreaExpanded;
+        }
+
+        public void ShowToolBarPanel(bool show)
+        {
+            ToolBarPanelVisible = show;
+        }
+
+        public void ShowStatusBar(bool show)
+        {
+            statusBarPanel.Visibility = show ? AttrType.Visibility.Visible : AttrType.Visibility.Collapsed;
+        }
+
+        /// <summary>Shows these menu tabs; with exclusive, only these.</summary>
+        public void ShowMenuTabs(string[] ids, bool exclusive)
+        {
+            if (exclusive)
+            {
+                menuBar.VisibleTabs.Clear();
+            }
+            foreach (string tab in ids)
+            {
+                if (!menuBar.VisibleTabs.Contains(tab))
+                {
+                    menuBar.VisibleTabs.Add(tab);
+                }
+            }
+        }
+
+        public void SelectMenuTab(string id, bool activate, bool rememberLast)
+        {
+            if (id == null || id == SelectedMenuTabId)
+            {
+                return;
+            }
+            if (SelectedMenuTabId != null && menuBar.VisibleTabs.Contains(SelectedMenuTabId))
+            {
+                LastMenuTabId = SelectedMenuTabId;
+            }
+            SelectedMenuTabId = id;
+            if (MenuTabChanged != null)
+            {
+                MenuTabChanged(this, EventArgs.Empty);
+            }
+        }
+
+        public void SelectMenuTab(MainMenuItemStyle style, bool activate)
+        {
+            MainMenuItem item = menuBar.Children.OfType<MainMenuItem>().FirstOrDefault(i => i.ItemStyle == style);
+            if (item != null)
+            {
+                SelectMenuTab(item.Id, activate, false);
+            }
+        }
+
+        public void SelectFirstToolBoxTab()
+        {
+            if (menuBar.VisibleTabs.Count > 0)
+            {
+                SelectMenuTab(menuBar.VisibleTabs[0], true, false);
+            }
+        }
+
+        public MainMenuItem FindMenuItem(string id)
+        {
+            return menuBar.Children.OfType<MainMenuItem>().FirstOrDefault(i => i.Id == id);
+        }
+
+        public bool ContainsObjectMainMenuItem(List<string> ids)
+        {
+            return ids.Any(i => FindMenuItem(i) != null);
+        }
+
+        /// <summary>Runs the command bound to this key in the given shortcut tables; the stand-in has none.</summary>
+        public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool includeGlobal = false)
+        {
+            return false;
+        }
+
+        public void FocusEditingView()
+        {
+            RaiseWpf("FocusedOnEditingView", new RoutedEventArgs());
+        }
+
+        public void MoveFocusQuickSearchEdit()
+        {
+            Focus();
+        }
+
+        public FrameworkElement GetOleInPlaceUIElement()
+        {
+            return (FrameworkElement)oleInPlaceElement;
+        }
+
+        public void SetOleInPlaceUIElement(bool active, FrameworkElement element)
+        {
+            oleInPlaceElement = element;
+        }
+
+        private void OnActivated(bool active)
+        {
+            IsActive = active;
+            FrameEventHandler handler = active ? Activated : Deactivated;
+            if (handler != null)
+            {
+                handler(this);
+            }
+        }
+
+        /// <summary>Hooks the WPF window's events to this frame's; called when the window is made.</summary>
+        private void AttachImpl(FrameWindowImpl window)
+        {
+            window.Content = view;
+            window.WindowState = (WindowState)windowState;
+            window.Loaded += (s, e) =>
+            {
+                if (Loaded != null)
+                {
+                    Loaded(this);
+                }
+            };
+            window.Activated += (s, e) => OnActivated(true);
+            window.Deactivated += (s, e) => OnActivated(false);
+            window.Closing += (s, e) =>
+            {
+                if (Closing != null)
+                {
+                    Closing(this, e);
+                }
+            };
+            window.StateChanged += (s, e) => windowState = (int)window.WindowState;
+            window.LocationChanged += (s, e) =>
+            {
+                if (LocationChanged != null)
+                {
+                    LocationChanged(this, e);
+                }
+            };
+            window.KeyDown += (s, e) => RaiseWpf("KeyDown", e);
+            window.SizeChanged += (s, e) => RaiseWpf("SizeChanged", e);
+            window.AllowDrop = true;
+            window.Drop += (s, e) => RaiseWpf("Drop", e);
+            window.WindowMessageProc += (IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled) =>
+                WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled);
+        }
+
+        private void AddWpfHandler(string name, Delegate handler)
+        {
+            Delegate old;
+            wpfHandlers.TryGetValue(name, out old);
+            wpfHandlers[name] = Delegate.Combine(old, handler);
+        }
+
+        private void RemoveWpfHandler(string name, Delegate handler)
+        {
+            Delegate old;
+            if (wpfHandlers.TryGetValue(name, out old))
+            {
+                wpfHandlers[name] = Delegate.Remove(old, handler);
+            }
+        }
+
+        private void RaiseWpf(string name, EventArgs e)
+        {
+            Delegate handler;
+            if (wpfHandlers.TryGetValue(name, out handler) && handler != null)
+            {
+                handler.DynamicInvoke(this, e);
+            }
+        }
+
+        private bool RaiseClosing()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            if (Closing != null)
+            {
+                Closing(this, e);
+            }
+            return !e.Cancel;
+        }
+    }
+}

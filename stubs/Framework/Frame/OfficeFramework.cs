@@ -1,0 +1,46 @@
+// Stand-in for the maker's UI framework (Talretec.Frame): the office framework an app's engine talks to
+// (options, messages, UI refresh, popup menus). It keeps what it was asked; there are no dialogs.
+using System.Collections.Generic;
+
+namespace Talretec.Frame
+{
+    public class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
+    {
+        /// <summary>The product options that are on, such as "TFOffice".</summary>
+        public HashSet<string> Options { get; } = new HashSet<string>();
+
+        /// <summary>The warning and information texts shown so far, oldest first.</summary>
+        public List<string> Messages { get; } = new List<string>();
+
+        public int UpdateCount { get; private set; }
+
+        /// <summary>The popup menu open now; 0 when none.</summary>
+        public int OpenedPopupMenu { get; private set; }
+
+        public bool IsOption(string name)
+        {
+            return Options.Contains(name);
+        }
+
+        public int WarningMessage(string message, string caption = "", int buttons = 0, object owner = null, int defaultButton = 0, string checkText = "")
+        {
+            Messages.Add(message);
+            return 1;
+        }
+
+        /// <summary>Refreshes the state of every widget.</summary>
+        public void Update(int updateType = -1, bool immediately = false)
+        {
+            UpdateCount++;
+        }
+
+        public void PopupMenu(int menuId, int x, int y, int flags, object owner)
+        {
+            OpenedPopupMenu = menuId;
+        }
+
+        public void HideToolTip()
+        {
+        }
+    }
+}
