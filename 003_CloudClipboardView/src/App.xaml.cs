@@ -41,7 +41,7 @@ namespace CloudClipboard
             FrameEngine = new FrameEngine();
 
             FrameWindow frame = (FrameWindow)FrameEngine.FrameManager.CreateFrame(null, false, true, true);
-            Window window = frame.GetNativeImpl();
+            Window window = (Window)frame.GetNativeImpl();
             window.Title = FrameEngine.ControlEngine.StringManager.GetString("IDS_AppName");
             window.Width = 720;
             window.Height = 480;

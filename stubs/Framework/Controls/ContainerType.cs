@@ -5,5 +5,9 @@ namespace Talretec.Controls
     {
         Dialog,
         MessageBox,
+        FRIENDLY_NAME,
+        Message,
+        Caption,
+        DocumentWindow,
     }
 }
