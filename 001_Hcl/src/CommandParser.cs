@@ -33,7 +33,7 @@ namespace Hcl
             for (int i = 0; i < args.Length; i++)
             {
                 string arg = args[i];
-                if (!arg.StartsWith("/", StringComparison.Ordinal) && !arg.StartsWith("-", StringComparison.Ordinal))
+                if (!IsSwitch(arg))
                 {
                     paths.Add(arg);
                     if (ShellCommand == ShellCommandType.FileNew)
@@ -83,6 +83,16 @@ namespace Hcl
                 PrinterDriver = SourcePaths.Length > 2 ? SourcePaths[2] : null;
                 PrinterPort = SourcePaths.Length > 3 ? SourcePaths[3] : null;
             }
+        }
+
+        /// <summary>'-x' is a switch; so is '/x' when x has no further '/' (else it is a path on Unix).</summary>
+        private static bool IsSwitch(string arg)
+        {
+            if (arg.StartsWith("-", StringComparison.Ordinal))
+            {
+                return true;
+            }
+            return arg.StartsWith("/", StringComparison.Ordinal) && arg.IndexOf('/', 1) < 0;
         }
 
         public ShellCommandType ShellCommand { get; set; }

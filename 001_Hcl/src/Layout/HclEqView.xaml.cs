@@ -109,7 +109,7 @@ namespace Hcl.Layout
             // Replaces the drop-down toggle template of both combos with the shared
             // EQComboToggleButton resource. A missing resource or toggle part leaves the default
             // look in place.
-            ControlTemplate controlTemplate = this.FindResource("EQComboToggleButton") as ControlTemplate;
+            ControlTemplate controlTemplate = this.TryFindResource("EQComboToggleButton") as ControlTemplate;
 
             ToggleButton toggleDefinedName = DefinedNameCombo.Template.FindName("5_T", DefinedNameCombo) as ToggleButton;
             ToggleButton toggleRecentFunc = RecentFuncCombo.Template.FindName("5_T", RecentFuncCombo) as ToggleButton;

@@ -88,7 +88,17 @@ namespace Talretec.Controls.Views
             get { return id; }
         }
 
-        public string Title { get; set; }
+        private string title;
+
+        public string Title
+        {
+            get { return title; }
+            set
+            {
+                title = value;
+                OnImpl(() => ((FrameWindowImpl)impl).Title = value);
+            }
+        }
 
         public string AppTitle { get; set; }
 
@@ -156,10 +166,7 @@ namespace Talretec.Controls.Views
             set
             {
                 view = value;
-                if (impl != null)
-                {
-                    ((FrameWindowImpl)impl).Content = value;
-                }
+                OnImpl(() => ((FrameWindowImpl)impl).Content = value);
             }
         }
 
@@ -181,10 +188,7 @@ namespace Talretec.Controls.Views
             set
             {
                 windowState = (int)value;
-                if (impl != null)
-                {
-                    ((FrameWindowImpl)impl).WindowState = value;
-                }
+                OnImpl(() => ((FrameWindowImpl)impl).WindowState = value);
             }
         }
 
@@ -204,8 +208,13 @@ namespace Talretec.Controls.Views
             {
                 return IntPtr.Zero;
             }
-            WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
-            return ensure ? helper.EnsureHandle() : helper.Handle;
+            IntPtr handle = IntPtr.Zero;
+            OnImpl(() =>
+            {
+                WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
+                handle = ensure ? helper.EnsureHandle() : helper.Handle;
+            });
+            return handle;
         }
 
         public bool IsVisible()
@@ -222,17 +231,14 @@ namespace Talretec.Controls.Views
         public void Hide()
         {
             visible = false;
-            if (impl != null)
-            {
-                ((FrameWindowImpl)impl).Hide();
-            }
+            OnImpl(() => ((FrameWindowImpl)impl).Hide());
         }
 
         public void Activate()
         {
             if (impl != null)
             {
-                ((FrameWindowImpl)impl).Activate();
+                OnImpl(() => ((FrameWindowImpl)impl).Activate());
             }
             else
             {
@@ -242,10 +248,7 @@ namespace Talretec.Controls.Views
 
         public void Focus()
         {
-            if (impl != null)
-            {
-                ((FrameWindowImpl)impl).Focus();
-            }
+            OnImpl(() => ((FrameWindowImpl)impl).Focus());
         }
 
         public void Minimize()
@@ -273,10 +276,7 @@ namespace Talretec.Controls.Views
 
         public void UpdateLayout()
         {
-            if (impl != null)
-            {
-                ((FrameWindowImpl)impl).UpdateLayout();
-            }
+            OnImpl(() => ((FrameWindowImpl)impl).UpdateLayout());
         }
 
         public void ToggleToolArea()
@@ -380,6 +380,15 @@ namespace Talretec.Controls.Views
             oleInPlaceElement = element;
         }
 
+        /// <summary>Runs a call on the WPF window when it is made; the call's code is compiled only then.</summary>
+        private void OnImpl(Action action)
+        {
+            if (impl != null)
+            {
+                action();
+            }
+        }
+
         private void OnActivated(bool active)
         {
             IsActive = active;
@@ -394,6 +403,7 @@ namespace Talretec.Controls.Views
         private void AttachImpl(FrameWindowImpl window)
         {
             window.Content = view;
+            window.Title = title;
             window.WindowState = (WindowState)windowState;
             window.Loaded += (s, e) =>
             {
