@@ -8,6 +8,9 @@ namespace HclAppModule
 {
     public class HclActionManager
     {
+        /// <summary>The action that enters and leaves print preview.</summary>
+        public const int PrintPreviewActionId = 53314;
+
         private static readonly HclActionManager instance = new HclActionManager();
 
         public static HclActionManager GetInstance()
@@ -35,6 +38,11 @@ namespace HclAppModule
             if (!IsEnabledAction(marker, actionId))
             {
                 return false;
+            }
+            if (actionId == PrintPreviewActionId)
+            {
+                marker.Frame.TogglePreview();
+                return true;
             }
             TalretecParameterSet copy = null;
             if (set != null)

@@ -12,6 +12,7 @@ namespace HclAppModule
     {
         private string fullName;
         private bool readOnly;
+        private CHclPivotLayoutMgrProxy pivotLayoutManager;
 
         /// <summary>The actions run on this document, in order, each with the set it ran with (or null).</summary>
         public List<KeyValuePair<int, TalretecParameterSet>> ExecutedActions { get; } = new List<KeyValuePair<int, TalretecParameterSet>>();
@@ -180,7 +181,11 @@ namespace HclAppModule
 
         public CHclPivotLayoutMgrProxy GetPivotLayoutManager()
         {
-            return PivotTableSelected ? new CHclPivotLayoutMgrProxy() : null;
+            if (pivotLayoutManager == null)
+            {
+                pivotLayoutManager = new CHclPivotLayoutMgrProxy(this);
+            }
+            return pivotLayoutManager;
         }
 
         public bool GetEnableSheetProtection(int flag)
@@ -311,12 +316,20 @@ namespace HclAppModule
         }
     }
 
+    /// <summary>The layout of the document's pivot tables, which the pivot field pane edits.</summary>
     public class CHclPivotLayoutMgrProxy
     {
-        /// <summary>The pivot pane can be used while a pivot table is selected.</summary>
+        private readonly HclDocProxy document;
+
+        public CHclPivotLayoutMgrProxy(HclDocProxy document)
+        {
+            this.document = document;
+        }
+
+        /// <summary>The pivot field pane can be used while a pivot table is selected.</summary>
         public bool IsEnableWorkSpace()
         {
-            return true;
+            return document.PivotTableSelected;
         }
     }
 }

@@ -54,6 +54,16 @@ namespace HclAppModule
 
         public int AutoSaveLoadCount { get; private set; }
 
+        /// <summary>True while the frame shows the print preview.</summary>
+        public bool Preview { get; private set; }
+
+        /// <summary>Enters or leaves print preview, and has the frame switch its layout.</summary>
+        internal void TogglePreview()
+        {
+            Preview = !Preview;
+            Site.SetActiveLayout(Preview ? 1 : 0);
+        }
+
         public HclMarker GetMarker()
         {
             return marker;

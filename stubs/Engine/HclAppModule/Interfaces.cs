@@ -14,6 +14,9 @@ namespace HclAppModule
     {
         bool CloseFrame(int option);
 
+        /// <summary>Switches the frame to the normal (0) or print-preview (1) layout.</summary>
+        void SetActiveLayout(int layoutType);
+
         void NeedsRecoverSplitHorz(int height);
 
         void NeedsRecoverSplitVert(int width);

@@ -32,6 +32,12 @@ namespace Talretec.Controls
 
         public Talretec.Frame.OfficeFramework Framework { get; } = new Talretec.Frame.OfficeFramework();
 
+        /// <summary>The app's status bars by id: the parts of each, as kind:id (Label, Text or another widget).</summary>
+        public System.Collections.Generic.Dictionary<string, string[]> StatusBars { get; } = new System.Collections.Generic.Dictionary<string, string[]>();
+
+        /// <summary>The status bar a frame shows first: the first of the list.</summary>
+        public string DefaultStatusBarId { get; set; }
+
         /// <summary>Arranges the app's frame windows; set by the frame engine.</summary>
         public FrameSite FrameSite { get; set; }
     }

@@ -2,6 +2,7 @@
 // control engine and frame manager. Init reads the app's command list from the program's folder.
 using System;
 using System.IO;
+using System.Linq;
 using Talretec.Controls;
 using Talretec.Controls.Manager;
 
@@ -69,7 +70,29 @@ namespace Talretec.Frame
             ControlEngine.PathManager.AppName = appName;
             ControlEngine.PathManager.VersionName = versionName;
             ControlEngine.StringManager.AppName = appName;
+            LoadStatusBars(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, appName + ".statusbars"));
             return CommandManager.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, uxXmlName ?? appName + ".commands"));
+        }
+
+        /// <summary>Reads the app's status bars, if it has a list: a status bar a line, its id, then its parts.</summary>
+        private void LoadStatusBars(string path)
+        {
+            if (!File.Exists(path))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] words = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length > 0)
+                {
+                    if (ControlEngine.DefaultStatusBarId == null)
+                    {
+                        ControlEngine.DefaultStatusBarId = words[0];
+                    }
+                    ControlEngine.StatusBars[words[0]] = words.Skip(1).ToArray();
+                }
+            }
         }
 
         public virtual void Exit()

@@ -14,10 +14,11 @@ namespace Talretec.Controls.Views
 {
     public partial class FrameWindow
     {
+        private const int WM_CLOSE = 0x0010;
         private static int lastId;
         private readonly Dictionary<string, Delegate> wpfHandlers = new Dictionary<string, Delegate>();
         private readonly MenuBar menuBar = new MenuBar();
-        private readonly StatusBarPanel statusBarPanel = new StatusBarPanel();
+        private StatusBarPanel statusBarPanel;
         private readonly ToolBarPanel toolBarPanel = new ToolBarPanel();
         private readonly ToolBoxPanel toolBoxPanel = new ToolBoxPanel();
         private readonly Launcher launcher = new Launcher();
@@ -129,7 +130,14 @@ namespace Talretec.Controls.Views
 
         public StatusBarPanel StatusBarPanel
         {
-            get { return statusBarPanel; }
+            get
+            {
+                if (statusBarPanel == null)
+                {
+                    statusBarPanel = new StatusBarPanel(Engine);
+                }
+                return statusBarPanel;
+            }
         }
 
         public ToolBarPanel ToolBarPanel
@@ -291,7 +299,7 @@ namespace Talretec.Controls.Views
 
         public void ShowStatusBar(bool show)
         {
-            statusBarPanel.Visibility = show ? AttrType.Visibility.Visible : AttrType.Visibility.Collapsed;
+            StatusBarPanel.Visibility = show ? AttrType.Visibility.Visible : AttrType.Visibility.Collapsed;
         }
 
         /// <summary>Shows these menu tabs; with exclusive, only these.</summary>
@@ -434,7 +442,13 @@ namespace Talretec.Controls.Views
             window.AllowDrop = true;
             window.Drop += (s, e) => RaiseWpf("Drop", e);
             window.WindowMessageProc += (IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled) =>
-                WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled);
+            {
+                if (msg == WM_CLOSE && WindowMessageClose != null)
+                {
+                    WindowMessageClose(this, EventArgs.Empty);
+                }
+                return WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled);
+            };
         }
 
         private void AddWpfHandler(string name, Delegate handler)

@@ -9,11 +9,31 @@ namespace Talretec.Controls.Views
 {
     public class StatusBarPanel
     {
+        private readonly Engine engine;
         private object nativeImpl;
+        private string currentStatusBarId;
+
+        public StatusBarPanel(Engine engine)
+        {
+            this.engine = engine;
+        }
 
         public bool IsAutoLoad { get; set; } = true;
 
-        public string CurrentStatusBarId { get; set; }
+        /// <summary>The status bar to show; with auto-load on, setting another one loads it.</summary>
+        public string CurrentStatusBarId
+        {
+            get { return currentStatusBarId; }
+            set
+            {
+                bool changed = value != currentStatusBarId;
+                currentStatusBarId = value;
+                if (changed && IsAutoLoad)
+                {
+                    LoadCurrent();
+                }
+            }
+        }
 
         /// <summary>The status bar that LoadCurrent last loaded.</summary>
         public string LoadedStatusBarId { get; private set; }
@@ -26,9 +46,27 @@ namespace Talretec.Controls.Views
         /// <summary>How often the parts were asked to refresh their values.</summary>
         public int UpdateCount { get; private set; }
 
+        /// <summary>Makes the parts of the current status bar (at first the app's default one) as the app's list defines them.</summary>
         public void LoadCurrent()
         {
+            string[] parts;
+            if (currentStatusBarId == null)
+            {
+                currentStatusBarId = engine.DefaultStatusBarId;
+            }
             LoadedStatusBarId = CurrentStatusBarId;
+            Parts.Clear();
+            if (CurrentStatusBarId == null || !engine.StatusBars.TryGetValue(CurrentStatusBarId, out parts))
+            {
+                return;
+            }
+            foreach (string part in parts)
+            {
+                string[] kindAndId = part.Split(':');
+                View view = kindAndId[0] == "Label" ? new Label() : kindAndId[0] == "Text" ? new StatusText() : (View)new Widget();
+                view.Id = kindAndId[1];
+                Parts[view.Id] = view;
+            }
         }
 
         public void Update()

@@ -14,6 +14,12 @@ namespace Talretec.Controls.Widgets
         public string Caption { get; set; }
     }
 
+    /// <summary>A status bar part that shows a text.</summary>
+    public class StatusText : Widget, ITextable
+    {
+        public string Text { get; set; }
+    }
+
     public class Linear : View
     {
         public List<View> Children { get; } = new List<View>();
