@@ -61,6 +61,13 @@ namespace HclAppModule
             Valid = true;
         }
 
+        /// <summary>The document now stands for the file it was saved to; its content stays.</summary>
+        public void Saved(string fullName)
+        {
+            this.fullName = fullName;
+            readOnly = false;
+        }
+
         public string GetDocumentFullName()
         {
             return fullName;

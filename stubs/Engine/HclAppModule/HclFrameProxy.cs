@@ -111,7 +111,7 @@ namespace HclAppModule
             return true;
         }
 
-        /// <summary>Writes the document to path (or its own path); false when it has neither.</summary>
+        /// <summary>Writes the document to path, its own path, or where the user picks; false when the user cancels.</summary>
         public bool SaveDocument(string path, int fileType, uint saveAttribute)
         {
             if (document == null)
@@ -119,12 +119,14 @@ namespace HclAppModule
                 return false;
             }
             string target = path ?? document.GetDocumentFullName();
-            if (string.IsNullOrEmpty(target))
+            int filterIndex = 1;
+            if (string.IsNullOrEmpty(target) && !Site.GetSaveAsFilename(ref target, ref saveAttribute, ref filterIndex, document.GetDocumentTitle(), null, null))
             {
                 return false;
             }
             File.WriteAllText(target, string.Empty);
-            document.Reset(Path.GetFullPath(target), false);
+            document.Saved(Path.GetFullPath(target));
+            Site.UpdateCaption();
             return true;
         }
 
@@ -135,6 +137,7 @@ namespace HclAppModule
                 return false;
             }
             document.Reset(null, false);
+            Site.UpdateCaption();
             return true;
         }
 

@@ -17,6 +17,12 @@ namespace HclAppModule
         /// <summary>Switches the frame to the normal (0) or print-preview (1) layout.</summary>
         void SetActiveLayout(int layoutType);
 
+        /// <summary>Asks the user where to save; false when the user cancels.</summary>
+        bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, string initialFileName, string fileFilter, string dialogTitle);
+
+        /// <summary>Shows the document's name and state in the frame's title.</summary>
+        void UpdateCaption();
+
         void NeedsRecoverSplitHorz(int height);
 
         void NeedsRecoverSplitVert(int width);

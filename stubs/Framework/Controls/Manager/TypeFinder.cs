@@ -9,6 +9,18 @@ namespace Talretec.Controls.Manager
     internal static class TypeFinder
     {
         private static readonly Dictionary<string, Type> found = new Dictionary<string, Type>();
+        private static readonly HashSet<string> missing = new HashSet<string>();
+
+        static TypeFinder()
+        {
+            AppDomain.CurrentDomain.AssemblyLoad += (sender, e) =>
+            {
+                lock (found)
+                {
+                    missing.Clear();
+                }
+            };
+        }
 
         /// <summary>The class of this simple name (nested classes too) that can be made and is a baseType; null when none.</summary>
         public static Type Find(string typeName, Type baseType)
@@ -16,7 +28,7 @@ namespace Talretec.Controls.Manager
             Type type;
             lock (found)
             {
-                if (found.TryGetValue(typeName, out type))
+                if (found.TryGetValue(typeName, out type) || missing.Contains(typeName))
                 {
                     return type;
                 }
@@ -47,6 +59,10 @@ namespace Talretec.Controls.Manager
                         return candidate;
                     }
                 }
+            }
+            lock (found)
+            {
+                missing.Add(typeName);
             }
             return null;
         }
