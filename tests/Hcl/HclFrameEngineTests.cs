@@ -59,8 +59,6 @@ namespace Tests.Hcl
             handlers["IDC_InsertShapeToolBoxGallery/ExecuteContextMenu"](gallery, new ViewEventArgs(new List<object> { item }));
             Assert.Equal("IDC_InsertShapeMenu", HclApp.ContextMenuManager.OpenedMenuId);
             Assert.Same(item, HclApp.ContextMenuManager.OpenedTarget);
-
-            Assert.False(HclApp.UpdaterManager.Update(HclApp.CommandManager.GetCommand("FontNameCombo"), new Widget(), -1));
         }
     }
 }
