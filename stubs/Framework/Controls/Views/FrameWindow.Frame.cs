@@ -14,10 +14,11 @@ namespace Talretec.Controls.Views
 {
     public partial class FrameWindow
     {
+        private const int WM_CLOSE = 0x0010;
         private static int lastId;
         private readonly Dictionary<string, Delegate> wpfHandlers = new Dictionary<string, Delegate>();
         private readonly MenuBar menuBar = new MenuBar();
-        private readonly StatusBarPanel statusBarPanel = new StatusBarPanel();
+        private StatusBarPanel statusBarPanel;
         private readonly ToolBarPanel toolBarPanel = new ToolBarPanel();
         private readonly ToolBoxPanel toolBoxPanel = new ToolBoxPanel();
         private readonly Launcher launcher = new Launcher();
@@ -88,7 +89,17 @@ namespace Talretec.Controls.Views
             get { return id; }
         }
 
-        public string Title { get; set; }
+        private string title;
+
+        public string Title
+        {
+            get { return title; }
+            set
+            {
+                title = value;
+                OnImpl(() => ((FrameWindowImpl)impl).Title = value);
+            }
+        }
 
         public string AppTitle { get; set; }
 
@@ -119,7 +130,14 @@ namespace Talretec.Controls.Views
 
         public StatusBarPanel StatusBarPanel
         {
-            get { return statusBarPanel; }
+            get
+            {
+                if (statusBarPanel == null)
+                {
+                    statusBarPanel = new StatusBarPanel(Engine);
+                }
+                return statusBarPanel;
+            }
         }
 
         public ToolBarPanel ToolBarPanel
@@ -156,10 +174,7 @@ namespace Talretec.Controls.Views
             set
             {
                 view = value;
-                if (impl != null)
-                {
-                    ((FrameWindowImpl)impl).Content = value;
-                }
+                OnImpl(() => ((FrameWindowImpl)impl).Content = value);
             }
         }
 
@@ -181,10 +196,7 @@ namespace Talretec.Controls.Views
             set
             {
                 windowState = (int)value;
-                if (impl != null)
-                {
-                    ((FrameWindowImpl)impl).WindowState = value;
-                }
+                OnImpl(() => ((FrameWindowImpl)impl).WindowState = value);
             }
         }
 
@@ -204,8 +216,13 @@ namespace Talretec.Controls.Views
             {
                 return IntPtr.Zero;
             }
-            WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
-            return ensure ? helper.EnsureHandle() : helper.Handle;
+            IntPtr handle = IntPtr.Zero;
+            OnImpl(() =>
+            {
+                WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
+                handle = ensure ? helper.EnsureHandle() : helper.Handle;
+            });
+            return handle;
         }
 
         public bool IsVisible()
@@ -222,17 +239,14 @@ namespace Talretec.Controls.Views
         public void Hide()
         {
             visible = false;
-            if (impl != null)
-            {
-                ((FrameWindowImpl)impl).Hide();
-            }
+            OnImpl(() => ((FrameWindowImpl)impl).Hide());
         }
 
         public void Activate()
         {
             if (impl != null)
             {
-                ((FrameWindowImpl)impl).Activate();
+                OnImpl(() => ((FrameWindowImpl)impl).Activate());
             }
             else
             {
@@ -242,10 +256,7 @@ namespace Talretec.Controls.Views
 
         public void Focus()
         {
-            if (impl != null)
-            {
-                ((FrameWindowImpl)impl).Focus();
-            }
+            OnImpl(() => ((FrameWindowImpl)impl).Focus());
         }
 
         public void Minimize()
@@ -273,10 +284,7 @@ namespace Talretec.Controls.Views
 
         public void UpdateLayout()
         {
-            if (impl != null)
-            {
-                ((FrameWindowImpl)impl).UpdateLayout();
-            }
+            OnImpl(() => ((FrameWindowImpl)impl).UpdateLayout());
         }
 
         public void ToggleToolArea()
@@ -291,7 +299,7 @@ namespace Talretec.Controls.Views
 
         public void ShowStatusBar(bool show)
         {
-            statusBarPanel.Visibility = show ? AttrType.Visibility.Visible : AttrType.Visibility.Collapsed;
+            StatusBarPanel.Visibility = show ? AttrType.Visibility.Visible : AttrType.Visibility.Collapsed;
         }
 
         /// <summary>Shows these menu tabs; with exclusive, only these.</summary>
@@ -380,6 +388,15 @@ namespace Talretec.Controls.Views
             oleInPlaceElement = element;
         }
 
+        /// <summary>Runs a call on the WPF window when it is made; the call's code is compiled only then.</summary>
+        private void OnImpl(Action action)
+        {
+            if (impl != null)
+            {
+                action();
+            }
+        }
+
         private void OnActivated(bool active)
         {
             IsActive = active;
@@ -394,6 +411,7 @@ namespace Talretec.Controls.Views
         private void AttachImpl(FrameWindowImpl window)
         {
             window.Content = view;
+            window.Title = title;
             window.WindowState = (WindowState)windowState;
             window.Loaded += (s, e) =>
             {
@@ -424,7 +442,13 @@ namespace Talretec.Controls.Views
             window.AllowDrop = true;
             window.Drop += (s, e) => RaiseWpf("Drop", e);
             window.WindowMessageProc += (IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled) =>
-                WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled);
+            {
+                if (msg == WM_CLOSE && WindowMessageClose != null)
+                {
+                    WindowMessageClose(this, EventArgs.Empty);
+                }
+                return WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled);
+            };
         }
 
         private void AddWpfHandler(string name, Delegate handler)
