@@ -16,6 +16,14 @@ namespace Hcl
             ControlEngine.ActorManager.MarkerSetter = new HclDlgMarkerSetter();
         }
 
+        /// <summary>
+        /// The embeddable control's further setup, after InitHclDlgFrameEngine. The framework
+        /// stand-in keeps no more dialog-engine state, so there is nothing left to set here.
+        /// </summary>
+        public void InitHclDlgFrameEngineEx()
+        {
+        }
+
         public override FrameEngine Create()
         {
             return new HclDlgFrameEngine();

@@ -34,5 +34,11 @@ namespace Talretec.Controls
 
         /// <summary>Arranges the app's frame windows; set by the frame engine.</summary>
         public FrameSite FrameSite { get; set; }
+
+        /// <summary>True when the engine runs inside a host's embeddable control rather than as an app.</summary>
+        public bool ActiveXMode { get; set; }
+
+        /// <summary>The host's window that owns the engine's windows; zero when none.</summary>
+        public System.IntPtr Owner { get; set; }
     }
 }

@@ -1,0 +1,40 @@
+using System;
+using Hcl;
+using HclCtrl;
+using Talretec.Frame;
+using Xunit;
+
+namespace Tests.HclCtrl
+{
+    [Collection("HclDlgApp")]
+    public class HclCtrlHelperCliTests
+    {
+        [Fact]
+        public void CreatingTheHelperPublishesItsInitialisedFrameEngineWithTheSitesOnItsControlEngine()
+        {
+            var helper = new HclCtrlHelperCli();
+
+            FrameEngine engine = HclDlgApp.Instance.FrameEngine;
+            Assert.IsType<HclDlgFrameEngine>(engine);
+            Assert.IsType<HclCommandFactory>(engine.CommandManager.CommandFactory);
+            Assert.IsType<HclDlgMarkerSetter>(engine.ControlEngine.ActorManager.MarkerSetter);
+            Assert.Same(engine.ControlEngine, helper.GetShapeEngineResSiteCli().Engine);
+            Assert.Same(engine.ControlEngine, helper.GetUIEngineResSiteCli().Engine);
+            Assert.Same(engine.ControlEngine, helper.GetEditorResSiteCli().Engine);
+            Assert.Same(engine.ControlEngine, helper.GetTableResSiteCli().Engine);
+            Assert.Same(engine.ControlEngine, helper.GetChartResSiteCli().Engine);
+            Assert.Same(engine.ControlEngine, helper.GetDiagramEngineResSiteCli().Engine);
+            Assert.Same(engine.ControlEngine.Framework, helper.GetOfficeFrameSiteCli());
+        }
+
+        [Fact]
+        public unsafe void SetOwnerGivesTheHostWindowToTheControlEngine()
+        {
+            var helper = new HclCtrlHelperCli();
+
+            helper.SetOwner((HWND__*)0x1234);
+
+            Assert.Equal(new IntPtr(0x1234), HclDlgApp.ControlEngine.Owner);
+        }
+    }
+}
