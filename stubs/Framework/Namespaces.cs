@@ -7,3 +7,6 @@ namespace Talretec.Window.Win32Native { internal static class NamespaceMarker { 
 namespace Talretec.Static { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.Panels { internal static class NamespaceMarker { } }
 namespace Talretec.Frame.Command { internal static class NamespaceMarker { } }
+namespace Talretec.Office.UI { internal static class NamespaceMarker { } }
+namespace Talretec.Foundation.UI { internal static class NamespaceMarker { } }
+namespace Talretec.Foundation.Interface { internal static class NamespaceMarker { } }

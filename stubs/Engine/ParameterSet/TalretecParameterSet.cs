@@ -59,6 +59,13 @@ namespace TalretecParameterSetModule
             return items.TryGetValue(itemId, out value) ? value as TalretecParameterArray : null;
         }
 
+        /// <summary>The set nested under the item; null when the item holds none.</summary>
+        public TalretecParameterSet GetItemSet(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) ? value as TalretecParameterSet : null;
+        }
+
         /// <summary>Copies every item of the other set into this one.</summary>
         public void CopyFrom(TalretecParameterSet other)
         {

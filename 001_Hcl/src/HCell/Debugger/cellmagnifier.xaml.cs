@@ -3,16 +3,16 @@ namespace HCell.Debugger
     using System.Text;
     using System.Windows;
     using System.Windows.Controls;
-    using Hnc.Office.UI;
-    using Hnc.Foundation.UI;
-    using Hnc.Foundation.Interface;
+    using Talretec.Office.UI;
+    using Talretec.Foundation.UI;
+    using Talretec.Foundation.Interface;
     using HclAppModule;
-    using HncOfficeModule;
+    using TalretecOfficeModule;
 
     public partial class CellMagnifier : Window
     {
         /// <summary>
-        /// Every view in this window is filled from a HncParameterSet created with 1098. Input is
+        /// Every view in this window is filled from a TalretecParameterSet created with 1098. Input is
         /// written into it with SetInt(id, 5, value), and results are read back by item id. An item
         /// that is absent shows 없음 and never throws.
         /// </summary>
@@ -32,7 +32,7 @@ namespace HCell.Debugger
 
             // The set is built before any panel reads from it. Item 8 must be written here, ahead
             // of every read, for MixFormat to affect what the panels show.
-            HncParameterSetModule.HncParameterSet psSet = new HncParameterSetModule.HncParameterSet(1098);
+            TalretecParameterSetModule.TalretecParameterSet psSet = new TalretecParameterSetModule.TalretecParameterSet(1098);
 
             // Item 8 is written only while MixFormat is checked. When it is unchecked, the item is
             // left out rather than written with another value.
@@ -53,7 +53,7 @@ namespace HCell.Debugger
         /// field is rewritten on each call, falling back to 없음 or false, so no stale value
         /// survives.
         /// </summary>
-        private void UpdateTheOthers(HncParameterSetModule.HncParameterSet set)
+        private void UpdateTheOthers(TalretecParameterSetModule.TalretecParameterSet set)
         {
             // When item 1 is absent this shows false, not DontCare. An absent item cannot be told
             // apart from a value other than 1.
@@ -75,11 +75,11 @@ namespace HCell.Debugger
         /// method returns early. Every control in the FormatInfo column, and PART_1 to PART_4, then
         /// keeps the value from the previous refresh.
         /// </summary>
-        private void UpdateFormatInfo(HncParameterSetModule.HncParameterSet set)
+        private void UpdateFormatInfo(TalretecParameterSetModule.TalretecParameterSet set)
         {
             if (set.ItemExist(23041))
             {
-                HncParameterSetModule.HncParameterSet formatSet = set.GetItemSet(23041);
+                TalretecParameterSetModule.TalretecParameterSet formatSet = set.GetItemSet(23041);
                 if (formatSet != null)
                 {
                     // Each value item in the nested set has a matching use-flag item further down,
@@ -238,11 +238,11 @@ namespace HCell.Debugger
         /// Reads the nested set stored under 23042. If it is absent or null, the CharShape column
         /// keeps its previous values.
         /// </summary>
-        private void UpdateCharShape(HncParameterSetModule.HncParameterSet set)
+        private void UpdateCharShape(TalretecParameterSetModule.TalretecParameterSet set)
         {
             if (set.ItemExist(23042))
             {
-                HncParameterSetModule.HncParameterSet charSet = set.GetItemSet(23042);
+                TalretecParameterSetModule.TalretecParameterSet charSet = set.GetItemSet(23042);
                 if (charSet != null)
                 {
                     // The face name is read as a string, while every other CharShape item is read
@@ -325,11 +325,11 @@ namespace HCell.Debugger
         /// Reads the nested set stored under 23043. If it is absent or null, the ParaShape column
         /// keeps its previous values.
         /// </summary>
-        private void UpdateParaShape(HncParameterSetModule.HncParameterSet set)
+        private void UpdateParaShape(TalretecParameterSetModule.TalretecParameterSet set)
         {
             if (set.ItemExist(23043))
             {
-                HncParameterSetModule.HncParameterSet paraSet = set.GetItemSet(23043);
+                TalretecParameterSetModule.TalretecParameterSet paraSet = set.GetItemSet(23043);
                 if (paraSet != null)
                 {
                     HCLITID_PS_LEFT_MARGIN.SetText(paraSet.ItemExist(16386) ? paraSet.GetInt(16386).ToString() : "없음");
@@ -448,7 +448,7 @@ namespace HCell.Debugger
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(1098);
+            TalretecParameterSetModule.TalretecParameterSet set = new TalretecParameterSetModule.TalretecParameterSet(1098);
             int charint = 0;
             if (int.TryParse(PART_1.PART_ValueString.Text, out charint))
             {
@@ -473,7 +473,7 @@ namespace HCell.Debugger
         /// </summary>
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(1098);
+            TalretecParameterSetModule.TalretecParameterSet set = new TalretecParameterSetModule.TalretecParameterSet(1098);
             int format1, format2;
             format1 = format2 = 0;
             if (int.TryParse(PART_FormatCompare1.Text, out format1) && int.TryParse(PART_FormatCompare2.Text, out format2))
@@ -494,7 +494,7 @@ namespace HCell.Debugger
         /// </summary>
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
-            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(1098);
+            TalretecParameterSetModule.TalretecParameterSet set = new TalretecParameterSetModule.TalretecParameterSet(1098);
             int row, col;
             row = col = 0;
             if (int.TryParse(PART_9.PART_ValueString.Text, out row) && int.TryParse(PART_9_1.PART_ValueString.Text, out col))
