@@ -52,7 +52,7 @@ namespace Hcl
             HclApp app = HclApp.Instance;
             app.AppMain = this;
             app.PreProcessShellCommand(parser);
-            app.FrameEngine.Init("hoffice", "110", "Hcl");
+            app.FrameEngine.Init("hoffice", "110", "HCell");
             if (!app.CreateAppEngine())
             {
                 app.ExitAppEngine();

@@ -4,7 +4,7 @@ namespace Hcl
     using Talretec.Controls;
 
     /// <summary>
-    /// A command of the spreadsheet's command list (Hcl.commands), with the engine action it runs
+    /// A command of the spreadsheet's command list (HCell.commands), with the engine action it runs
     /// (ActionId=...) and the parameter set that action takes (ParamSetId=...); -1 where the list
     /// names none.
     /// </summary>

@@ -39,7 +39,7 @@ namespace Tests.Hcl
 
             HclFrameEngine tfOffice = new HclFrameEngine();
             tfOffice.ControlEngine.Framework.Options.Add("TFOffice");
-            Assert.True(tfOffice.Init("hoffice", "110", "Hcl"));
+            Assert.True(tfOffice.Init("hoffice", "110", "HCell"));
             Assert.False(tfOffice.CommandManager.GetCommand("InsertHelperButton").IsCustom);
             Assert.IsType<HclRecentManager>(tfOffice.ControlEngine.RecentManager);
         }

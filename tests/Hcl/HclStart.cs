@@ -11,7 +11,7 @@ namespace Tests.Hcl
         {
             HclApp app = HclApp.Instance;
             app.PreProcessShellCommand(new CommandParser(new[] { "/RegServer" }));
-            app.FrameEngine.Init("hoffice", "110", "Hcl");
+            app.FrameEngine.Init("hoffice", "110", "HCell");
             Created = app.CreateAppEngine();
             app.InitAppEngine(false, 0);
             PostInitialized = app.PostInitAppEngine();
