@@ -6,7 +6,7 @@ namespace Hcl
     /// The application's settings by property id (14 formula bar shown, 0x10 status bar shown, 136
     /// task pane shown on the start screen...). An id never set reads as the caller's default.
     /// </summary>
-    public class HclAppProperty
+    public partial class HclAppProperty
     {
         private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
 

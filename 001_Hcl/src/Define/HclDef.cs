@@ -10,6 +10,7 @@ namespace Hcl.Define
         {
             Normal = 0,
             Preview = 1,
+            Graphic = 2,
             NORMAL = Normal,
             PRINTPREVIEW = Preview,
         }

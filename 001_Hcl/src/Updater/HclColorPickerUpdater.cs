@@ -9,9 +9,7 @@ using Hcl.Define;
 using Talretec.Office.Util;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 namespace Hcl.Updater
 {

@@ -43,6 +43,7 @@ namespace HclAppModule
                 copy.CopyFrom(set);
             }
             DocumentOf(marker).ExecutedActions.Add(new KeyValuePair<int, TalretecParameterSet>(actionId, copy));
+            DocumentOf(marker).OnActionRun(actionId, copy);
             return true;
         }
 

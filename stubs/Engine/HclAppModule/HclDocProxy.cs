@@ -8,7 +8,7 @@ using TalretecParameterSetModule;
 
 namespace HclAppModule
 {
-    public class HclDocProxy : IDisposable
+    public partial class HclDocProxy : IDisposable
     {
         private string fullName;
         private bool readOnly;
@@ -185,7 +185,7 @@ namespace HclAppModule
 
         public bool GetEnableSheetProtection(int flag)
         {
-            return false;
+            return (SheetProtection & flag) != 0;
         }
 
         public void GetActiveCellScreenRect(ref int left, ref int top, ref int right, ref int bottom)

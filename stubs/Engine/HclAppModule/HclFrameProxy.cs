@@ -6,7 +6,7 @@ using System.IO;
 
 namespace HclAppModule
 {
-    public class HclFrameProxy : IDisposable
+    public partial class HclFrameProxy : IDisposable
     {
         internal static readonly List<HclFrameProxy> Live = new List<HclFrameProxy>();
 

@@ -4,7 +4,7 @@ using System;
 
 namespace HclAppModule
 {
-    public class UIHelper
+    public partial class UIHelper
     {
         private readonly HclFrameProxy frame;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace TalretecParameterSetModule
 {
-    public class TalretecParameterSet : IDisposable
+    public partial class TalretecParameterSet : IDisposable
     {
         private readonly Dictionary<uint, object> items = new Dictionary<uint, object>();
 

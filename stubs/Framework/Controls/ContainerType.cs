@@ -7,5 +7,6 @@ namespace Talretec.Controls
         Message,
         Caption,
         DocumentWindow,
+        Office,
     }
 }

@@ -3,7 +3,7 @@ using System.Windows;
 
 namespace Talretec.Controls
 {
-    public static class CoordinateUtil
+    public static partial class CoordinateUtil
     {
         /// <summary>Pixels per inch of the screen; WPF's unit is 1/96 inch.</summary>
         public static double PixelsPerInch { get; set; } = 96.0;

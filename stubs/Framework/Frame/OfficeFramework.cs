@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Talretec.Frame
 {
-    public class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
+    public partial class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
     {
         /// <summary>The product options that are on, such as "TFOffice".</summary>
         public HashSet<string> Options { get; } = new HashSet<string>();

@@ -1,7 +1,7 @@
 using HclEngineWrapper;
 
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 
 namespace Hcl.Updater.Data
 {

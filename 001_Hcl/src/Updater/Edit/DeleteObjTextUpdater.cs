@@ -1,4 +1,4 @@
-using Hnc.Controls.Widgets;
+using Talretec.Controls.Widgets;
 
 namespace Hcl.Updater.Edit
 {

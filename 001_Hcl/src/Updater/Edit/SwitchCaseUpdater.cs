@@ -1,5 +1,5 @@
-using Hnc.Controls.Widgets;
-using Hnc.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Controls;
 
 namespace Hcl.Updater.Edit
 {

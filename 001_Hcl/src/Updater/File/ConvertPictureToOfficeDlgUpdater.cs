@@ -1,5 +1,5 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 
 namespace Hcl.Updater.File
 {
@@ -18,10 +18,10 @@ namespace Hcl.Updater.File
 		{
 			if (IsVisible(widget) == false)
 			{
-				widget.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Collapse;
+				widget.Visibility = Talretec.Controls.AttrType.Visibility.Collapse;
 				return;
 			}
-			widget.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Visible;
+			widget.Visibility = Talretec.Controls.AttrType.Visibility.Visible;
 		}
 	}
 }

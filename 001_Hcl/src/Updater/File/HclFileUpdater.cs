@@ -1,7 +1,7 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
-using Hnc.Controls.Views;
-using Hnc.Foundation.Interface;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Controls.Views;
+using Talretec.Foundation.Interface;
 
 namespace Hcl.Updater.File
 {

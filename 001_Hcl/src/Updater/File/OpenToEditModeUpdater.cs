@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 
-using Hnc.Office.Util;
-using Hnc.Controls.Native;
+using Talretec.Office.Util;
+using Talretec.Controls.Native;
 
 namespace Hcl.Updater.File
 {

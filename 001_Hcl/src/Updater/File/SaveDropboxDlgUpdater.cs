@@ -8,7 +8,7 @@ namespace Hcl.Updater.File
 		protected override bool OnIsEnabled()
 		{
 			bool property = true;
-			HclApp.Instance.AppProperty.GetProperty(136, out property);
+			HclApp.Instance.AppProperty.GetProperty(136, ref property);
 			return property;
 		}
 	}

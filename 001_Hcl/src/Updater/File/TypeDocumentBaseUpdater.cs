@@ -3,11 +3,11 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
-using Hnc.Controls.Views;
-using Hnc.Foundation.Interface;
-using Hnc.Controls.Manager;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Controls.Views;
+using Talretec.Foundation.Interface;
+using Talretec.Controls.Manager;
 
 namespace Hcl.Updater.File
 {

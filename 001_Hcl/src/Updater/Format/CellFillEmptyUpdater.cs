@@ -8,10 +8,8 @@ using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
 using Hcl.Business;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 namespace Hcl.Updater.Format
 {

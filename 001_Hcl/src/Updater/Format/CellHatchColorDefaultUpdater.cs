@@ -7,10 +7,8 @@ using Talretec.Controls.Widgets;
 using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 namespace Hcl.Updater.Format
 {

@@ -9,10 +9,8 @@ using Hcl.Define;
 using Talretec.Office.Util;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 using TalretecCommonModule = Talretec.Common;
 
 namespace Hcl.Updater.Format

@@ -16,7 +16,6 @@ using Talretec.Office.Controls.Widgets;
 using Talretec.Office.Native.Printing;
 using Talretec.Office.Util;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format

@@ -8,7 +8,6 @@ using Hcl.Business;
 
 using TalretecGeneralModule = Talretec.General;
 using TalretecCommonModule = Talretec.Common;
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 using Talretec.Base.Native;
 using Talretec.Base.Logging;
@@ -22,7 +21,6 @@ using Talretec.Office.Util;
 using Hcl.Dlg.Dialog;
 using Talretec.Foundation.UI.Dialog;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 using TalretecPerfDataModule = Talretec.PerfData;

@@ -4,10 +4,8 @@ using System.Windows.Controls;
 using Talretec.Controls.Widgets;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 using Talretec.Office.ParameterSet;
 

@@ -5,7 +5,6 @@ using System.Windows.Controls.Primitives;
 using Talretec.Controls.Native;
 using Talretec.Controls.Widgets;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 using Talretec.Office.Controls.Widgets;

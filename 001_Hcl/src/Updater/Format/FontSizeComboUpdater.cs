@@ -6,7 +6,6 @@ using Talretec.Controls;
 using Talretec.Controls.Native;
 using Talretec.Controls.Widgets;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format

@@ -7,7 +7,6 @@ using Talretec.Controls.Widgets;
 using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format

@@ -6,7 +6,6 @@ using Talretec.Controls.Widgets;
 
 using TalretecGeneralModule = Talretec.General;
 using TalretecCommonModule = Talretec.Common;
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 using Talretec.Base.Native;
 using Talretec.Base.Logging;
@@ -16,7 +15,6 @@ using Talretec.Base.Data;
 
 using HclDefineModule = Hcl.Define;
 using HclBusinessModule = Hcl.Business;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format

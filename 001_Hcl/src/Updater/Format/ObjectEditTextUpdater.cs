@@ -4,10 +4,8 @@ using System.Windows.Controls.Primitives;
 
 using Talretec.Controls.Widgets;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 namespace Hcl.Updater.Format
 {

@@ -4,7 +4,6 @@ using System.Windows.Controls.Primitives;
 
 using Talretec.Controls.Widgets;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format

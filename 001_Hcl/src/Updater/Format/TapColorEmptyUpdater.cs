@@ -8,10 +8,8 @@ using Talretec.Base.Function;
 using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 using TalretecGeneralModule = Talretec.General;
 
 namespace Hcl.Updater.Format

@@ -5,7 +5,6 @@ using System.Windows.Controls.Primitives;
 using Talretec.Controls.Widgets;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format

@@ -8,7 +8,6 @@ using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
 using HclBusinessModule = Hcl.Business;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 using TalretecCommandModule = Talretec.Command;

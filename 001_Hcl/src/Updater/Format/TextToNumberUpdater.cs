@@ -5,10 +5,8 @@ using System.Windows.Controls.Primitives;
 using Talretec.Controls.Widgets;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 using TalretecCommonModule = Talretec.Common;
 using Talretec.Base.Function;

@@ -1,15 +1,15 @@
 using Hcl.Define;
 using Hcl.Status;
-using Hnc.Controls;
-using Hnc.Controls.Shapes;
-using Hnc.Controls.Widgets;
-using Hnc.Foundation.Owm;
-using Hnc.Office.UI;
+using Talretec.Controls;
+using Talretec.Controls.Shapes;
+using Talretec.Controls.Widgets;
+using Talretec.Foundation.Owm;
+using Talretec.Office.UI;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Hnc.Controls.WordUI;
-using HncOfficeModule;
+using Talretec.Controls.WordUI;
+using TalretecOfficeModule;
 
 namespace Hcl.Updater.ObjectSelection
 {
@@ -23,7 +23,7 @@ namespace Hcl.Updater.ObjectSelection
         /// Recursively adds child items under a group shape. Returns true only when this level set
         /// the tree selection from its own selected children, so callers do not overwrite it.
         /// </summary>
-        bool InsertChildItem(ObjectTreeView tree, Engine engine, ObjectTreeViewItem parentItem, HclAppModule.HclShapeIdData parentsData)
+        bool InsertChildItem(ObjectTreeView tree, Talretec.Controls.Engine engine, ObjectTreeViewItem parentItem, HclAppModule.HclShapeIdData parentsData)
         {
             if (parentsData.child == null)
             {

@@ -9,10 +9,8 @@ using Talretec.Controls.Widgets;
 using Talretec.Office.Util;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 namespace Hcl.Updater.Shape
 {

@@ -8,12 +8,10 @@ using Talretec.Controls.Widgets;
 using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 using Talretec.Office.Util;
 
-using TalretecParameterSetModule = Talretec.ParameterSet;
 
 namespace Hcl.Updater.Shape
 {

@@ -1,9 +1,9 @@
 using Hcl.Define;
 using Hcl.Status;
-using Hnc.Controls;
-using Hnc.Controls.Panels;
-using Hnc.Controls.Widgets;
-using Hnc.Foundation.Owm;
+using Talretec.Controls;
+using Talretec.Controls.Panels;
+using Talretec.Controls.Widgets;
+using Talretec.Foundation.Owm;
 
 namespace Hcl.Updater.StatusBar
 {

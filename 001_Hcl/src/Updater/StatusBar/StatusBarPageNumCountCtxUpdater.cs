@@ -1,8 +1,8 @@
 using Hcl.Define;
 using Hcl.Status;
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
-using Hnc.Foundation.Owm;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Foundation.Owm;
 
 namespace Hcl.Updater.StatusBar
 {

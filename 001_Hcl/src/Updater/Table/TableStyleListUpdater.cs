@@ -1,13 +1,13 @@
 using Hcl.Define;
 using Hcl.Status;
-using Hnc.Controls;
-using Hnc.Controls.Native;
-using Hnc.Controls.Shapes;
-using Hnc.Controls.Views;
-using Hnc.Controls.Widgets;
-using Hnc.Foundation.Interface;
-using Hnc.Foundation.Owm;
-using Hnc.Office.UI;
+using Talretec.Controls;
+using Talretec.Controls.Native;
+using Talretec.Controls.Shapes;
+using Talretec.Controls.Views;
+using Talretec.Controls.Widgets;
+using Talretec.Foundation.Interface;
+using Talretec.Foundation.Owm;
+using Talretec.Office.UI;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
@@ -160,7 +160,7 @@ namespace Hcl.Updater.Table
 
             //! 外部ボタンが押され、開いていない場合、画像は再読込しない   
             //! 表スタイルの７個以降が27個と28個同時に呼ばれているため。
-            if (((System.Windows.Controls.MenuItem)Hnc.Controls.Util.FindLogicalParent<ButtonImpl>((DependencyObject)((View)listWidget).GetNativeImpl())).IsSubmenuOpen == true)
+            if (((System.Windows.Controls.MenuItem)Talretec.Controls.Util.FindLogicalParent<ButtonImpl>((DependencyObject)((Talretec.Controls.Views.View)listWidget).GetNativeImpl())).IsSubmenuOpen == true)
             {
                 pressed = true;
             }
@@ -198,7 +198,7 @@ namespace Hcl.Updater.Table
                 int loopCount = 0;
                 ArrayList arrayList = new ArrayList();
 
-                foreach (Data data in listWidget.ItemsSource)
+                foreach (Talretec.Controls.Data data in listWidget.ItemsSource)
                 {
                     int actionId = this.OnGetActionId();
                     int groupIndex = this.OnGetGroupIndex(listWidget.Id);
@@ -230,7 +230,7 @@ namespace Hcl.Updater.Table
 
                 foreach (int index in arrayList)
                 {
-                    Data data = listWidget.ItemsSource.GetAt(index);
+                    Talretec.Controls.Data data = listWidget.ItemsSource.GetAt(index);
 
                     if (data == null)
                     {

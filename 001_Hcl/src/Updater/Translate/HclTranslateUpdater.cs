@@ -1,5 +1,5 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 
 using HclAppModule;
 

@@ -1,13 +1,13 @@
 using Hcl.Define;
 using Hcl.Status;
-using Hnc.Controls;
-using Hnc.Controls.Shapes;
-using Hnc.Controls.Widgets;
-using Hnc.Foundation.Owm;
-using Hnc.Office.UI;
+using Talretec.Controls;
+using Talretec.Controls.Shapes;
+using Talretec.Controls.Widgets;
+using Talretec.Foundation.Owm;
+using Talretec.Office.UI;
 using System.Windows;
-using Hnc.Controls.WordUI;
-using HncOfficeModule;
+using Talretec.Controls.WordUI;
+using TalretecOfficeModule;
 
 namespace Hcl.Updater.Translate
 {

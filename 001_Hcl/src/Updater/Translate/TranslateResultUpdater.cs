@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
-using Hnc.Controls.Panels;
-using Hnc.Controls.Manager;
-using Hnc.Foundation.Interface;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Controls.Panels;
+using Talretec.Controls.Manager;
+using Talretec.Foundation.Interface;
 
-using HncOfficeModule;
+using TalretecOfficeModule;
 using Newtonsoft.Json;
 
 using HclAppModule;
@@ -30,7 +30,7 @@ namespace Hcl.Updater.Translate
 	{
 		private List<TranslateData> m_dataList;
 
-		static private Hnc.Controls.Views.View FindControl(string id, bool descendant)
+		static private Talretec.Controls.Views.View FindControl(string id, bool descendant)
 		{
 			return HclApp.FrameManager.CurrentFrame.WorkspaceManager.Find(id, descendant);
 		}
@@ -56,7 +56,7 @@ namespace Hcl.Updater.Translate
 				return;
 
 			search = TranslateResultUpdater.FindControl("IDC_TRANSLATE_PROGRESSLABEL", true);
-			var progressLabel = search as Hnc.Controls.Widgets.Label;
+			var progressLabel = search as Talretec.Controls.Widgets.Label;
 			if (progressLabel == null)
 				return;
 
@@ -77,8 +77,8 @@ namespace Hcl.Updater.Translate
 			if (m_dataList.Count == 0 && TranslateManager.GetTranslateState() != TranslateManager.TranslateState.STATE_CANCEL)
 			{
 				resultLinear.Clear();
-				progress.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Collapse;
-				progressLabel.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Collapse;
+				progress.Visibility = Talretec.Controls.AttrType.Visibility.Collapse;
+				progressLabel.Visibility = Talretec.Controls.AttrType.Visibility.Collapse;
 				// The error flag is cleared before prompting, so each error is shown once. Nothing
 				// is shown in the none or translating states.
 				if (TranslateManager.IsErrorState() && 
@@ -129,7 +129,7 @@ namespace Hcl.Updater.Translate
 				if (expCell == null) 
 					break;
 
-				var lstCell = Hnc.Controls.Widgets.List.Create(HclApp.ControlEngine);
+				var lstCell = Talretec.Controls.Widgets.List.Create(HclApp.ControlEngine);
 				if (lstCell == null) 
 					break;
 
@@ -137,7 +137,7 @@ namespace Hcl.Updater.Translate
 				if (expShape == null)
 					break;
 
-				var lstShape = Hnc.Controls.Widgets.List.Create(HclApp.ControlEngine);
+				var lstShape = Talretec.Controls.Widgets.List.Create(HclApp.ControlEngine);
 				if (lstShape == null)
 					break;
 
@@ -145,13 +145,13 @@ namespace Hcl.Updater.Translate
 				if (expMemo == null)
 					break;
 
-				var lstMemo = Hnc.Controls.Widgets.List.Create(HclApp.ControlEngine);
+				var lstMemo = Talretec.Controls.Widgets.List.Create(HclApp.ControlEngine);
 				if (lstMemo == null)
 					break;
 
-				lstCell.Width = Hnc.Foundation.Interface.AttrType.Unit.UnitAuto;
-				lstCell.Height = Hnc.Foundation.Interface.AttrType.Unit.UnitAuto;
-				lstCell.Style = Hnc.Controls.Widgets.ListItemStyle.MultiLine;
+				lstCell.Width = Talretec.Controls.AttrType.Unit.UnitAuto;
+				lstCell.Height = Talretec.Controls.AttrType.Unit.UnitAuto;
+				lstCell.Style = Talretec.Controls.Widgets.ListItemStyle.MultiLine;
 				lstCell.ColCount = 1;
 				lstCell.IsFixColCount = true;
 				lstCell.ExecuteContextMenu += new EventHandler(list_ExecuteContextMenu);
@@ -160,9 +160,9 @@ namespace Hcl.Updater.Translate
 
 				expCell.ContainerType = ContainerType.Office;
 
-				lstShape.Width = Hnc.Foundation.Interface.AttrType.Unit.UnitAuto;
-				lstShape.Height = Hnc.Foundation.Interface.AttrType.Unit.UnitAuto;
-				lstShape.Style = Hnc.Controls.Widgets.ListItemStyle.MultiLine;
+				lstShape.Width = Talretec.Controls.AttrType.Unit.UnitAuto;
+				lstShape.Height = Talretec.Controls.AttrType.Unit.UnitAuto;
+				lstShape.Style = Talretec.Controls.Widgets.ListItemStyle.MultiLine;
 				lstShape.ColCount = 1;
 				lstShape.IsFixColCount = true;
 				lstShape.ExecuteContextMenu += new EventHandler(list_ExecuteContextMenu);
@@ -170,9 +170,9 @@ namespace Hcl.Updater.Translate
 				lstShape.Commanding += new EventHandler(list_Commanding);
 				expShape.ContainerType = ContainerType.Office;
 
-				lstMemo.Width = Hnc.Foundation.Interface.AttrType.Unit.UnitAuto;
-				lstMemo.Height = Hnc.Foundation.Interface.AttrType.Unit.UnitAuto;
-				lstMemo.Style = Hnc.Controls.Widgets.ListItemStyle.MultiLine;
+				lstMemo.Width = Talretec.Controls.AttrType.Unit.UnitAuto;
+				lstMemo.Height = Talretec.Controls.AttrType.Unit.UnitAuto;
+				lstMemo.Style = Talretec.Controls.Widgets.ListItemStyle.MultiLine;
 				lstMemo.ColCount = 1;
 				lstMemo.IsFixColCount = true;
 				lstMemo.ExecuteContextMenu += new EventHandler(list_ExecuteContextMenu);
@@ -185,7 +185,7 @@ namespace Hcl.Updater.Translate
 				string strShape = HclApp.StringManager.GetString("IDS_Translation_Shape");
 				string strMemo = HclApp.StringManager.GetString("IDS_Translation_Memo");
 
-				Hnc.Controls.Data data = new Hnc.Controls.Data();
+				Talretec.Controls.Data data = new Talretec.Controls.Data();
 				if (data == null)
 					break;
 
@@ -207,7 +207,7 @@ namespace Hcl.Updater.Translate
 				foreach (var child in linear.Children)
 				{
 					var exp = child as Expander;
-					var list = exp.Child as Hnc.Controls.Widgets.List;
+					var list = exp.Child as Talretec.Controls.Widgets.List;
 					if (list != null)
 					{
 						if (exp.Caption == strCell && dataList[i].type == TranslateData.TYPE_TRANSLATE_CELL)
@@ -260,13 +260,13 @@ namespace Hcl.Updater.Translate
 				var exp = linear.GetAt(category) as Expander;
 				if (exp != null)
 				{
-					var list = exp.Child as Hnc.Controls.Widgets.List;
+					var list = exp.Child as Talretec.Controls.Widgets.List;
 					if (list != null)
 					{
 						for (int i = 0; i < list.Count; i++)
 						{
 							if (dataList[dataIndex].isModify)
-								(list.GetItemAt(i) as Hnc.Controls.Data).CaptionColor = Brushes.Red;
+								(list.GetItemAt(i) as Talretec.Controls.Data).CaptionColor = Brushes.Red;
 							++dataIndex;
 						}
 					}
@@ -284,15 +284,15 @@ namespace Hcl.Updater.Translate
 			if (frame == null)
 				return;
 
-			Hnc.Controls.Views.ContextMenu cm = HclApp.ContextMenuManager.Load("IDC_TranslateMenu");
+			Talretec.Controls.Views.ContextMenu cm = HclApp.ContextMenuManager.Load("IDC_TranslateMenu");
 			if (cm == null)
 				return;
 
-			var contextmenu = sender as Hnc.Controls.Widgets.Widget;
+			var contextmenu = sender as Talretec.Controls.Widgets.Widget;
 			if (contextmenu == null)
 				return;
 
-			var list = sender as Hnc.Controls.Widgets.List;
+			var list = sender as Talretec.Controls.Widgets.List;
 			if (list == null)
 				return;
 
@@ -329,7 +329,7 @@ namespace Hcl.Updater.Translate
 			if (frame == null)
 				return;
 
-			var list = sender as Hnc.Controls.Widgets.List;
+			var list = sender as Talretec.Controls.Widgets.List;
 			if (list == null)
 				return;
 
@@ -337,7 +337,7 @@ namespace Hcl.Updater.Translate
 				return;
 
 			// Only lists placed directly inside an expander respond.
-			if ((list.Parent as Hnc.Controls.Widgets.Expander) == null)
+			if ((list.Parent as Talretec.Controls.Widgets.Expander) == null)
 				return;
 
 			var translateData = list.SelectedItem.Tag as TranslateData;
@@ -354,11 +354,11 @@ namespace Hcl.Updater.Translate
 		/// <summary>
 		/// The label repeats progress.Cur with a percent sign; a value of 40 reads "40%".
 		/// </summary>
-		private void UpdateProgressBar(Progress progress, Hnc.Controls.Widgets.Label progressLabel, double progressValue)
+		private void UpdateProgressBar(Progress progress, Talretec.Controls.Widgets.Label progressLabel, double progressValue)
 		{
 			progress.Cur = progressValue;
-			progress.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Visible;
-			progressLabel.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Visible;
+			progress.Visibility = Talretec.Controls.AttrType.Visibility.Visible;
+			progressLabel.Visibility = Talretec.Controls.AttrType.Visibility.Visible;
 			progressLabel.Caption = string.Format("{0}%", progress.Cur.ToString());
 		}
 
@@ -383,7 +383,7 @@ namespace Hcl.Updater.Translate
 			if (string.IsNullOrEmpty(szErrorMessage))
 				return;
 
-			var ui = new HncTranslatorSessionUIProxy();
+			var ui = new TalretecTranslatorSessionUIProxy();
 			if (ui == null)
 				return;
 
@@ -397,7 +397,7 @@ namespace Hcl.Updater.Translate
 						if (TranslateUtil.IsPayment())
 						{
 							var result = HclApp.Framework.WarningMessage(szErrorMessage, "", 1);
-							if (result == (int)Hnc.Controls.Framework.Result_Code.result_ok)
+							if (result == (int)Talretec.Controls.Framework.Result_Code.result_ok)
 							{
 								var cmd = HclApp.CommandManager.GetCommand("TranslateLogIn");
 								HclApp.ActorManager.Run(cmd);
@@ -415,7 +415,7 @@ namespace Hcl.Updater.Translate
 						// Confirming opens the payment URL from the session proxy in a browser
 						// process.
 						var result = HclApp.Framework.WarningMessage(szErrorMessage, "", 1);
-						if (result == (int)Hnc.Controls.Framework.Result_Code.result_ok)
+						if (result == (int)Talretec.Controls.Framework.Result_Code.result_ok)
 						{
 							System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo()
 							{

@@ -1,21 +1,21 @@
 using Hcl.Define;
 using Hcl.Status;
-using Hnc.Controls;
-using Hnc.Controls.Shapes;
-using Hnc.Controls.Widgets;
-using Hnc.Foundation.Owm;
-using Hnc.Office.UI;
+using Talretec.Controls;
+using Talretec.Controls.Shapes;
+using Talretec.Controls.Widgets;
+using Talretec.Foundation.Owm;
+using Talretec.Office.UI;
 using System;
 using System.Windows;
-using Hnc.Controls.WordUI;
-using Hnc.Controls.Widgets.Cornerstone;
+using Talretec.Controls.WordUI;
+using Talretec.Controls.Widgets.Cornerstone;
 using System.Windows.Media;
-using Hnc.Controls.Views;
+using Talretec.Controls.Views;
 using System.Text;
-using Hnc.Controls.Native;
-using Hnc.Foundation.Interface;
-using Hnc.Explorer;
-using HncOfficeModule;
+using Talretec.Controls.Native;
+using Talretec.Foundation.Interface;
+using Talretec.Explorer;
+using TalretecOfficeModule;
 
 namespace Hcl.Updater.Translate
 {
@@ -30,7 +30,7 @@ namespace Hcl.Updater.Translate
         /// Holds the button's own command, captured on the first update. The logged-in branch sets
         /// CommandRef to null, and the other branch puts this value back.
         /// </summary>
-        Command commandRef = null;
+        Talretec.Controls.Command commandRef = null;
         protected override void OnVisible(Widget widget)
         {
             base.OnVisible(widget);
@@ -60,7 +60,7 @@ namespace Hcl.Updater.Translate
                 return;
             }
 
-            HncOfficeModule.HncTranslatorSessionUIProxy sessionUIProxy = new HncOfficeModule.HncTranslatorSessionUIProxy();
+            TalretecOfficeModule.TalretecTranslatorSessionUIProxy sessionUIProxy = new TalretecOfficeModule.TalretecTranslatorSessionUIProxy();
             if (sessionUIProxy == null)
             {
                 return;
@@ -149,7 +149,7 @@ namespace Hcl.Updater.Translate
                     return;
                 }
 
-                HncOfficeModule.HncTranslatorSessionUIProxy sessionUIProxy = new HncOfficeModule.HncTranslatorSessionUIProxy();
+                TalretecOfficeModule.TalretecTranslatorSessionUIProxy sessionUIProxy = new TalretecOfficeModule.TalretecTranslatorSessionUIProxy();
                 if (sessionUIProxy == null)
                 {
                     return;

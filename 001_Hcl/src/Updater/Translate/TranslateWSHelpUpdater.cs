@@ -1,7 +1,7 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 
-using HncOfficeModule;
+using TalretecOfficeModule;
 
 using HclAppModule;
 
@@ -16,7 +16,7 @@ namespace Hcl.Updater.Translate
 			// Shown only for paying accounts outside TFOffice. It is set after the base call, so
 			// this result wins.
 			widget.Visibility = (TranslateUtil.IsPayment() && widget.Engine.Framework.IsOption("TFOffice") == false) ?
-				Hnc.Foundation.Interface.AttrType.Visibility.Visible : Hnc.Foundation.Interface.AttrType.Visibility.Collapse;
+				Talretec.Controls.AttrType.Visibility.Visible : Talretec.Controls.AttrType.Visibility.Collapse;
 		}
 	}
 }

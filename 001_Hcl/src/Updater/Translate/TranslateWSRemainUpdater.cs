@@ -1,6 +1,6 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
-using Hnc.Office.UI.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Office.UI.Widgets;
 
 using HclAppModule;
 
@@ -14,7 +14,7 @@ namespace Hcl.Updater.Translate
 		/// </summary>
 		override protected void OnUpdate(Widget widget, int flag)
 		{
-			var lbl = widget as Hnc.Controls.Widgets.Label;
+			var lbl = widget as Talretec.Controls.Widgets.Label;
 			if (lbl == null)
 				return;
 

@@ -1,6 +1,6 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
-using Hnc.Controls.Panels;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Controls.Panels;
 
 using HclAppModule;
 

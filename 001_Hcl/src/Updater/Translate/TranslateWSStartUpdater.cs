@@ -1,7 +1,7 @@
 using System.Text;
 
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 
 using HclAppModule;
 

@@ -1,7 +1,7 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 
-using HncOfficeModule;
+using TalretecOfficeModule;
 
 using HclAppModule;
 

@@ -11,7 +11,7 @@ namespace Talretec.Controls.Manager
         public abstract HclMarker GetMarker();
     }
 
-    public class ActorManager
+    public partial class ActorManager
     {
         private readonly Engine engine;
 

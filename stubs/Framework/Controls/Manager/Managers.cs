@@ -34,7 +34,7 @@ namespace Talretec.Controls.Manager
         }
     }
 
-    public class PathManager
+    public partial class PathManager
     {
         public string AppName { get; set; }
 
@@ -64,7 +64,7 @@ namespace Talretec.Controls.Manager
         }
     }
 
-    public class ContextMenuManager
+    public partial class ContextMenuManager
     {
         /// <summary>The context menu open now; null when none is.</summary>
         public string OpenedMenuId { get; private set; }
@@ -89,7 +89,7 @@ namespace Talretec.Controls.Manager
         }
     }
 
-    public class DataSourceManager
+    public partial class DataSourceManager
     {
     }
 

@@ -5,7 +5,7 @@ using System.Windows;
 
 namespace Talretec.Controls.Native
 {
-    public class ButtonImpl : System.Windows.Controls.Button
+    public class ButtonImpl : System.Windows.Controls.MenuItem
     {
         /// <summary>Raised when the button is clicked, before its command runs.</summary>
         public event EventHandler Commanding;

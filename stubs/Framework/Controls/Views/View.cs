@@ -26,7 +26,7 @@ namespace Talretec.Controls.Views
         AttrType.Visibility Visibility { get; set; }
     }
 
-    public class View : IView
+    public partial class View : IView
     {
         public string Id { get; set; }
 

@@ -5,7 +5,7 @@ using Talretec.Controls.Views;
 
 namespace Talretec.Controls.Widgets
 {
-    public class Widget : View
+    public partial class Widget : View
     {
     }
 
@@ -14,12 +14,12 @@ namespace Talretec.Controls.Widgets
         public string Caption { get; set; }
     }
 
-    public class Linear : View
+    public partial class Linear : Widget
     {
         public List<View> Children { get; } = new List<View>();
     }
 
-    public class MenuItemBase : View
+    public partial class MenuItemBase : View
     {
     }
 

@@ -71,7 +71,7 @@ namespace Talretec.Office.Util
         }
     }
 
-    public class OfficeRecentManager : Talretec.Controls.Manager.RecentManager
+    public partial class OfficeRecentManager : Talretec.Controls.Manager.RecentManager
     {
         /// <summary>The options of the last save as PDF, as name and value.</summary>
         public List<KeyValuePair<string, string>> SaveAsPdfOptions { get; } = new List<KeyValuePair<string, string>>();
@@ -96,7 +96,7 @@ namespace Talretec.Office.Util
         }
     }
 
-    public static class OfficeUtil
+    public static partial class OfficeUtil
     {
         /// <summary>
         /// Hands a file that belongs to another program of the suite to that program; true when it
