@@ -49,10 +49,10 @@ namespace Hcl.Updater
                 return null;
             }
 
-            // With no range selected, text colour is read by action id; otherwise the parameter
-            // set gives the colour.
-            if (frame.DocProxy.IsRangeSelected() == false &&
-                (ParamType == null || ParamType == HclAppModule.ParameterType.CF_TEXT))
+            // With no parameter type, or text colour with no range selected, the colour is read by
+            // action id; otherwise the parameter set gives the colour.
+            if (ParamType == null ||
+                (frame.DocProxy.IsRangeSelected() == false && ParamType == HclAppModule.ParameterType.CF_TEXT))
             {
                 uint color = 0;
                 if (uiHelper.GetColorRef(ActionId, ref color) == true)
@@ -68,7 +68,6 @@ namespace Hcl.Updater
             }
             else
             {
-                // Reaching here with ParamType null would throw, because ParamType.Value is read.
                 var set = uiHelper.GetParameterSet(ParamType.Value, -1, -1);
                 return ParameterSetUtil.ToColorInfo(set);
             }

@@ -37,7 +37,7 @@ namespace Hcl.Updater.Format
         {
             // Without a document there is nothing to check, and the widget keeps its current
             // state.
-            HclAppModule.HclDocProxy pDocProxy = HclApp.Instance.Current.DocProxy; ;
+            HclAppModule.HclDocProxy pDocProxy = HclApp.Instance.Current?.DocProxy; ;
             if (pDocProxy == null)
             {
                 return;

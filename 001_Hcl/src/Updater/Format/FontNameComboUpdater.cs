@@ -28,7 +28,7 @@ namespace Hcl.Updater.Format
             }
 
             FontNameCombo comboPanel = widget as FontNameCombo;
-            if (widget == null)
+            if (comboPanel == null)
             {
                 return;
             }

@@ -20,7 +20,7 @@ namespace Hcl.Updater.Format
                 return;
             }
             SpinCombo comboPanel = widget as SpinCombo;
-            if (widget == null)
+            if (comboPanel == null)
             {
                 return;
             }

@@ -22,7 +22,7 @@ namespace Hcl.Updater.Format
                 return;
             }
             SpinCombo comboPanel = widget as SpinCombo;
-            if (widget == null)
+            if (comboPanel == null)
             {
                 return;
             }

@@ -160,7 +160,7 @@ namespace Hcl.Updater.Table
 
             //! 外部ボタンが押され、開いていない場合、画像は再読込しない   
             //! 表スタイルの７個以降が27個と28個同時に呼ばれているため。
-            if (((System.Windows.Controls.MenuItem)Talretec.Controls.Util.FindLogicalParent<ButtonImpl>((DependencyObject)((Talretec.Controls.Views.View)listWidget).GetNativeImpl())).IsSubmenuOpen == true)
+            if (((System.Windows.Controls.MenuItem)Talretec.Controls.Util.FindLogicalParent<ButtonImpl>((DependencyObject)((Talretec.Controls.Views.View)listWidget).GetNativeImpl()))?.IsSubmenuOpen == true)
             {
                 pressed = true;
             }
