@@ -10,10 +10,3 @@ namespace HclAppModule
         }
     }
 }
-
-namespace HclEngineWrapper
-{
-    internal static class UpdaterNamespaceMarker
-    {
-    }
-}
