@@ -14,11 +14,6 @@ namespace Talretec.Controls
             }
 
             public double Value { get; private set; }
-
-            public bool IsAuto
-            {
-                get { return double.IsNaN(Value); }
-            }
         }
     }
 }

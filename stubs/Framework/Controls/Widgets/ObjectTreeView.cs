@@ -57,11 +57,6 @@ namespace Talretec.Controls.Widgets
         /// <summary>The check of the whole tree (all items shown).</summary>
         public bool? IsChecked { get; set; }
 
-        public List<TreeViewItem> Items
-        {
-            get { return roots; }
-        }
-
         public void AddItem(ObjectTreeViewItem item)
         {
             item.Parent = this;
