@@ -6,9 +6,18 @@ using Xunit;
 
 namespace Tests.HclCtrl
 {
-    [Collection("HclDlgApp")]
-    public class HclCtrlHelperCliTests
+    // The helper publishes its frame engine to HclDlgApp, which the spreadsheet's tests share: these run
+    // in their collection and put the spreadsheet's engine back.
+    [Collection("Hcl")]
+    public class HclCtrlHelperCliTests : IDisposable
     {
+        private readonly FrameEngine spreadsheetEngine = HclDlgApp.Instance.FrameEngine;
+
+        public void Dispose()
+        {
+            HclDlgApp.Instance.FrameEngine = spreadsheetEngine;
+        }
+
         [Fact]
         public void CreatingTheHelperPublishesItsInitialisedFrameEngineWithTheSitesOnItsControlEngine()
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace TalretecParameterSetModule
 {
-    public class TalretecParameterSet : IDisposable
+    public partial class TalretecParameterSet : IDisposable
     {
         private readonly Dictionary<uint, object> items = new Dictionary<uint, object>();
 
@@ -57,13 +57,6 @@ namespace TalretecParameterSetModule
         {
             object value;
             return items.TryGetValue(itemId, out value) ? value as TalretecParameterArray : null;
-        }
-
-        /// <summary>The set nested under the item; null when the item holds none.</summary>
-        public TalretecParameterSet GetItemSet(uint itemId)
-        {
-            object value;
-            return items.TryGetValue(itemId, out value) ? value as TalretecParameterSet : null;
         }
 
         /// <summary>Copies every item of the other set into this one.</summary>

@@ -9,5 +9,6 @@ namespace Talretec.Controls
         Message,
         Caption,
         DocumentWindow,
+        Office,
     }
 }

@@ -16,7 +16,6 @@ using Talretec.Office.Controls.Widgets;
 using Talretec.Office.Native.Printing;
 using Talretec.Office.Util;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format
@@ -38,7 +37,7 @@ namespace Hcl.Updater.Format
         {
             // Without a document there is nothing to check, and the widget keeps its current
             // state.
-            HclAppModule.HclDocProxy pDocProxy = HclApp.Instance.Current.DocProxy; ;
+            HclAppModule.HclDocProxy pDocProxy = HclApp.Instance.Current?.DocProxy; ;
             if (pDocProxy == null)
             {
                 return;

@@ -5,7 +5,6 @@ using System.Windows.Controls.Primitives;
 using Talretec.Controls.Native;
 using Talretec.Controls.Widgets;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 using Talretec.Office.Controls.Widgets;
@@ -29,7 +28,7 @@ namespace Hcl.Updater.Format
             }
 
             FontNameCombo comboPanel = widget as FontNameCombo;
-            if (widget == null)
+            if (comboPanel == null)
             {
                 return;
             }

@@ -6,7 +6,6 @@ using Talretec.Controls;
 using Talretec.Controls.Native;
 using Talretec.Controls.Widgets;
 
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format
@@ -21,7 +20,7 @@ namespace Hcl.Updater.Format
                 return;
             }
             SpinCombo comboPanel = widget as SpinCombo;
-            if (widget == null)
+            if (comboPanel == null)
             {
                 return;
             }

@@ -8,7 +8,6 @@ using Talretec.Controls.Widgets;
 using Hcl.Define;
 
 using HclDefineModule = Hcl.Define;
-using HclAppModule = Hcl.Application;
 using HclEngineWrapperModule = Hcl.EngineWrapper;
 
 namespace Hcl.Updater.Format
@@ -23,7 +22,7 @@ namespace Hcl.Updater.Format
                 return;
             }
             SpinCombo comboPanel = widget as SpinCombo;
-            if (widget == null)
+            if (comboPanel == null)
             {
                 return;
             }

@@ -5,7 +5,7 @@ using Talretec.Controls.Views;
 
 namespace Talretec.Controls.Widgets
 {
-    public class Widget : View
+    public partial class Widget : View
     {
     }
 
@@ -20,12 +20,12 @@ namespace Talretec.Controls.Widgets
         public string Text { get; set; }
     }
 
-    public class Linear : View
+    public partial class Linear : Widget
     {
         public List<View> Children { get; } = new List<View>();
     }
 
-    public class MenuItemBase : View
+    public partial class MenuItemBase : View
     {
     }
 
