@@ -123,7 +123,7 @@ namespace Hcl
             get { return HclDlgApp.DataSourceManager; }
         }
 
-        public static Engine ControlEngine
+        public static Talretec.Controls.Engine ControlEngine
         {
             get { return HclDlgApp.ControlEngine; }
         }

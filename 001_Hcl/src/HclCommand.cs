@@ -8,7 +8,7 @@ namespace Hcl
     /// (ActionId=...) and the parameter set that action takes (ParamSetId=...); -1 where the list
     /// names none.
     /// </summary>
-    public class HclCommand : Command
+    public class HclCommand : Talretec.Controls.Command
     {
         public HclCommand(string commandName)
             : base(commandName)
@@ -36,7 +36,7 @@ namespace Hcl
     /// <summary>Makes every command of the list an HclCommand.</summary>
     internal class HclCommandFactory : Talretec.Frame.ICommandFactory
     {
-        public Command Create(string commandName)
+        public Talretec.Controls.Command Create(string commandName)
         {
             return new HclCommand(commandName);
         }
@@ -57,7 +57,7 @@ namespace Hcl
         public void InitCommands()
         {
             byActionId.Clear();
-            foreach (Command command in commandManager.Commands.Values)
+            foreach (Talretec.Controls.Command command in commandManager.Commands.Values)
             {
                 HclCommand hclCommand = command as HclCommand;
                 if (hclCommand != null && hclCommand.ActionId != -1 && !byActionId.ContainsKey(hclCommand.ActionId))
@@ -71,7 +71,7 @@ namespace Hcl
         {
         }
 
-        public Command GetCommand(int actionID)
+        public Talretec.Controls.Command GetCommand(int actionID)
         {
             HclCommand command;
             return byActionId.TryGetValue(actionID, out command) ? command : null;

@@ -560,7 +560,7 @@ namespace Hcl
         /// </summary>
         private static bool OpenDocumentFromEngineAsync(string path, uint opentype, uint openattr, string arg, HclFrame frame)
         {
-            frame.FrameWindow.Dispatcher.Invoke(new Action(delegate {
+            frame.FrameWindow.Dispatcher.Invoke(new System.Action(delegate {
             }), DispatcherPriority.ContextIdle, new object[0]);
             bool flag = false;
             if (frame.FrameProxy.OpenDocument(path, opentype, openattr, arg))

@@ -84,6 +84,21 @@ namespace Hcl
 
 		private bool hasRegisteredPlugin;
 
+		private bool windowEventRegistered;
+
+		private HCell.Actor.HclTranslateWorker translateWorker;
+
+		/// <summary>The worker that runs this frame's translations; made on first use.</summary>
+		public BackgroundWorker TranslateWorker
+		{
+			get
+			{
+				if (translateWorker == null)
+					translateWorker = new HCell.Actor.HclTranslateWorker();
+				return translateWorker;
+			}
+		}
+
 		/// <summary>
 		/// Construction order matters. The automation site must exist before the proxy that wraps
 		/// it. The window is created before its handle is given to the site. The three panels have
@@ -418,7 +433,7 @@ namespace Hcl
 				// The status bar refresh is queued at SystemIdle, so values such as the selection
 				// sum are read after the key has been applied. frameWindow is rechecked because
 				// the frame may be disposed by then.
-				frameWindow.Dispatcher.BeginInvoke(new Action(delegate()
+				frameWindow.Dispatcher.BeginInvoke(new System.Action(delegate()
 				{
 					if (this.frameWindow != null && this.frameWindow.StatusBarPanel != null)
 						this.frameWindow.StatusBarPanel.Update();
@@ -458,7 +473,7 @@ namespace Hcl
 		/// </summary>
 		private void frameWindow_SearchTextChanged(object sender, string e)
 		{
-			frameWindow.Dispatcher.BeginInvoke(new Action(delegate()
+			frameWindow.Dispatcher.BeginInvoke(new System.Action(delegate()
 			{
 				if (!disposed)
 				{
@@ -606,7 +621,7 @@ namespace Hcl
 
 		private void FrameWindow_Launcher_Closed(object sender, EventArgs e)
 		{
-			frameWindow.Dispatcher.BeginInvoke(new Action(delegate()
+			frameWindow.Dispatcher.BeginInvoke(new System.Action(delegate()
 			{
 				InitFrameLayout();
 				this.UpdateLayout(-1);
@@ -666,6 +681,9 @@ namespace Hcl
 		{
 			if (frameWindow == null) return;
 
+			if (!windowEventRegistered)
+				RegisterWindowEvent();
+
 			if (!frameWindow.Launcher.IsShow())
 			{
 				InitFrameLayout();
@@ -681,7 +699,7 @@ namespace Hcl
 					frameWindow.Show();
 					// Show 메시지를 모두 처리한 후에 표시하기 위해서리 Show lazy loading 수행함.
 					if (frameWindow != null)
-						frameWindow.Dispatcher.BeginInvoke(new Action(delegate()
+						frameWindow.Dispatcher.BeginInvoke(new System.Action(delegate()
 						{
 							if (frameWindow != null)
 								Talretec.Office.Controls.Widgets.ProgressBarHwndHostWidget.EnableStatusProgressBar(frameWindow, true);
@@ -1024,19 +1042,14 @@ namespace Hcl
 			frameWindow.Activated					+= new FrameEventHandler(frameWindow_Activated);
 			frameWindow.Deactivated					+= new FrameEventHandler(frameWindow_Deactivated);
 			frameWindow.Closing						+= new CancelEventHandler(frameWindow_Closing);
-			frameWindow.KeyDown						+= new KeyEventHandler(frameWindow_KeyDown);
 			frameWindow.SearchTextChanged				+= new Talretec.Controls.Native.StringEventHandler(frameWindow_SearchTextChanged);
-			frameWindow.SizeChanged					+= new SizeChangedEventHandler(frameWindow_SizeChanged);
 			frameWindow.LocationChanged				+= new EventHandler(frameWindow_LocationChanged);
 			frameWindow.WindowMessageProc			+= new WindowMessageProcHandler(frameWindow_WindowMessageProc);
 			frameWindow.MenuTabChanged				+= new EventHandler(frameWindow_MenuTabChanged);
-			frameWindow.FocusedOnEditingView			+= new RoutedEventHandler(FrameWindow_FocusedOnEditingView);
-			frameWindow.Drop						+= new DragEventHandler(FrameWindow_Drop);
 
 			frameWindow.MenuTabClosed				+= new EventHandler<MenuTabClosingEventArgs>(FrameWindow_MenuTabClosed);
 			frameWindow.UpdateMenuTabRequested		+= new EventHandler(FrameWindow_UpdateMenuTabRequested);
 
-			frameWindow.DocumentClosing				+= new RoutedEventHandler(FrameWindow_DocumentClosing);
 			frameWindow.WindowMessageClose			+= new EventHandler(this.FrameWindow_WindowMessageClose);
 
 			#region TFOffice WorkspaceItem 활성/비활성화 관련 메서드
@@ -1058,20 +1071,17 @@ namespace Hcl
 			frameWindow.Loaded						-= new FrameEventHandler(frameWindow_Loaded);
 			frameWindow.Activated					-= new FrameEventHandler(frameWindow_Activated);
 			frameWindow.Closing						-= new CancelEventHandler(frameWindow_Closing);
-			frameWindow.KeyDown						-= new KeyEventHandler(frameWindow_KeyDown);
 			frameWindow.SearchTextChanged				-= new Talretec.Controls.Native.StringEventHandler(frameWindow_SearchTextChanged);
-			frameWindow.SizeChanged					-= new SizeChangedEventHandler(frameWindow_SizeChanged);
 			frameWindow.LocationChanged				-= new EventHandler(frameWindow_LocationChanged);
 			frameWindow.WindowMessageProc			-= new WindowMessageProcHandler(frameWindow_WindowMessageProc);
 			frameWindow.MenuTabChanged				-= new EventHandler(frameWindow_MenuTabChanged);
-			frameWindow.FocusedOnEditingView			-= new RoutedEventHandler(FrameWindow_FocusedOnEditingView);
-			frameWindow.Drop						-= new DragEventHandler(FrameWindow_Drop);
 
 			frameWindow.MenuTabClosed				-= new EventHandler<MenuTabClosingEventArgs>(FrameWindow_MenuTabClosed);
 			frameWindow.UpdateMenuTabRequested		-= new EventHandler(FrameWindow_UpdateMenuTabRequested);
 
-			frameWindow.DocumentClosing				-= new RoutedEventHandler(FrameWindow_DocumentClosing);
 			frameWindow.WindowMessageClose			-= new EventHandler(this.FrameWindow_WindowMessageClose);
+			if (windowEventRegistered)
+				UnregisterWindowEvent();
 
 			#region TFOffice WorkspaceItem 활성/비활성화 관련 메서드
 
@@ -1085,6 +1095,30 @@ namespace Hcl
 			frameWindow.ActiveOleInPlaceChanged		-= new ActiveOleInPlaceEventHandler(FrameWindow_ActiveOleInPlaceChanged);
 
 			frameManager.UxXmlChanged				-= new EventHandler(this.FrameManager_UxXmlChanged);
+		}
+
+		/// <summary>
+		/// The events of the WPF window (keys, size, drops, focus, document tabs). They are raised
+		/// only once the window is shown, so ShowFrame registers them before the first Show.
+		/// </summary>
+		private void RegisterWindowEvent()
+		{
+			windowEventRegistered = true;
+			frameWindow.KeyDown						+= new KeyEventHandler(frameWindow_KeyDown);
+			frameWindow.SizeChanged					+= new SizeChangedEventHandler(frameWindow_SizeChanged);
+			frameWindow.FocusedOnEditingView			+= new RoutedEventHandler(FrameWindow_FocusedOnEditingView);
+			frameWindow.Drop						+= new DragEventHandler(FrameWindow_Drop);
+			frameWindow.DocumentClosing				+= new RoutedEventHandler(FrameWindow_DocumentClosing);
+		}
+
+		private void UnregisterWindowEvent()
+		{
+			windowEventRegistered = false;
+			frameWindow.KeyDown						-= new KeyEventHandler(frameWindow_KeyDown);
+			frameWindow.SizeChanged					-= new SizeChangedEventHandler(frameWindow_SizeChanged);
+			frameWindow.FocusedOnEditingView			-= new RoutedEventHandler(FrameWindow_FocusedOnEditingView);
+			frameWindow.Drop						-= new DragEventHandler(FrameWindow_Drop);
+			frameWindow.DocumentClosing				-= new RoutedEventHandler(FrameWindow_DocumentClosing);
 		}
 
 		/// <summary>
@@ -1669,6 +1703,20 @@ namespace Hcl
 			if (linear == null) return;
 
 			HclWSUserCatalogProxy.GetInstance().CategoryClear(linear.GetHashCode());
+		}
+
+		/// <summary>
+		/// Checks the translator's sign-in again after it changed: the paid amount left is read anew
+		/// and the translate pane shows the new state.
+		/// </summary>
+		public void CheckTranslatorValidSession()
+		{
+			TranslateManager translateManager = this.FrameProxy.GetTranslateManager();
+			if (translateManager == null)
+				return;
+
+			translateManager.RefreshPaidRemainAmount();
+			HclApp.Framework.Update(4194304);
 		}
 
 		#region etc.

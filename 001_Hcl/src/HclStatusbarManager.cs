@@ -28,6 +28,26 @@ namespace Hcl
             PageNumCount,
         }
 
+        private readonly System.Collections.Generic.HashSet<Id> hiddenParts = new System.Collections.Generic.HashSet<Id>();
+
+        /// <summary>Whether this part of the status bar is shown; every part is at first.</summary>
+        public bool IsVisible(Id id)
+        {
+            return !hiddenParts.Contains(id);
+        }
+
+        public void SetVisible(Id id, bool visible)
+        {
+            if (visible)
+            {
+                hiddenParts.Remove(id);
+            }
+            else
+            {
+                hiddenParts.Add(id);
+            }
+        }
+
         public void Dispose()
         {
         }

@@ -13,6 +13,12 @@ namespace Hcl.Actor
 
         public HclCommand Command { get; private set; }
 
+        /// <summary>The document of the current frame; null without one.</summary>
+        protected HclAppModule.HclDocProxy DocProxy
+        {
+            get { return HclApp.Instance.Current == null ? null : HclApp.Instance.Current.DocProxy; }
+        }
+
         /// <summary>The engine action of the command; -1 when it has none.</summary>
         public int ActionId
         {
@@ -37,9 +43,18 @@ namespace Hcl.Actor
             return true;
         }
 
+        /// <summary>
+        /// False while the current document is in cell-editing mode, or when the command's action is
+        /// disabled on it.
+        /// </summary>
         protected virtual bool OnIsEnabled(RunEventArgs args)
         {
-            return true;
+            if (DocProxy != null && DocProxy.IsEditingMode())
+            {
+                return false;
+            }
+            HclFrame frame = HclApp.Instance.Current;
+            return ActionId == -1 || (frame != null && frame.IsEnabledAction(ActionId));
         }
 
         protected virtual bool OnRun(RunEventArgs args)

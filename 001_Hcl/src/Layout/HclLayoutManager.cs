@@ -10,8 +10,11 @@ namespace Hcl.Layout
     /// </summary>
     public class HclLayoutManager
     {
-        private HclNormalLayout normalLayout;
-        private HclPreviewLayout previewLayout;
+        // The layouts are WPF elements: held as object, so the manager loads where WPF is missing.
+        private object normalLayoutElement;
+        private object previewLayoutElement;
+        private HclNormalLayout normalLayout { get { return (HclNormalLayout)normalLayoutElement; } set { normalLayoutElement = value; } }
+        private HclPreviewLayout previewLayout { get { return (HclPreviewLayout)previewLayoutElement; } set { previewLayoutElement = value; } }
         private HclDef.FrameLayout activeLayoutType;
         private bool disposed;
 

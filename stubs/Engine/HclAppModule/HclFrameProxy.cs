@@ -250,6 +250,38 @@ namespace HclAppModule
             PluginWorkspaceModuleRegistered = true;
         }
 
+        private TranslateManager translateManager;
+
+        /// <summary>The translation of this frame's document (the translate pane's engine side).</summary>
+        public TranslateManager GetTranslateManager()
+        {
+            if (translateManager == null)
+            {
+                translateManager = new TranslateManager();
+            }
+            return translateManager;
+        }
+
+        public bool EqBarVisible { get; private set; } = true;
+
+        public bool StatusBarVisible { get; private set; } = true;
+
+        /// <summary>Shows or hides the formula bar; true when that changed the frame's setting.</summary>
+        public bool SetEqBarVisibleFlag(bool visible)
+        {
+            bool changed = EqBarVisible != visible;
+            EqBarVisible = visible;
+            return changed;
+        }
+
+        /// <summary>Shows or hides the status bar; true when that changed the frame's setting.</summary>
+        public bool SetStatusBarVisibleFlag(bool visible)
+        {
+            bool changed = StatusBarVisible != visible;
+            StatusBarVisible = visible;
+            return changed;
+        }
+
         public void Dispose()
         {
             Live.Remove(this);

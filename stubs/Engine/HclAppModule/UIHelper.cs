@@ -4,7 +4,7 @@ using System;
 
 namespace HclAppModule
 {
-    public class UIHelper
+    public partial class UIHelper
     {
         private readonly HclFrameProxy frame;
 
@@ -25,6 +25,48 @@ namespace HclAppModule
             HclDocProxy document = frame.GetDocProxy();
             visibleMask = document == null ? 0 : 0x3F;
             enableMask = document == null ? 0 : document.IsEditingMode() ? 0x3F : 0x33;
+        }
+    }
+
+    public partial class UIHelper
+    {
+        /// <summary>The margins of a preset of the page margin list: top, bottom, left, right in 1/100 mm.</summary>
+        private static readonly int[][] pageMargins =
+        {
+            new[] { 1910, 1910, 1780, 1780 },
+            new[] { 2540, 2540, 2540, 2540 },
+            new[] { 1270, 1270, 1270, 1270 },
+            new[] { 2540, 2540, 5080, 5080 },
+        };
+
+        /// <summary>The page setup set (1035) of a margin preset; null for an index outside the list.</summary>
+        public TalretecParameterSetModule.TalretecParameterSet GetPageMarginSet(int index)
+        {
+            if (index < 0 || index >= pageMargins.Length)
+            {
+                return null;
+            }
+            TalretecParameterSetModule.TalretecParameterSet set = new TalretecParameterSetModule.TalretecParameterSet(1035);
+            for (int i = 0; i < 4; i++)
+            {
+                set.SetUInt((uint)(16385 + i), 9, pageMargins[index][i]);
+            }
+            return set;
+        }
+
+        /// <summary>Runs the action with the entry picked in a combo: its index (item 1) and text (item 2).</summary>
+        public bool OnComboBoxSelChange(int actionId, int selectedIndex, string text)
+        {
+            if (selectedIndex < 0)
+            {
+                return false;
+            }
+            using (TalretecParameterSetModule.TalretecParameterSet set = new TalretecParameterSetModule.TalretecParameterSet(0))
+            {
+                set.SetInt(1, 9, selectedIndex);
+                set.SetString(2, text);
+                return HclActionManager.GetInstance().ExecuteAction(frame.GetMarker(), actionId, set);
+            }
         }
     }
 
@@ -75,6 +117,29 @@ namespace HclAppModule
         }
 
         public System.Collections.Generic.Dictionary<int, int> ItemCounts { get; } = new System.Collections.Generic.Dictionary<int, int>();
+
+        /// <summary>The pane (layout hash code) that the next calls concern.</summary>
+        public int UserHashCode { get; private set; }
+
+        /// <summary>Which sections of the pane are open, by position.</summary>
+        public System.Collections.Generic.Dictionary<uint, bool> OpenStatus { get; } = new System.Collections.Generic.Dictionary<uint, bool>();
+
+        public void SetUserHashCode(int hashCode)
+        {
+            UserHashCode = hashCode;
+        }
+
+        public void SetUserCatalogOpenStatus(uint index, bool open)
+        {
+            OpenStatus[index] = open;
+        }
+
+        /// <summary>How many catalogs the category holds.</summary>
+        public uint GetUserCatalogItemCount(int category)
+        {
+            int count;
+            return ItemCounts.TryGetValue(category, out count) ? (uint)count : 0;
+        }
 
         public void CategoryClear(int hashCode)
         {

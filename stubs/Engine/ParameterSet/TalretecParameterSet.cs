@@ -42,6 +42,33 @@ namespace TalretecParameterSetModule
             items[itemId] = value;
         }
 
+        public void SetUInt(uint itemId, int type, uint value)
+        {
+            items[itemId] = value;
+        }
+
+        public void SetUInt(uint itemId, int type, int value)
+        {
+            items[itemId] = (uint)value;
+        }
+
+        public uint GetUInt(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) && value is uint ? (uint)value : 0;
+        }
+
+        public void SetItemSet(uint itemId, TalretecParameterSet set)
+        {
+            items[itemId] = set;
+        }
+
+        public TalretecParameterSet GetItemSet(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) ? value as TalretecParameterSet : null;
+        }
+
         public string GetString(uint itemId)
         {
             object value;
@@ -96,6 +123,16 @@ namespace TalretecParameterSetModule
         public string GetString(int index)
         {
             return values[index] as string;
+        }
+
+        public void SetItemSet(int index, TalretecParameterSet set)
+        {
+            values[index] = set;
+        }
+
+        public TalretecParameterSet GetItemSet(int index)
+        {
+            return values[index] as TalretecParameterSet;
         }
     }
 }

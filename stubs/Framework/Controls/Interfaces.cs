@@ -5,4 +5,28 @@ namespace Talretec.Controls
     {
         string Text { get; set; }
     }
+
+    /// <summary>A widget that can be checked (toggle buttons, check boxes, tree items).</summary>
+    public interface ICheckable
+    {
+        bool? IsChecked { get; set; }
+    }
+
+    /// <summary>A widget with a selected entry (combos, lists).</summary>
+    public interface ISelectable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    /// <summary>A widget whose entry the user picks or types (combos, galleries).</summary>
+    public interface ISelectEditable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    /// <summary>A widget that holds a number (spin boxes).</summary>
+    public interface INumberEditable
+    {
+        double Value { get; set; }
+    }
 }

@@ -33,5 +33,14 @@ namespace Talretec.Controls
 
         /// <summary>The document context the command runs in.</summary>
         public HclAppModule.HclMarker Marker { get; set; }
+
+        /// <summary>The widget that ran the command; null when it was run by name.</summary>
+        public object Sender { get; set; }
+
+        /// <summary>The arguments of a URL command, by name.</summary>
+        public System.Collections.Generic.Dictionary<string, string> ArgDic { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
+
+        /// <summary>What the widget adds to the run, such as the menu owner and the list a context menu was opened on.</summary>
+        public System.Collections.Generic.IList<object> AddedDatas { get; set; } = new System.Collections.Generic.List<object>();
     }
 }

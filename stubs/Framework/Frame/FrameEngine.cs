@@ -50,6 +50,14 @@ namespace Talretec.Frame
             ServiceHostArguments = arguments;
         }
 
+        /// <summary>True once a companion device paired with the running service.</summary>
+        public bool CompanionConnected { get; set; }
+
+        public bool IsConnectedStatus()
+        {
+            return ServiceHostArguments != null && CompanionConnected;
+        }
+
         public void SetHNetCommunicateHandler(object owner, HNetCommunicateHandler handler)
         {
             HNetCommunicateHandler = handler;

@@ -42,5 +42,23 @@ namespace Talretec.Frame
         public void HideToolTip()
         {
         }
+
+        /// <summary>The answer the user gives to the next question (a MessageBoxResult); none (0) at first.</summary>
+        public int MessageAnswer { get; set; }
+
+        public int InfoMessage(string message, string caption = "", Talretec.Framework.MessageBoxButton buttons = Talretec.Framework.MessageBoxButton.OK)
+        {
+            Messages.Add(message);
+            return buttons == Talretec.Framework.MessageBoxButton.OK ? Talretec.Framework.MessageBoxResult.OK : MessageAnswer;
+        }
+
+        /// <summary>The commands run by name, each with its argument, oldest first.</summary>
+        public List<KeyValuePair<string, string>> ExecutedCommands { get; } = new List<KeyValuePair<string, string>>();
+
+        /// <summary>Runs a command of the app's panes by name, with an argument.</summary>
+        public void ExecuteCommand(string commandName, string argument)
+        {
+            ExecutedCommands.Add(new KeyValuePair<string, string>(commandName, argument));
+        }
     }
 }

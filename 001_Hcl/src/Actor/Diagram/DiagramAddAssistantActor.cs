@@ -1,5 +1,5 @@
-using Hnc.Chart;
-using Hnc.Controls;
+using Talretec.Chart;
+using Talretec.Controls;
 using HclAppModule;
 using HelpContent = Hcl.Resource.Strings;
 

@@ -1,11 +1,11 @@
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
-using Hnc.Controls.Uix.Menu;
-using Hnc.Chart;
+using Talretec.Controls.Uix.Menu;
+using Talretec.Chart;
 using HelpContent = Hcl.Resource.Strings;
-using HncParameterSetModule;
-using HncHouShapeAttrModule;
-using Hnc.Controls.Widgets;
+using TalretecParameterSetModule;
+using TalretecHouShapeAttrModule;
+using Talretec.Controls.Widgets;
 
 namespace Hcl.Actor.Diagram
 {

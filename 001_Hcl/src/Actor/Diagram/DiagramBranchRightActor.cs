@@ -1,7 +1,7 @@
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
-using Hnc.Controls.Uix.Menu;
-using Hnc.Chart;
+using Talretec.Controls.Uix.Menu;
+using Talretec.Chart;
 using HelpContent = Hcl.Resource.Strings;
 
 namespace Hcl.Actor.Diagram

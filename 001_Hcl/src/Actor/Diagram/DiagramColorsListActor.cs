@@ -1,11 +1,11 @@
 using System;
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
-using Hnc.Controls.Uix.Menu;
-using Hnc.Chart;
+using Talretec.Controls.Uix.Menu;
+using Talretec.Chart;
 using HelpContent = Hcl.Resource.Strings;
-using HncParameterSetModule;
-using Hnc.Controls.Uix.Ribbon;
+using TalretecParameterSetModule;
+using Talretec.Controls.Uix.Ribbon;
 
 namespace Hcl.Actor.Diagram
 {
@@ -37,7 +37,7 @@ namespace Hcl.Actor.Diagram
             return -1;
         }
 
-        protected override HncParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
+        protected override TalretecParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
         {
             // A -1 on either index cancels the call, so the uint casts below never see a negative.
             if (groupIndex == -1 || itemIndex == -1)
@@ -46,7 +46,7 @@ namespace Hcl.Actor.Diagram
             }
 
             // Uses the same set id and keys as the layout and style lists, plus the group key.
-            HncParameterSet set = new HncParameterSet(2150);
+            TalretecParameterSet set = new TalretecParameterSet(2150);
             set.SetUInt(28672, 8, (UInt32)groupIndex);
             set.SetUInt(28673, 8, (UInt32)itemIndex);
             return set;

@@ -1,11 +1,11 @@
 using System;
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
-using Hnc.Controls.Uix.Menu;
-using Hnc.Chart;
+using Talretec.Controls.Uix.Menu;
+using Talretec.Chart;
 using HelpContent = Hcl.Resource.Strings;
-using HncParameterSetModule;
-using Hnc.Controls.Uix.Ribbon;
+using TalretecParameterSetModule;
+using Talretec.Controls.Uix.Ribbon;
 
 namespace Hcl.Actor.Diagram
 {
@@ -15,14 +15,14 @@ namespace Hcl.Actor.Diagram
         /// Only the item index is sent. The group index is ignored, so a -1 group still produces a
         /// set.
         /// </summary>
-        protected override HncParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
+        protected override TalretecParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
         {
             if (itemIndex == -1)
             {
                 return null;
             }
 
-            HncParameterSet set = new HncParameterSet(2150);
+            TalretecParameterSet set = new TalretecParameterSet(2150);
             set.SetUInt(28673, 8, (UInt32)itemIndex);
             return set;
         }

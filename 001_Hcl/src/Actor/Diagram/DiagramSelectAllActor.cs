@@ -1,10 +1,10 @@
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
-using Hnc.Controls.Uix.Menu;
-using Hnc.Chart;
+using Talretec.Controls.Uix.Menu;
+using Talretec.Chart;
 using HelpContent = Hcl.Resource.Strings;
-using Hnc.Controls.Widgets;
-using HncParameterSetModule;
+using Talretec.Controls.Widgets;
+using TalretecParameterSetModule;
 
 namespace Hcl.Actor.Diagram
 {

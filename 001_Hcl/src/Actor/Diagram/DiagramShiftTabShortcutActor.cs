@@ -1,9 +1,9 @@
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
-using Hnc.Controls.Uix.Menu;
-using Hnc.Chart;
+using Talretec.Controls.Uix.Menu;
+using Talretec.Chart;
 using HelpContent = Hcl.Resource.Strings;
-using HncParameterSetModule;
+using TalretecParameterSetModule;
 
 namespace Hcl.Actor.Diagram
 {

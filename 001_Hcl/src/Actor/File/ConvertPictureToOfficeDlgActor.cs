@@ -1,7 +1,7 @@
 using System;
-using Hnc.Controls;
+using Talretec.Controls;
 using System.Windows;
-using Hnc.Office.Dlg;
+using Talretec.Office.Dlg;
 using Hcl;
 
 
@@ -14,7 +14,7 @@ namespace Hcl.Actor.File
         /// </summary>
         protected override bool OnRun(RunEventArgs args)
         {
-            if (OcrManager.Instance.ExcuteHocr(HclApp.ControlEngine, Hnc.Office.Dlg.OcrConversionSettingsDlg.Type.CELL_TYPE, "ConvertToXLSXDlg") == false)
+            if (OcrManager.Instance.ExcuteHocr(HclApp.ControlEngine, Talretec.Office.Dlg.OcrConversionSettingsDlg.Type.CELL_TYPE, "ConvertToXLSXDlg") == false)
             {
                 return false;
             }

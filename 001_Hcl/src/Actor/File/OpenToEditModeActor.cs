@@ -1,6 +1,6 @@
-using Hnc.Controls;
-using Hnc.Controls.Native;
-using Hnc.Office.Util;
+using Talretec.Controls;
+using Talretec.Controls.Native;
+using Talretec.Office.Util;
 
 namespace Hcl.Actor.File
 {

@@ -1,16 +1,16 @@
-using Hnc.Controls;
-using Hnc.Controls.ColorPickerHelper;
+using Talretec.Controls;
+using Talretec.Controls.ColorPickerHelper;
 using HclAppModule;
 
-using SetHatchStyleHdr = HncHouShapeAttrModule.SetTwoColorPatternHdr;
-using SetSolidFillHdr = HncHouShapeAttrModule.SetSolidFillHdr;
+using SetHatchStyleHdr = TalretecHouShapeAttrModule.SetTwoColorPatternHdr;
+using SetSolidFillHdr = TalretecHouShapeAttrModule.SetSolidFillHdr;
 
 using AccCellHatch = Hcl.Resource.Strings.ID_S_CELLHATCH;
 using Hcl;
-using HncFoundationWrapper;
+using TalretecFoundationWrapper;
 using TotalModule;
 using FormatModule;
-using HncBaseMiscModule;
+using TalretecBaseMiscModule;
 
 namespace Hcl.Actor.Format
 {

@@ -1,5 +1,5 @@
-using Hnc.Controls.Native;
-using Hnc.Controls;
+using Talretec.Controls.Native;
+using Talretec.Controls;
 
 namespace Hcl.Actor.Launcher
 {

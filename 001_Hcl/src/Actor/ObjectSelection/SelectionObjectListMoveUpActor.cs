@@ -1,9 +1,9 @@
-using Hnc.Controls;
-using Hnc.Controls.Widgets;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
 using HclAppModule;
 using HelpContent = Hcl.Resource.Strings;
 using AccLauncher = Hcl.Resource.Strings.ID_S_SELECTIONLAUNCHER;
-using Hnc.Chart;
+using Talretec.Chart;
 
 namespace Hcl.Actor.ObjectSelection
 {

@@ -1,5 +1,5 @@
 using HclAppModule;
-using Hnc.Controls;
+using Talretec.Controls;
 
 namespace Hcl.Actor.ObjectSelection
 {

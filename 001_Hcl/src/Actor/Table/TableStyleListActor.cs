@@ -1,7 +1,7 @@
-using Hnc.Controls;
+using Talretec.Controls;
 using HclAppModule;
 using Hcl;
-using HncParameterSetModule;
+using TalretecParameterSetModule;
 
 namespace Hcl.Actor.Table
 {
@@ -24,14 +24,14 @@ namespace Hcl.Actor.Table
             }
         }
 
-        protected override HncParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
+        protected override TalretecParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
         {
             // A -1 on either index means nothing usable was picked, so no set is built and the
             // uint casts never see a negative.
             if (groupIndex == -1 || itemIndex == -1)
                 return null;
 
-            HncParameterSet set = new HncParameterSet(this.SetId);
+            TalretecParameterSet set = new TalretecParameterSet(this.SetId);
             set.SetUInt(28672, 9, (uint)groupIndex);
             set.SetUInt(28673, 9, (uint)itemIndex);
             return set;

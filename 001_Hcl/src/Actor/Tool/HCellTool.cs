@@ -168,7 +168,7 @@ namespace Hcl.Actor.Tool
         private bool OpenNetfficeFileDialog()
         {
             bool isOpen = false;
-            Engine engine = HclDlgApp.ControlEngine;
+            Talretec.Controls.Engine engine = HclDlgApp.ControlEngine;
 
             string filePath;
 
@@ -422,7 +422,7 @@ namespace Hcl.Actor.Tool
                     var smartInputPath = String.Format("{0}SmartInput.exe", PathManager.ExeDir);
                     // Launches SmartInput only when no process with that name is running and the
                     // exe exists, so a second copy is not started.
-                    if (smartInputText != null && smartInputText.Length == 0 && File.Exists(smartInputPath))
+                    if (smartInputText != null && smartInputText.Length == 0 && System.IO.File.Exists(smartInputPath))
                     {
                         try
                         {

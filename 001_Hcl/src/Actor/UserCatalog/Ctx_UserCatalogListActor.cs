@@ -234,7 +234,7 @@ namespace Hcl.Actor.UserCatalog
 
             // This cast throws if the sender is not a View. The layout is looked up under this
             // frame, not the current workspace.
-            Linear frameLinear = ((View)args.Sender).Parent.Parent as Linear;
+            Linear frameLinear = ((Talretec.Controls.Views.View)args.Sender).Parent.Parent as Linear;
             if (frameLinear == null)
                 return false;
 

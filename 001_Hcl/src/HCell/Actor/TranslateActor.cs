@@ -1,5 +1,5 @@
-using Hnc.Foundation.Runtime;
-using Hnc.Document.Model;
+using Talretec.Foundation.Runtime;
+using Talretec.Document.Model;
 
 using Hcl;
 using Hcl.Base;
@@ -10,16 +10,16 @@ using Hcl.Command;
 
 using System;
 using System.Collections.Generic;
-using Hink = HncInkModule;
+using Hink = TalretecInkModule;
 using System.Windows;
-using Hnc.Foundation.Interface;
-using Hnc.Controls;
-using HncParameterSetModule;
-using HncOfficeModule;
-using HncFontModule;
+using Talretec.Foundation.Interface;
+using Talretec.Controls;
+using TalretecParameterSetModule;
+using TalretecOfficeModule;
+using TalretecFontModule;
 using HclAppModule;
 using HclCommandModule;
-using HncDocumentModule;
+using TalretecDocumentModule;
 
 
 namespace HCell.Actor
@@ -30,7 +30,7 @@ namespace HCell.Actor
         /// Looks up a control by id in the current frame's workspace. descendant is passed straight
         /// to Find.
         /// </summary>
-        public static Hnc.Controls.Views.View FindControl(string id, bool descendant)
+        public static Talretec.Controls.Views.View FindControl(string id, bool descendant)
         {
             return HclApp.FrameManager.CurrentFrame.WorkspaceManager.Find(id, descendant);
         } 
@@ -68,7 +68,7 @@ namespace HCell.Actor
                 return;
             }
             
-            HncOfficeModule.HncTranslatorSessionUIProxy translatorProxy = new HncTranslatorSessionUIProxy();
+            TalretecOfficeModule.TalretecTranslatorSessionUIProxy translatorProxy = new TalretecTranslatorSessionUIProxy();
             if(translatorProxy == null)
             {
                 return;
@@ -93,14 +93,14 @@ namespace HCell.Actor
                 return;
             }
             
-            HncOfficeModule.HncTranslatorSessionUIProxy translatorProxy = new HncTranslatorSessionUIProxy();
+            TalretecOfficeModule.TalretecTranslatorSessionUIProxy translatorProxy = new TalretecTranslatorSessionUIProxy();
             if(translatorProxy == null)
             {
                 return;
             }
             // Both the shared account configuration and the translator proxy are logged out before
             // the session is re-checked.
-            Hnc.Office.Util.HncSpaceConfigUtil.Logout(HclApp.ControlEngine);
+            Talretec.Office.Util.TalretecSpaceConfigUtil.Logout(HclApp.ControlEngine);
             translatorProxy.Logout();
 
             translateManager.SetCancelSessionCheck(false);
@@ -117,8 +117,8 @@ namespace HCell.Actor
         /// These are shared by every actor derived from this class. Each OnInit reassigns them from
         /// the current workspace, so they point at whatever that lookup last returned.
         /// </summary>
-        protected static Hnc.Controls.Widgets.Combo documentLangCombo = null;
-        protected static Hnc.Controls.Widgets.Combo translateLangCombo = null;
+        protected static Talretec.Controls.Widgets.Combo documentLangCombo = null;
+        protected static Talretec.Controls.Widgets.Combo translateLangCombo = null;
 
         /// <summary>
         /// Initialisation fails if either language combo cannot be found, so subclass OnRun methods
@@ -130,13 +130,13 @@ namespace HCell.Actor
             {
                 return false;
             }
-             documentLangCombo = TranslateUtil.FindControl("IDC_COMBO_SRCLANG", true) as Hnc.Controls.Widgets.Combo;
+             documentLangCombo = TranslateUtil.FindControl("IDC_COMBO_SRCLANG", true) as Talretec.Controls.Widgets.Combo;
             if (documentLangCombo == null)
             {
                 return false;
             }
 
-            translateLangCombo = TranslateUtil.FindControl("IDC_COMBO_TGTLANG", true) as Hnc.Controls.Widgets.Combo;
+            translateLangCombo = TranslateUtil.FindControl("IDC_COMBO_TGTLANG", true) as Talretec.Controls.Widgets.Combo;
             if (translateLangCombo == null)
             {
                 return false;
@@ -241,7 +241,7 @@ namespace HCell.Actor
     class TranslateWSStartActor : HclParamActor
     {
 
-        protected override bool OnExecute(HncParameterSet set)
+        protected override bool OnExecute(TalretecParameterSet set)
         {
             HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
@@ -289,7 +289,7 @@ namespace HCell.Actor
             // pair is rejected.
             frame.FrameProxy.GetTranslateManager().OnTranslateReady();
 
-            HncTranslatorSessionUIProxy translatorProxy = new HncTranslatorSessionUIProxy();
+            TalretecTranslatorSessionUIProxy translatorProxy = new TalretecTranslatorSessionUIProxy();
             if (translatorProxy == null)
             {
                 return false;
@@ -346,13 +346,13 @@ namespace HCell.Actor
             if (translateManager.GetTranslatedLength() > translateManager.GetTranslatedLengthLimit())
             {
                 string message = HclApp.StringManager.GetString("IDS_Translation_LimitedLength");
-                Hnc.Controls.MessageBox.Show(HclApp.ControlEngine, message, "", Hnc.Controls.MessageBox.ButtonStyle.OK, Hnc.Controls.MessageBox.IconStyle.Warning);
+                Talretec.Controls.MessageBox.Show(HclApp.ControlEngine, message, "", Talretec.Controls.MessageBox.ButtonStyle.OK, Talretec.Controls.MessageBox.IconStyle.Warning);
             }
             
             if (translateManager.GetTranslateItemsSize() == 0)
             {
                 string msg = HclApp.StringManager.GetString("IDS_No_Translation");
-                Hnc.Controls.MessageBox.Show(HclApp.ControlEngine, msg,  HclApp.ControlEngine.StringManager.AppName, Hnc.Controls.MessageBox.ButtonStyle.OK, Hnc.Controls.MessageBox.IconStyle.Information);
+                Talretec.Controls.MessageBox.Show(HclApp.ControlEngine, msg,  HclApp.ControlEngine.StringManager.AppName, Talretec.Controls.MessageBox.ButtonStyle.OK, Talretec.Controls.MessageBox.IconStyle.Information);
             }
             frame.FrameWindow.Update(4194304); 
         }
@@ -384,7 +384,7 @@ namespace HCell.Actor
     /// </summary>
     class OverwriteAllTranslateActor : HclParamActor
     {
-        protected override bool OnGetDefault(HncParameterSet set)
+        protected override bool OnGetDefault(TalretecParameterSet set)
         {
             HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
@@ -399,7 +399,7 @@ namespace HCell.Actor
 
             frame.FrameProxy.GetTranslateManager().GetTranslateList(ref select);
 
-            HncParameterArray set1 = new HncParameterArray(select.Count);
+            TalretecParameterArray set1 = new TalretecParameterArray(select.Count);
             if (set1 == null)
             {
                 return false;
@@ -407,7 +407,7 @@ namespace HCell.Actor
             
             for (int i = 0; i < select.Count; i++)
             {
-                HncParameterSet subSet = new HncParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
+                TalretecParameterSet subSet = new TalretecParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
                 if (set == null)
                 {
                     return false;
@@ -443,7 +443,7 @@ namespace HCell.Actor
     /// </summary>
     class InsertAllTranslateActor : HclParamActor
     {
-        protected override bool OnGetDefault(HncParameterSet set)
+        protected override bool OnGetDefault(TalretecParameterSet set)
         {
             HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
@@ -459,7 +459,7 @@ namespace HCell.Actor
 
             frame.FrameProxy.GetTranslateManager().GetTranslateList(ref select);
 
-            HncParameterArray set1 = new HncParameterArray(select.Count);
+            TalretecParameterArray set1 = new TalretecParameterArray(select.Count);
             if (set1 == null)
             {
                 return false;
@@ -467,7 +467,7 @@ namespace HCell.Actor
             
             for (int i = 0; i < select.Count; i++)
             {
-                HncParameterSet subSet = new HncParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
+                TalretecParameterSet subSet = new TalretecParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
                 if (set == null)
                 {
                     return false;
@@ -573,8 +573,8 @@ namespace HCell.Actor
             System.Collections.Generic.IList<object> datas1 = args.AddedDatas;
             // The result list is expected as the second entry of AddedDatas. The item under its
             // selected index carries the TranslateData in Tag.
-            IHncSelectEditable selectEditable = datas1[1] as IHncSelectEditable;
-            Hnc.Controls.Data data = selectEditable.GetItemAt(selectEditable.SelectedIndex) as Data;
+            ITalretecSelectEditable selectEditable = datas1[1] as ITalretecSelectEditable;
+            Talretec.Controls.Data data = selectEditable.GetItemAt(selectEditable.SelectedIndex) as Data;
             if (data == null)
             {
                 return false;
@@ -592,14 +592,14 @@ namespace HCell.Actor
 			select.Add(td);
 			
 			
-			HncParameterSet set = new HncParameterSet(SetId);
+			TalretecParameterSet set = new TalretecParameterSet(SetId);
 			
-			HncParameterArray set1 = new HncParameterArray(select.Count);
+			TalretecParameterArray set1 = new TalretecParameterArray(select.Count);
 			if (set1 == null)
 			{
 				return false;
 			}
-			HncParameterSet subSet = new HncParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
+			TalretecParameterSet subSet = new TalretecParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
 			if (set == null)
 			{
 				return false;
@@ -626,7 +626,7 @@ namespace HCell.Actor
 				frame.FrameProxy.GetTranslateManager().RemoveAppliedTranslate(ref select);
 						
 
-				frame.ExecuteSetAction((TranslateOverwriteActor.ActionId), set);
+				frame.ExecuteSetAction(ActionId, set);
 				// The set is disposed right after ExecuteSetAction returns.
 				set.Dispose();
 				set = null;
@@ -647,8 +647,8 @@ namespace HCell.Actor
             }
 
             System.Collections.Generic.IList<object> datas1 = args.AddedDatas;
-            IHncSelectEditable selectEditable = datas1[1] as IHncSelectEditable;
-            Hnc.Controls.Data data = selectEditable.GetItemAt(selectEditable.SelectedIndex) as Data;
+            ITalretecSelectEditable selectEditable = datas1[1] as ITalretecSelectEditable;
+            Talretec.Controls.Data data = selectEditable.GetItemAt(selectEditable.SelectedIndex) as Data;
             if (data == null)
             {
                 return false;
@@ -664,14 +664,14 @@ namespace HCell.Actor
             select.Add(td);
             
             
-            HncParameterSet set = new HncParameterSet(SetId);
+            TalretecParameterSet set = new TalretecParameterSet(SetId);
 
-            HncParameterArray set1 = new HncParameterArray(select.Count);
+            TalretecParameterArray set1 = new TalretecParameterArray(select.Count);
             if (set1 == null)
             {
                 return false;
             }
-            HncParameterSet subSet = new HncParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
+            TalretecParameterSet subSet = new TalretecParameterSet(InsertOverwriteSetImpl.TranslateDataSetId);
             if (set == null)
             {
                 return false;
@@ -698,7 +698,7 @@ namespace HCell.Actor
                 frame.FrameProxy.GetTranslateManager().RemoveAppliedTranslate(ref select);
                         
 
-                frame.ExecuteSetAction((TranslateInsertActor.ActionId), set);
+                frame.ExecuteSetAction(ActionId, set);
                 set.Dispose();
                 set = null;
             }
@@ -712,8 +712,8 @@ namespace HCell.Actor
         protected override bool OnRun(RunEventArgs args)
         {
             System.Collections.Generic.IList<object> datas = args.AddedDatas;
-            IHncSelectEditable selectEditable = datas[1] as IHncSelectEditable;
-            Hnc.Controls.Data data = selectEditable.GetItemAt(selectEditable.SelectedIndex) as Data;
+            ITalretecSelectEditable selectEditable = datas[1] as ITalretecSelectEditable;
+            Talretec.Controls.Data data = selectEditable.GetItemAt(selectEditable.SelectedIndex) as Data;
             if (data == null)
             {
                 return false;
@@ -743,7 +743,7 @@ namespace HCell.Actor
             }
             // The history call is made only when the sender is a button. Its result enables or
             // disables that button.
-            Hnc.Controls.Widgets.Button button = args.Sender as Hnc.Controls.Widgets.Button;
+            Talretec.Controls.Widgets.Button button = args.Sender as Talretec.Controls.Widgets.Button;
             if (button != null)
             {
                 bool bRet = frame.FrameProxy.GetTranslateManager().OnTranslatePreviousHistory();
@@ -768,7 +768,7 @@ namespace HCell.Actor
         protected override bool OnRun(RunEventArgs args)
         {
             // The login command runs first, then the paid remaining amount is refreshed.
-            Hnc.Controls.Command command = HclApp.CommandManager.GetCommand("TranslateLogIn");	//누르면 sso창 호출
+            Talretec.Controls.Command command = HclApp.CommandManager.GetCommand("TranslateLogIn");	//누르면 sso창 호출
             HclApp.ActorManager.Run(command, null);
 
             HclFrame frame = HclApp.Instance.Current;
@@ -793,7 +793,7 @@ namespace HCell.Actor
                 return false;
             }
 
-            HncOfficeModule.HncTranslatorSessionUIProxy translatorProxy = new HncTranslatorSessionUIProxy();
+            TalretecOfficeModule.TalretecTranslatorSessionUIProxy translatorProxy = new TalretecTranslatorSessionUIProxy();
             if (translatorProxy == null)
             {
                 return false;
@@ -822,7 +822,7 @@ namespace HCell.Actor
     {
         protected override bool OnRun(RunEventArgs args)
         {
-            HncOfficeModule.HncTranslatorSessionUIProxy translatorProxy = new HncTranslatorSessionUIProxy();
+            TalretecOfficeModule.TalretecTranslatorSessionUIProxy translatorProxy = new TalretecTranslatorSessionUIProxy();
             if (translatorProxy == null)
             {
                 return false;
@@ -858,7 +858,7 @@ namespace HCell.Actor
    {
        protected override bool OnRun(RunEventArgs args)
        {
-           HncOfficeModule.HncTranslatorSessionUIProxy translatorProxy = new HncTranslatorSessionUIProxy();
+           TalretecOfficeModule.TalretecTranslatorSessionUIProxy translatorProxy = new TalretecTranslatorSessionUIProxy();
            if (translatorProxy == null)
            {
                return false;

@@ -51,6 +51,32 @@ namespace Talretec.Controls.Manager
             }
         }
 
+        /// <summary>
+        /// Runs the actor of the args' command as a widget does: with the widget as sender, the kind of
+        /// run and what the widget adds; false when the command has no actor or the actor declines.
+        /// </summary>
+        public bool Run(RunEventArgs args)
+        {
+            IActor actor = args.Command == null ? null : Create(args.Command.Name, args.Marker) as IActor;
+            if (actor == null)
+            {
+                return false;
+            }
+            try
+            {
+                if (args.Marker == null && MarkerSetter != null)
+                {
+                    args.Marker = MarkerSetter.GetMarker();
+                }
+                args.Engine = engine;
+                return actor.Run(args);
+            }
+            finally
+            {
+                actor.Dispose();
+            }
+        }
+
         /// <summary>Makes the actor of the command with this name; null when the app has none.</summary>
         public object Create(string commandName, HclMarker marker)
         {

@@ -23,6 +23,11 @@ namespace Talretec.Controls.Manager
             return GetString(key);
         }
 
+        public string GetString(string key, Talretec.Controls.ContainerType container, bool withAccessKey)
+        {
+            return GetString(key);
+        }
+
         public string GetFormatString(string key)
         {
             return GetString(key);
@@ -36,6 +41,15 @@ namespace Talretec.Controls.Manager
 
     public class PathManager
     {
+        /// <summary>The program's folder, ending with a separator.</summary>
+        public static string ExeDir
+        {
+            get { return System.AppDomain.CurrentDomain.BaseDirectory; }
+        }
+
+        /// <summary>The address of the user's own search server for large summaries; on this machine.</summary>
+        public string SummaryAnythingServerUrl { get; set; } = "http://localhost/";
+
         public string AppName { get; set; }
 
         public string VersionName { get; set; }

@@ -32,8 +32,33 @@ namespace Talretec.Controls.Native
         public const int VK_LBUTTON = 0x01;
     }
 
+    /// <summary>How a file association is looked up (shlwapi).</summary>
+    public enum ASSOCF
+    {
+        ASSOCF_NONE = 0,
+        ASSOCF_INIT_NOREMAPCLSID = 1,
+        Init_NoRemapCLSID = ASSOCF_INIT_NOREMAPCLSID,
+    }
+
+    /// <summary>What a file association lookup gives (shlwapi).</summary>
+    public enum ASSOCSTR
+    {
+        ASSOCSTR_COMMAND = 1,
+        ASSOCSTR_EXECUTABLE = 2,
+        Executable = ASSOCSTR_EXECUTABLE,
+    }
+
     public static class NativeMethods
     {
+        public enum ShowCommands
+        {
+            SW_HIDE = 0,
+            SW_NORMAL = 1,
+        }
+
+        [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
+        public static extern IntPtr ShellExecute(IntPtr hwnd, string operation, string file, string parameters, string directory, ShowCommands showCommand);
+
         [DllImport("user32.dll")]
         public static extern bool PeekMessage(ref System.Windows.Interop.MSG msg, IntPtr hwnd, uint filterMin, uint filterMax, uint remove);
 

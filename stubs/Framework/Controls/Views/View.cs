@@ -30,6 +30,9 @@ namespace Talretec.Controls.Views
     {
         public string Id { get; set; }
 
+        /// <summary>The view that holds this one; null for a top view.</summary>
+        public View Parent { get; set; }
+
         public AttrType.Visibility Visibility { get; set; }
     }
 

@@ -32,6 +32,40 @@ namespace Talretec.Controls.Views
         {
             VisibilityStatus = AttrType.Visibility.Hidden;
         }
+
+        /// <summary>What the pane shows, as its UX XML builds it.</summary>
+        public View Content { get; set; }
+
+        /// <summary>Asked before the pane is shown; false keeps it hidden.</summary>
+        public virtual bool OnBeforeShowVisibilityStatus()
+        {
+            return IsEnabled;
+        }
+
+        /// <summary>The view with this id in view or below it (linear children, section children, pane content); null when none.</summary>
+        public static View FindIn(View view, string id)
+        {
+            if (view == null)
+            {
+                return null;
+            }
+            if (view.Id == id)
+            {
+                return view;
+            }
+            Talretec.Controls.Widgets.Linear linear = view as Talretec.Controls.Widgets.Linear;
+            if (linear != null)
+            {
+                return linear.Find(id, true);
+            }
+            Talretec.Controls.Widgets.Expander expander = view as Talretec.Controls.Widgets.Expander;
+            if (expander != null)
+            {
+                return FindIn(expander.Child, id);
+            }
+            WorkspaceItem item = view as WorkspaceItem;
+            return item == null ? null : FindIn(item.Content, id);
+        }
     }
 
     public class WorkspaceManager
@@ -55,6 +89,17 @@ namespace Talretec.Controls.Views
             if (id == null)
             {
                 return null;
+            }
+            if (descendant && !items.ContainsKey(id))
+            {
+                foreach (WorkspaceItem pane in items.Values)
+                {
+                    View found = WorkspaceItem.FindIn(pane.Content, id);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
             }
             if (!items.TryGetValue(id, out item) && loader != null && loader.WorkspaceItemFactory != null)
             {

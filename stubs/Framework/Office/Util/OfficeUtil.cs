@@ -106,6 +106,33 @@ namespace Talretec.Office.Util
         {
             return false;
         }
+
+        /// <summary>The programs registered for file extensions on this machine, by extension.</summary>
+        public static Dictionary<string, string> Associations { get; } = new Dictionary<string, string>();
+
+        /// <summary>The program registered to open files of this extension; null when none is.</summary>
+        public static string AssocQueryString(Talretec.Controls.Native.ASSOCF flags, Talretec.Controls.Native.ASSOCSTR kind, string assoc, string verb)
+        {
+            string program;
+            return assoc != null && Associations.TryGetValue(assoc, out program) ? program : null;
+        }
+
+        /// <summary>Starts the program on the file; with wait, returns when it ends. False when it could not start.</summary>
+        public static bool OfficeProcessStart(string program, string verb, string path, bool wait)
+        {
+            if (string.IsNullOrEmpty(program) || !System.IO.File.Exists(program))
+            {
+                return false;
+            }
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(program, "\"" + path + "\""))
+            {
+                if (wait && process != null)
+                {
+                    process.WaitForExit();
+                }
+                return process != null;
+            }
+        }
     }
 
     /// <summary>The embedded web browser shared by the suite's panes.</summary>
@@ -120,6 +147,44 @@ namespace Talretec.Office.Util
 
         public static void Close()
         {
+        }
+    }
+}
+
+namespace Talretec.Office.Util
+{
+    /// <summary>The settings of the suite kept in the user's cloud space.</summary>
+    public static class TalretecSpaceConfigUtil
+    {
+        /// <summary>True while this machine holds the settings downloaded from the user's space.</summary>
+        public static bool ConfigsDownloaded { get; private set; }
+
+        public static void DownloadConfigs(Talretec.Controls.Engine engine)
+        {
+            ConfigsDownloaded = true;
+        }
+
+        /// <summary>Drops the settings of the user's space from this machine.</summary>
+        public static void Logout(Talretec.Controls.Engine engine)
+        {
+            ConfigsDownloaded = false;
+        }
+    }
+
+    /// <summary>The suite's add-in programs, installed beside it on demand.</summary>
+    public static class InternalAddin
+    {
+        /// <summary>The add-ins the user was offered to download, by name, oldest first.</summary>
+        public static List<string> OfferedDownloads { get; } = new List<string>();
+
+        public static bool TalretecExistInternalAddin(string path)
+        {
+            return System.IO.File.Exists(path);
+        }
+
+        public static void TalretecDownloadInternalAddin(string addinNameId)
+        {
+            OfferedDownloads.Add(addinNameId);
         }
     }
 }

@@ -1,0 +1,13 @@
+namespace Hcl.Actor
+{
+    using Talretec.Controls;
+
+    /// <summary>A command of the print preview: it runs its action only while the frame shows the preview.</summary>
+    public class HclPreviewFrameActor : HclFrameActor
+    {
+        protected override bool OnIsEnabled(RunEventArgs args)
+        {
+            return base.OnIsEnabled(args) && HclApp.Instance.Current.IsPreview();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Hcl.Dialog
+{
+    using Talretec.Office.Dlg;
+
+    /// <summary>The asset download dialog of the spreadsheet: the shared download dialog, for spreadsheet files.</summary>
+    public class HcellContentsDownloadDlg : ContentsDownloadDlg
+    {
+        public HcellContentsDownloadDlg(Talretec.Controls.Engine engine)
+            : base(engine, ".cell")
+        {
+        }
+    }
+}

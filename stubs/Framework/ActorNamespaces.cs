@@ -1,0 +1,21 @@
+// Stand-in for the maker's UI framework: namespaces that the spreadsheet's actors name in usings and whose types they do not call.
+namespace Talretec.Chart { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Chart.HDP { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.Uix.Menu { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.Uix.Ribbon { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.ColorPickerHelper { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.WPFControls { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.WPFPanes { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.WPFWidgets { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.WPFWidgets.Interface { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.WPFWidgets.ViewPanes { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.WPFWidgets.Workspace { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.Panes { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Controls.OPCWidget { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Office.UI.Widgets { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Office.UI.WPF { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Office.ControlEngine { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Office.Core { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Foundation.Runtime { internal static class ActorNamespaceMarker { } }
+namespace Talretec.Document.Model { internal static class ActorNamespaceMarker { } }
+namespace Hwp.ControlEngine { internal static class ActorNamespaceMarker { } }
