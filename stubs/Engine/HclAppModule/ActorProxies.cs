@@ -47,11 +47,11 @@ namespace HclAppModule
             return Shapes.Count > 0 && HiddenShapes.IsSupersetOf(Shapes.Keys);
         }
 
-        /// <summary>Hides every shape, or shows every shape when hide is false.</summary>
-        public void ToggleAllShapeHidden(bool hide)
+        /// <summary>Flips the shapes' show-all state: allHidden tells whether all are hidden now; then all are shown, else all hidden.</summary>
+        public void ToggleAllShapeHidden(bool allHidden)
         {
             HiddenShapes.Clear();
-            if (hide)
+            if (!allHidden)
             {
                 HiddenShapes.UnionWith(Shapes.Keys);
             }

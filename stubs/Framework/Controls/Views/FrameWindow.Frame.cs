@@ -380,6 +380,15 @@ namespace Talretec.Controls.Views
             oleInPlaceElement = element;
         }
 
+        /// <summary>Runs a call on the WPF window when it is made; the call's code is compiled only then.</summary>
+        private void OnImpl(Action action)
+        {
+            if (impl != null)
+            {
+                action();
+            }
+        }
+
         private void OnActivated(bool active)
         {
             IsActive = active;

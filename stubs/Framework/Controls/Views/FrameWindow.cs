@@ -51,7 +51,7 @@ namespace Talretec.Controls.Views
         {
             if (impl != null)
             {
-                ((FrameWindowImpl)impl).Close();
+                OnImpl(() => ((FrameWindowImpl)impl).Close());
             }
             else if (RaiseClosing())
             {
