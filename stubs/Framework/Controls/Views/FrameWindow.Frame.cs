@@ -204,8 +204,13 @@ namespace Talretec.Controls.Views
             {
                 return IntPtr.Zero;
             }
-            WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
-            return ensure ? helper.EnsureHandle() : helper.Handle;
+            IntPtr handle = IntPtr.Zero;
+            OnImpl(() =>
+            {
+                WindowInteropHelper helper = new WindowInteropHelper((FrameWindowImpl)impl);
+                handle = ensure ? helper.EnsureHandle() : helper.Handle;
+            });
+            return handle;
         }
 
         public bool IsVisible()

@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using global::Hcl;
+using HclAppModule;
+using HwpInterfaceModule;
+using Talretec.Controls.Widgets;
+using TalretecParameterSetModule;
+using Xunit;
+
+namespace Tests.Hcl.Actor
+{
+    [Collection("Hcl")]
+    public class PaneActorTests : ActorTest
+    {
+        [Fact]
+        public void TheObjectSelectionPaneSelectsHidesAndRenamesShapes()
+        {
+            HclWSSelectObjectProxy shapes = HclWSSelectObjectProxy.GetInstance();
+            shapes.Shapes[7] = "Rectangle 7";
+            shapes.Shapes[9] = "Oval 9";
+            ObjectTreeViewItem oval = new ObjectTreeViewItem { Tag = new HclShapeIdData { shapeID = 9 }, Caption = "Logo" };
+            ObjectTreeView tree = new ObjectTreeView();
+            tree.SelectedItems.Add(oval);
+
+            Assert.True(Run("SelectObjectList", tree));
+            Assert.True(Run("SelectObjectList", oval, Talretec.Controls.CommandType.Edit));
+            Assert.True(Run("SelectObjectList", oval, Talretec.Controls.CommandType.Check));
+            Assert.Equal(new[] { 9u }, shapes.SelectedShapes);
+            Assert.Equal("Logo", shapes.Shapes[9]);
+            Assert.Equal(new[] { 9u }, shapes.HiddenShapes);
+
+            Assert.True(Run("ToggleSelectionShape"));
+            Assert.True(shapes.IsAllShapeHidden());
+            Assert.True(Run("ToggleSelectionShape"));
+            Assert.Empty(shapes.HiddenShapes);
+            Assert.True(Run("SelectionObjectListMoveUP"));
+            Assert.Equal(ActionIdOf("SelectionObjectListMoveUP"), LastExecuted.Key);
+        }
+
+        [Fact]
+        public void AStatusBarMenuEntryHidesAndShowsItsPart()
+        {
+            Button entry = new Button { IsChecked = true };
+
+            Assert.True(Run("StatusBarFuncSumCtx", entry));
+            Assert.False(Frame.StatusbarManager.IsVisible(HclStatusbarManager.Id.Sum));
+            Assert.False(entry.IsChecked);
+            Assert.True(Frame.StatusbarManager.IsVisible(HclStatusbarManager.Id.Average));
+
+            Assert.True(Run("StatusBarFuncSumCtx", entry));
+            Assert.True(Frame.StatusbarManager.IsVisible(HclStatusbarManager.Id.Sum));
+            Assert.True(entry.IsChecked);
+            Assert.Equal(2, Frame.FrameWindow.StatusBarPanel.UpdateCount);
+        }
+
+        [Fact]
+        public void TheUserCatalogRunsAPickAndAConfirmedReset()
+        {
+            List catalog = new List { Id = "IDC_UserCatalog", ExecuteIndex = 2 };
+            Linear linear = new Linear { Id = "IDC_UserCatalogLinear" };
+            linear.Add(new Expander { Child = catalog, IsExpand = true });
+            Pane("IDC_UserCatalog", linear);
+
+            Assert.True(Run("UserCatalogList", catalog));
+            Assert.Equal((int)Hwp2010Action.UserCatalogClick, LastExecuted.Key);
+            TalretecParameterSet item = LastExecuted.Value.GetItemSet((uint)ParameterItemId.UserCatalogListClass);
+            Assert.Equal(0u, item.GetUInt((uint)ParameterItemId.UserCatalogListGroupIndex));
+            Assert.Equal(2u, item.GetUInt((uint)ParameterItemId.UserCatalogListItemIndex));
+            Assert.Equal((uint)linear.GetHashCode(), LastExecuted.Value.GetUInt((uint)ParameterItemId.UserCatalogHashCode));
+
+            Assert.True(Run("RemoveUsertCatalogItem", null, Talretec.Controls.CommandType.Click, null, catalog));
+            Assert.Equal(ActionIdOf("RemoveUsertCatalogItem"), LastExecuted.Key);
+            Assert.Equal(2u, LastExecuted.Value.GetUInt((uint)ParameterItemId.UserCatalogListItemIndex));
+            Assert.True(HclUserCatalogOpen(0));
+
+            HclApp.Framework.MessageAnswer = Talretec.Framework.MessageBoxResult.Yes;
+            Assert.True(Run("InitUsertCatalog"));
+            Assert.Equal(ActionIdOf("InitUsertCatalog"), LastExecuted.Key);
+        }
+
+        [Fact]
+        public void ACancelledStepExecutesNothing()
+        {
+            Linear linear = new Linear { Id = "IDC_UserCatalogLinear" };
+            Pane("IDC_UserCatalog", linear);
+            HclApp.Framework.MessageAnswer = Talretec.Framework.MessageBoxResult.No;
+
+            Assert.False(Run("InitUsertCatalog"));
+            Assert.False(Run("UserCatalogList", new List { Id = "IDC_UserCatalog" }));
+            Assert.Empty(Executed);
+        }
+
+        private static bool HclUserCatalogOpen(uint section)
+        {
+            return HclWSUserCatalogProxy.GetInstance().OpenStatus[section];
+        }
+    }
+}
