@@ -53,12 +53,25 @@ namespace Tests.Hcl.Actor
         }
 
         [Fact]
-        public void TheUserCatalogRunsAPickAndAConfirmedReset()
+        public void TheUserCatalogOpensAddsPicksRemovesSavesAndResets()
         {
             List catalog = new List { Id = "IDC_UserCatalog", ExecuteIndex = 2 };
             Linear linear = new Linear { Id = "IDC_UserCatalogLinear" };
-            linear.Add(new Expander { Child = catalog, IsExpand = true });
-            Pane("IDC_UserCatalog", linear);
+            linear.Add(new Expander { Child = catalog, IsExpand = false });
+            Linear frameLinear = new Linear();
+            frameLinear.Add(linear);
+            Button save = new Button();
+            new Linear().Add(save);
+            frameLinear.Add(save.Parent);
+            Talretec.Controls.Views.WorkspaceItem pane = Pane("IDC_UserCatalog", frameLinear);
+            HclWSUserCatalogProxy.GetInstance().ItemCounts[0] = 4;
+
+            Assert.True(Run("AddUsertCatalogItem"));
+            Assert.Equal(Talretec.Controls.AttrType.Visibility.Visible, pane.VisibilityStatus);
+            Assert.True(HclUserCatalogOpen(0));
+            Assert.Equal(ActionIdOf("AddUsertCatalogItem"), LastExecuted.Key);
+            Assert.Equal(4u, LastExecuted.Value.GetItemSet((uint)ParameterItemId.UserCatalogListClass).GetUInt((uint)ParameterItemId.UserCatalogListItemIndex));
+            Assert.Equal("IDS_UserCatalog", LastExecuted.Value.GetString((uint)ParameterItemId.UserCatalogName));
 
             Assert.True(Run("UserCatalogList", catalog));
             Assert.Equal((int)Hwp2010Action.UserCatalogClick, LastExecuted.Key);
@@ -70,7 +83,11 @@ namespace Tests.Hcl.Actor
             Assert.True(Run("RemoveUsertCatalogItem", null, Talretec.Controls.CommandType.Click, null, catalog));
             Assert.Equal(ActionIdOf("RemoveUsertCatalogItem"), LastExecuted.Key);
             Assert.Equal(2u, LastExecuted.Value.GetUInt((uint)ParameterItemId.UserCatalogListItemIndex));
-            Assert.True(HclUserCatalogOpen(0));
+            Assert.False(HclUserCatalogOpen(0));
+
+            Assert.True(Run("SaveUsertCatalog", save));
+            Assert.Equal(ActionIdOf("SaveUsertCatalog"), LastExecuted.Key);
+            Assert.Equal((uint)linear.GetHashCode(), LastExecuted.Value.GetUInt((uint)ParameterItemId.UserCatalogHashCode));
 
             HclApp.Framework.MessageAnswer = Talretec.Framework.MessageBoxResult.Yes;
             Assert.True(Run("InitUsertCatalog"));

@@ -63,7 +63,7 @@ namespace Tests.Hcl.Actor
         }
 
         [Fact]
-        public void ResetKeepsThePreviousResultsAndHelpAndAccountReachTheEngine()
+        public void ResetKeepsThePreviousResultsAndHelpAndTheAccountReachTheEngine()
         {
             translator.Items.Add(new TranslateData { translatedText = "Hello" });
             Button previous = new Button();
@@ -81,6 +81,12 @@ namespace Tests.Hcl.Actor
             Assert.True(Run("TranslateRefresh"));
             Assert.Equal(1, translator.HelpCount);
             Assert.Equal(refreshed + 1, translator.RefreshCount);
+
+            NetfficeUtilProxy.SessionOpen = false;
+            Talretec.Office.Dlg.NetfficeLoginWebViewDlg.NextResult = true;
+            Assert.True(Run("TranslateUserAccount"));
+            Assert.True(NetfficeUtilProxy.SessionOpen);
+            Assert.Equal(refreshed + 2, translator.RefreshCount);
         }
 
         [Fact]

@@ -58,6 +58,7 @@ namespace Tests.Hcl.Actor
         public void TheCloudSignInTogglesAndTellsTheChatPane()
         {
             Assert.True(Run("OfficeTalkWorkspace"));
+            NetfficeUtilProxy.SessionOpen = false;
             NetfficeLoginWebViewDlg.NextResult = true;
             int told = HclApp.Framework.ExecutedCommands.Count;
 
@@ -69,6 +70,11 @@ namespace Tests.Hcl.Actor
             Assert.Equal("True", HclApp.Framework.ExecutedCommands[told].Value);
             Assert.Equal("False", HclApp.Framework.ExecutedCommands[told + 1].Value);
             Assert.Equal("TalretecChatBot_LogInNetffice", HclApp.Framework.ExecutedCommands[told + 1].Key);
+
+            NetfficeUtilProxy.SessionOpen = true;
+            Assert.True(HclApp.ActorManager.Run(new RunEventArgs { Command = HclApp.CommandManager.GetCommand("LoadNetfficeDlg"), CommandType = CommandType.URL }));
+            Assert.Equal("TalretecChatBot_FailExecuteCommand", HclApp.Framework.ExecutedCommands[told + 2].Key);
+            Assert.Equal("NetfficeOpen_01", HclApp.Framework.ExecutedCommands[told + 2].Value);
         }
 
         [Fact]
