@@ -1099,7 +1099,7 @@ namespace Hcl
 
 		/// <summary>
 		/// The events of the WPF window (keys, size, drops, focus, document tabs). They are raised
-		/// only once the window is shown, so ShowFrame registers them before the first Show.
+		/// only once the window is shown, so the frame registers them before its first Show.
 		/// </summary>
 		private void RegisterWindowEvent()
 		{
@@ -1321,6 +1321,8 @@ namespace Hcl
 		{
 			if (show)
 			{
+				if (!windowEventRegistered)
+					RegisterWindowEvent();
 				FrameWindow.Show();
 				FrameWindow.RestoreState();
 			}

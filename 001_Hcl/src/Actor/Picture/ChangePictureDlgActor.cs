@@ -9,12 +9,14 @@ namespace Hcl.Actor.Picture
     /// </summary>
     public class ChangePictureDlgActor : HclDlgActor
     {
+        private const string PictureFilter = "Pictures (*.png;*.jpg;*.jpeg;*.bmp;*.gif)|*.png;*.jpg;*.jpeg;*.bmp;*.gif|All files (*.*)|*.*";
+
         protected override int OnModify(TalretecParameterSet set)
         {
             HclFrame frame = HclApp.Instance.Current;
             List<string> paths = new List<string>();
             uint openAttr = 0;
-            if (!frame.GetOpenFilename(ref paths, ref openAttr, null, 1, null, false) || paths.Count == 0
+            if (!frame.GetOpenFilename(ref paths, ref openAttr, PictureFilter, 1, null, false) || paths.Count == 0
                 || frame.DocProxy == null || !frame.DocProxy.IsSupportImageType(paths[0]))
             {
                 return 0;
