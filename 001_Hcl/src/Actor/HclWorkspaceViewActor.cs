@@ -4,7 +4,8 @@ namespace Hcl.Actor
     using Talretec.Controls.Views;
 
     /// <summary>
-    /// Shows or hides one task pane (workspace) of the current frame: the pane of WorkspaceId.
+    /// Shows or hides one task pane (workspace) of the current frame: the pane of WorkspaceId. Its
+    /// widget toggles the pane; a run by name only shows it.
     /// </summary>
     public class HclWorkspaceViewActor : HclActor
     {
@@ -24,7 +25,11 @@ namespace Hcl.Actor
             }
             if (item.VisibilityStatus == AttrType.Visibility.Visible)
             {
-                item.VisibilityStatus = AttrType.Visibility.Hidden;
+                // A run by name (no widget), as when a command adds to the pane, keeps it shown.
+                if (args.Sender != null)
+                {
+                    item.VisibilityStatus = AttrType.Visibility.Hidden;
+                }
             }
             else
             {

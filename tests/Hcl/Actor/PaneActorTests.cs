@@ -66,6 +66,7 @@ namespace Tests.Hcl.Actor
             Talretec.Controls.Views.WorkspaceItem pane = Pane("IDC_UserCatalog", frameLinear);
             HclWSUserCatalogProxy.GetInstance().ItemCounts[0] = 4;
 
+            Assert.True(Run("UserCatalogWorkspace", new Button()));
             Assert.True(Run("AddUsertCatalogItem"));
             Assert.Equal(Talretec.Controls.AttrType.Visibility.Visible, pane.VisibilityStatus);
             Assert.True(HclUserCatalogOpen(0));
