@@ -61,7 +61,43 @@ namespace HclAppModule
 
         public bool IsAllShapeHidden()
         {
-            return All(Shapes).All(s => s.IsHidden);
+            return Shapes.Count > 0 && All(Shapes).All(s => s.IsHidden);
+        }
+
+        /// <summary>Selects these shapes; with clear, only these.</summary>
+        public void SetShapeSelect(List<uint> shapeIds, bool clear)
+        {
+            foreach (HclShapeIdData shape in All(Shapes))
+            {
+                shape.IsSelected = shapeIds.Contains(shape.shapeID) || (!clear && shape.IsSelected);
+            }
+        }
+
+        /// <summary>Flips the shapes' show-all state: allHidden tells whether all are hidden now; then all are shown, else all hidden.</summary>
+        public void ToggleAllShapeHidden(bool allHidden)
+        {
+            foreach (HclShapeIdData shape in All(Shapes))
+            {
+                shape.IsHidden = !allHidden;
+            }
+        }
+
+        public void ToggleVisible(uint shapeId)
+        {
+            HclShapeIdData shape = Find(Shapes, shapeId);
+            if (shape != null)
+            {
+                shape.IsHidden = !shape.IsHidden;
+            }
+        }
+
+        public void ChangeShapeName(uint shapeId, string name)
+        {
+            HclShapeIdData shape = Find(Shapes, shapeId);
+            if (shape != null && !string.IsNullOrEmpty(name))
+            {
+                shape.Caption = name;
+            }
         }
 
         private static IEnumerable<HclShapeIdData> All(List<HclShapeIdData> shapes)

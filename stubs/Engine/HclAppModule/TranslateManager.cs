@@ -1,23 +1,28 @@
-// Stand-in for the native engine (HclAppModule): the translation of a frame's document. There is no
-// translation service here: the manager keeps the state (items, progress, amounts, errors) that the
-// translate actors set and the updaters read. Payment flags are off (unpaid) until set.
+// Stand-in for the native engine (HclAppModule): the translation of a document for the translate pane.
+// The translation service is not here: a start translates nothing, and the product certification that
+// guards it always refuses. The account's payment flags are unpaid until a caller sets them.
 using System.Collections.Generic;
 
 namespace HclAppModule
 {
-    /// <summary>One translated text of the document: a cell, a chart text or a memo.</summary>
+    /// <summary>A text of the document with its translation, and where it stands (cell, shape, memo).</summary>
     public class TranslateData
     {
         public const int TYPE_TRANSLATE_CELL = 0;
         public const int TYPE_TRANSLATE_CHART = 1;
         public const int TYPE_TRANSLATE_MEMO = 2;
 
-        public string translatedText;
-
         public int type;
-
-        /// <summary>True once the source text was changed after the translation.</summary>
+        public uint shapeId;
+        public int start;
+        public int end;
+        public int row;
+        public int col;
+        public int memoId;
+        public string translatedText;
+        public string originTotalText;
         public bool isModify;
+        public bool isEditing;
     }
 
     public class HclTranslateAuthentication
@@ -49,8 +54,8 @@ namespace HclAppModule
         /// <summary>Whether the translation service can be reached; there is none here until set.</summary>
         public bool NetworkAvailable { get; set; }
 
-        /// <summary>The account's payment flags that are on.</summary>
-        public HashSet<int> PaymentFlags { get; } = new HashSet<int>();
+        private readonly HashSet<int> paymentFlags = new HashSet<int>();
+        private List<TranslateData> previous = new List<TranslateData>();
 
         public string PreviousTempPath { get; set; }
 
@@ -147,11 +152,12 @@ namespace HclAppModule
         /// <summary>Reads the charged amount left from the account; there is no account service here.</summary>
         public void RefreshPaidRemainAmount()
         {
+            RefreshCount++;
         }
 
         public bool GetIsPaymentFlag(int flag)
         {
-            return PaymentFlags.Contains(flag);
+            return paymentFlags.Contains(flag);
         }
 
         /// <summary>Whether the translation account is signed in.</summary>
@@ -174,20 +180,133 @@ namespace HclAppModule
         {
             return RemainChargedAmount;
         }
-    }
 
-    public partial class HclFrameProxy
-    {
-        private TranslateManager translateManager;
+        /// <summary>The languages a document can be in, in the order of the pane's source list.</summary>
+        public List<string> Languages { get; } = new List<string> { "Korean", "English", "Japanese", "Chinese" };
 
-        /// <summary>The translation of the frame's document, made on first use.</summary>
-        public TranslateManager GetTranslateManager()
+        public int DocumentLanguageCode { get; private set; }
+
+        public int TranslateLanguageCode { get; private set; }
+
+        /// <summary>True once a start was prepared (OnTranslateReady), until the pane is reset.</summary>
+        public bool Ready { get; private set; }
+
+        public bool Started { get; private set; }
+
+        public int HelpCount { get; private set; }
+
+        public int RefreshCount { get; private set; }
+
+        public bool CancelSessionCheck { get; private set; }
+
+        public int TranslatedLength { get; set; }
+
+        public int TranslatedLengthLimit { get; set; } = 100000;
+
+        public bool CheckProductCertification()
         {
-            if (translateManager == null)
+            return false;
+        }
+
+        /// <summary>Sets or clears a payment flag of the account.</summary>
+        public void SetPaymentFlag(int flag, bool paid)
+        {
+            if (paid)
             {
-                translateManager = new TranslateManager();
+                paymentFlags.Add(flag);
             }
-            return translateManager;
+            else
+            {
+                paymentFlags.Remove(flag);
+            }
+        }
+
+        public int GetTranslatedLength()
+        {
+            return TranslatedLength;
+        }
+
+        public int GetTranslatedLengthLimit()
+        {
+            return TranslatedLengthLimit;
+        }
+
+        /// <summary>The languages a document in the language at this index can be translated to.</summary>
+        public List<string> GetTranslateLanguage(int documentLanguageCode)
+        {
+            return Languages.FindAll(l => Languages.IndexOf(l) != documentLanguageCode);
+        }
+
+        public void SetDocumentLanguageCode(int code)
+        {
+            DocumentLanguageCode = code;
+        }
+
+        /// <summary>The target language, as an index of the target list of the document's language.</summary>
+        public void SetTranslateLanguageCode(int code)
+        {
+            TranslateLanguageCode = code;
+        }
+
+        /// <summary>True when the target list of the document's language has the target picked.</summary>
+        public bool CheckSelectedLanguagePair()
+        {
+            return TranslateLanguageCode >= 0 && TranslateLanguageCode < GetTranslateLanguage(DocumentLanguageCode).Count;
+        }
+
+        public void SetCancelSessionCheck(bool cancel)
+        {
+            CancelSessionCheck = cancel;
+        }
+
+        /// <summary>Takes the applied texts out of the pending ones; they stay as the previous result.</summary>
+        public void RemoveAppliedTranslate(ref List<TranslateData> list)
+        {
+            foreach (TranslateData data in list)
+            {
+                Items.Remove(data);
+            }
+        }
+
+        public void OnTranslateReady()
+        {
+            State = TranslateState.STATE_READY;
+            Ready = true;
+        }
+
+        public void OnTranslateStart()
+        {
+            State = TranslateState.STATE_START;
+            Started = true;
+        }
+
+        /// <summary>Clears the pane's results; they can be had back as the previous history.</summary>
+        public void OnTranslateReset()
+        {
+            if (Items.Count > 0)
+            {
+                previous = new List<TranslateData>(Items);
+            }
+            Items.Clear();
+            Ready = false;
+            State = TranslateState.STATE_NONE;
+        }
+
+        public void OnTranslateHelp()
+        {
+            HelpCount++;
+        }
+
+        /// <summary>Brings back the results cleared last; false when there are none.</summary>
+        public bool OnTranslatePreviousHistory()
+        {
+            if (previous.Count == 0)
+            {
+                return false;
+            }
+            Items.AddRange(previous);
+            previous.Clear();
+            return true;
         }
     }
 }

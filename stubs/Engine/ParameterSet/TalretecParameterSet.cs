@@ -42,6 +42,16 @@ namespace TalretecParameterSetModule
             items[itemId] = value;
         }
 
+        public void SetUInt(uint itemId, int type, uint value)
+        {
+            items[itemId] = value;
+        }
+
+        public void SetUInt(uint itemId, int type, int value)
+        {
+            items[itemId] = (uint)value;
+        }
+
         public string GetString(uint itemId)
         {
             object value;
@@ -96,6 +106,16 @@ namespace TalretecParameterSetModule
         public string GetString(int index)
         {
             return values[index] as string;
+        }
+
+        public void SetItemSet(int index, TalretecParameterSet set)
+        {
+            values[index] = set;
+        }
+
+        public TalretecParameterSet GetItemSet(int index)
+        {
+            return values[index] as TalretecParameterSet;
         }
     }
 }

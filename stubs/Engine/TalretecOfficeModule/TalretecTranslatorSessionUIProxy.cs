@@ -1,5 +1,6 @@
-// Stand-in for the native engine (TalretecOfficeModule): the sign-in session of the translation account.
-// There is no account service here: the session is signed out until a user id is set.
+// Stand-in for the native engine (TalretecOfficeModule): the sign-in session of the translation account, on
+// this machine. There is no account service here: a sign-in is this machine's user, and the session is signed
+// out until then.
 namespace TalretecOfficeModule
 {
     public class TalretecTranslatorSessionUIProxy
@@ -9,6 +10,19 @@ namespace TalretecOfficeModule
 
         /// <summary>The page where the signed-in user pays; none here.</summary>
         public static string PaymentUrl { get; set; }
+
+        /// <summary>The address of the translator's account pages; on this machine.</summary>
+        public static string ServerUrl { get; set; } = "http://localhost/translator/";
+
+        public void Login()
+        {
+            LoginUserId = System.Environment.UserName;
+        }
+
+        public void Logout()
+        {
+            LoginUserId = null;
+        }
 
         public bool IsLogined()
         {
@@ -23,6 +37,16 @@ namespace TalretecOfficeModule
         public string GetUserPaymentUrl()
         {
             return PaymentUrl;
+        }
+
+        public string GetUserInfoUrl()
+        {
+            return ServerUrl + "account";
+        }
+
+        public string GetExpertTranslationUrl()
+        {
+            return ServerUrl + "expert";
         }
     }
 }

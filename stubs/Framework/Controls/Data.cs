@@ -6,8 +6,17 @@ using Talretec.Foundation.Interface;
 
 namespace Talretec.Controls
 {
-    public class Data : IHncData
+    public class Data : ITalretecData
     {
+        public Data()
+        {
+        }
+
+        public Data(string caption)
+        {
+            Caption = caption;
+        }
+
         public string Caption { get; set; }
 
         public object Tag { get; set; }
@@ -63,7 +72,7 @@ namespace Talretec.Controls
 namespace Talretec.Foundation.Interface
 {
     /// <summary>An item of a widget.</summary>
-    public interface IHncData
+    public interface ITalretecData
     {
         object Tag { get; }
     }

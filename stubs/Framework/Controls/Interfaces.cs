@@ -5,4 +5,22 @@ namespace Talretec.Controls
     {
         string Text { get; set; }
     }
+
+    /// <summary>A widget with a selected entry (combos, lists).</summary>
+    public interface ISelectable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    /// <summary>A widget whose entry the user picks or types (combos, galleries).</summary>
+    public interface ISelectEditable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    /// <summary>A widget that holds a number (spin boxes).</summary>
+    public interface INumberEditable
+    {
+        double Value { get; set; }
+    }
 }

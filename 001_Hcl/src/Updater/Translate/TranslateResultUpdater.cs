@@ -296,7 +296,7 @@ namespace Hcl.Updater.Translate
 			if (list == null)
 				return;
 
-			IHncData item = list.GetItemAt(list.ExecuteIndex);
+			ITalretecData item = list.GetItemAt(list.ExecuteIndex);
 			if (item == null)
 				return;
 

@@ -32,13 +32,4 @@ namespace Talretec.Controls.Manager
             return id != null && DataSources.TryGetValue(id, out source) ? source : null;
         }
     }
-
-    public partial class PathManager
-    {
-        /// <summary>The folder of the program, ending with a separator.</summary>
-        public static string ExeDir
-        {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
-        }
-    }
 }

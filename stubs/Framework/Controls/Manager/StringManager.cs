@@ -8,10 +8,5 @@ namespace Talretec.Controls.Manager
         {
             return GetString(id);
         }
-
-        public string GetString(string id, ContainerType container, bool formatted)
-        {
-            return GetString(id);
-        }
     }
 }

@@ -11,9 +11,12 @@ namespace Talretec.Controls.Widgets
         ImageAndText,
     }
 
-    public class Button : Widget
+    public class Button : Widget, ICheckable
     {
         public string Caption { get; set; }
+
+        /// <summary>The checked state of a toggle button.</summary>
+        public bool? IsChecked { get; set; }
 
         public ButtonStyle ButtonStyle { get; set; }
 

@@ -11,7 +11,7 @@ namespace Talretec.Controls.Widgets
         MultiLine,
     }
 
-    public class List : Widget, ISelectEditable
+    public class List : Widget, ITalretecSelectEditable
     {
         private readonly DataSource items = new DataSource();
 
@@ -61,7 +61,7 @@ namespace Talretec.Controls.Widgets
             items.Add(data);
         }
 
-        public IHncData GetItemAt(int index)
+        public ITalretecData GetItemAt(int index)
         {
             return index >= 0 && index < items.Count ? items.GetAt(index) : null;
         }
@@ -86,6 +86,8 @@ namespace Talretec.Controls.Widgets
 
         public string Caption { get; set; }
 
+        public bool IsExpand { get; set; }
+
         /// <summary>Set while the expander is hidden for being empty, so that it is laid out again when shown.</summary>
         public bool IsForcedUpdate { get; set; }
 
@@ -103,13 +105,50 @@ namespace Talretec.Controls.Widgets
         }
     }
 
-    public class Combo : Widget
+    /// <summary>A combo box: its entries, the one selected and its text.</summary>
+    public class Combo : Widget, ISelectable, ISelectEditable, ITextable
     {
         public System.Collections.Generic.List<Data> Items { get; } = new System.Collections.Generic.List<Data>();
+        private int selectedIndex = -1;
 
         public int Count
         {
             get { return Items.Count; }
+        }
+
+        /// <summary>Selecting an entry shows its caption; -1 selects none.</summary>
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                selectedIndex = value >= 0 && value < Items.Count ? value : -1;
+                Text = selectedIndex == -1 ? null : Items[selectedIndex].Caption;
+            }
+        }
+
+        public string Text { get; set; }
+
+        public void Add(Data data)
+        {
+            Items.Add(data);
+        }
+
+        public void Clear()
+        {
+            Items.Clear();
+            SelectedIndex = -1;
+        }
+
+        public Data GetItemAt(int index)
+        {
+            return index >= 0 && index < Items.Count ? Items[index] : null;
+        }
+
+        /// <summary>The index of the first entry whose caption is this text; -1 when none is.</summary>
+        public int FindString(string text)
+        {
+            return Items.FindIndex(d => d.Caption == text);
         }
     }
 

@@ -37,17 +37,6 @@ namespace Talretec.Controls.Widgets
             get { return Children.Count; }
         }
 
-        public View GetAt(int index)
-        {
-            return Children[index];
-        }
-
-        public void Add(Widget child)
-        {
-            child.Parent = this;
-            Children.Add(child);
-        }
-
         public void Clear()
         {
             Children.Clear();
@@ -78,6 +67,7 @@ namespace Talretec.Controls.Widgets
         }
     }
 
+    /// <summary>A widget that can be checked (toggle buttons, check boxes, tree items).</summary>
     public interface ICheckable
     {
         bool? IsChecked { get; set; }
