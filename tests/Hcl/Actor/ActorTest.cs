@@ -20,7 +20,7 @@ namespace Tests.Hcl.Actor
             HclApp app = HclApp.Instance;
             if (app.AppProxy == null || !app.AppProxy.CanCreateNewFrame())
             {
-                app.FrameEngine.Init("hoffice", "110", "Hcl");
+                app.FrameEngine.Init("hoffice", "110", "HCell");
                 app.CreateAppEngine();
                 app.InitAppEngine(false, 0);
             }

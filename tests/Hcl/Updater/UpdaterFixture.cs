@@ -18,7 +18,7 @@ namespace Tests.Hcl.Updater
             {
                 if (HclApp.CommandManager.GetCommand("Bold") == null)
                 {
-                    HclApp.Instance.FrameEngine.Init("hoffice", "110", "Hcl");
+                    HclApp.Instance.FrameEngine.Init("hoffice", "110", "HCell");
                 }
             }
             widget.Engine = HclApp.ControlEngine;
