@@ -4,19 +4,26 @@ namespace Hcl
 
     /// <summary>
     /// The application's settings by property id (14 formula bar shown, 0x10 status bar shown, 136
-    /// task pane shown on the start screen...). An id never set reads as the caller's default.
+    /// task pane shown on the start screen; number settings such as colours, command ids and text
+    /// direction). An id never set, or set to a value of another type, reads as the caller's default.
     /// </summary>
-    public partial class HclAppProperty
+    public class HclAppProperty
     {
         private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
 
         public void GetProperty(uint id, ref bool value)
         {
-            object stored;
-            if (properties.TryGetValue(id, out stored) && stored is bool)
-            {
-                value = (bool)stored;
-            }
+            Get(id, ref value);
+        }
+
+        public void GetProperty(uint id, ref int value)
+        {
+            Get(id, ref value);
+        }
+
+        public void GetProperty(uint id, ref uint value)
+        {
+            Get(id, ref value);
         }
 
         public void SetProperty(uint id, bool value)
@@ -24,9 +31,28 @@ namespace Hcl
             properties[id] = value;
         }
 
+        public void SetProperty(uint id, int value)
+        {
+            properties[id] = value;
+        }
+
+        public void SetProperty(uint id, uint value)
+        {
+            properties[id] = value;
+        }
+
         public void SetProperty(uint id, string value)
         {
             properties[id] = value;
+        }
+
+        private void Get<T>(uint id, ref T value)
+        {
+            object stored;
+            if (properties.TryGetValue(id, out stored) && stored is T)
+            {
+                value = (T)stored;
+            }
         }
     }
 }

@@ -53,10 +53,3 @@ namespace Hcl
         }
     }
 }
-
-namespace Hcl.Status
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

@@ -23,10 +23,3 @@ namespace HccUIHelperModule
         HCC_PROP_FUNCTION_KEYWORD = 1090,
     }
 }
-
-namespace HclEngineWrapperModule
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

@@ -22,17 +22,3 @@ namespace Hcl.Workspace
     {
     }
 }
-
-namespace Hcl.Dlg
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Hcl.Popup
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

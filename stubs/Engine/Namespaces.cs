@@ -1,0 +1,19 @@
+// Stand-in for the native engine: modules that the program's usings name and whose types it does not call.
+namespace TalretecHouShapeAttrModule.SetTwoColorPatternHdr { internal static class NamespaceMarker { } }
+namespace TalretecHouShapeAttrModule.SetSolidFillHdr { internal static class NamespaceMarker { } }
+namespace TotalModule { internal static class NamespaceMarker { } }
+namespace TalretecInkModule { internal static class NamespaceMarker { } }
+namespace TalretecFoundationWrapper { internal static class NamespaceMarker { } }
+namespace TalretecFontModule { internal static class NamespaceMarker { } }
+namespace TalretecEngineWrapper { internal static class NamespaceMarker { } }
+namespace TalretecDocumentModule { internal static class NamespaceMarker { } }
+namespace TalretecBaseMiscModule { internal static class NamespaceMarker { } }
+namespace TalretecAppModule { internal static class NamespaceMarker { } }
+namespace LengthExTypeModule { internal static class NamespaceMarker { } }
+namespace HelpUxModule { internal static class NamespaceMarker { } }
+namespace HclEngineWrapper { internal static class NamespaceMarker { } }
+namespace HclDrawGlobal.HDP { internal static class NamespaceMarker { } }
+namespace HclCommandModule { internal static class NamespaceMarker { } }
+namespace FormatModule { internal static class NamespaceMarker { } }
+namespace DrawObjectGeomModule { internal static class NamespaceMarker { } }
+namespace HclEngineWrapperModule { internal static class NamespaceMarker { } }
