@@ -32,23 +32,7 @@ namespace Talretec.Controls.Manager
         /// <summary>Runs the command's actor; false when it has none or the actor declines.</summary>
         public bool Run(Command command, HclMarker marker)
         {
-            IActor actor = Create(command.Name, marker) as IActor;
-            if (actor == null)
-            {
-                return false;
-            }
-            try
-            {
-                if (marker == null && MarkerSetter != null)
-                {
-                    marker = MarkerSetter.GetMarker();
-                }
-                return actor.Run(new RunEventArgs { Command = command, CommandType = CommandType.Click, Engine = engine, Marker = marker });
-            }
-            finally
-            {
-                actor.Dispose();
-            }
+            return Run(new RunEventArgs { Command = command, CommandType = CommandType.Click, Marker = marker });
         }
 
         /// <summary>
