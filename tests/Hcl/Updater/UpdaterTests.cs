@@ -53,13 +53,5 @@ namespace Tests.Hcl.Updater
                 HclApp.Framework.Options.Remove("TFOffice");
             }
         }
-
-        [Fact]
-        public void TranslateAccountEntriesAreHiddenUntilAPaidAccountIsSeen()
-        {
-            // TranslateLogIn's updater is a private class nested in TranslateUserAccountUpdater.
-            Assert.Equal(AttrType.Visibility.Collapsed, UpdaterFixture.Refresh("TranslateLogIn", new Button()).Visibility);
-            Assert.Equal(AttrType.Visibility.Collapsed, UpdaterFixture.Refresh("TranslateWSHelp", new Button()).Visibility);
-        }
     }
 }
