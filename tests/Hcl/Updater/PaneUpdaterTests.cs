@@ -137,27 +137,36 @@ namespace Tests.Hcl.Updater
         [Fact]
         public void QuotaLabelsShowTheTotalThenWhatRemainsAndThePaidRemainderForPaidAccounts()
         {
+            string[] formats = { "IDS_TranslateTotalRemainFormat", "{0} in all", "IDS_TraslateRemainFormat", "{0} of {1}", "IDS_TranslateChargedRemainFormat", "{0} paid" };
+            for (int i = 0; i < formats.Length; i += 2)
+            {
+                HclApp.StringManager.Strings[formats[i]] = formats[i + 1];
+            }
             translator.NetworkAvailable = true;
             translator.TotalAmount = 100;
             translator.RemainAmount = 40;
             translator.RemainChargedAmount = 7;
-            Assert.Equal("IDS_TranslateTotalRemainFormat", Refresh("TranslateWSRemain", new Label()).Caption);
-            translator.State = TranslateManager.TranslateState.STATE_COMPLETE;
-            Assert.Equal("IDS_TraslateRemainFormat", Refresh("TranslateWSRemain", new Label()).Caption);
-            Assert.Equal(AttrType.Visibility.Collapsed, Refresh("TranslateWSPaidRemain", new Label()).Visibility);
-
-            translator.SetPaymentFlag(HclTranslateAuthentication.AuthenticationType.AccountsDotDramezaDotCom, true);
-            TalretecTranslatorSessionUIProxy.LoginUserId = "user";
             try
             {
+                Assert.Equal("100 in all", Refresh("TranslateWSRemain", new Label()).Caption);
+                translator.State = TranslateManager.TranslateState.STATE_COMPLETE;
+                Assert.Equal("40 of 100", Refresh("TranslateWSRemain", new Label()).Caption);
+                Assert.Equal(AttrType.Visibility.Collapsed, Refresh("TranslateWSPaidRemain", new Label()).Visibility);
+
+                translator.SetPaymentFlag(HclTranslateAuthentication.AuthenticationType.AccountsDotDramezaDotCom, true);
+                TalretecTranslatorSessionUIProxy.LoginUserId = "user";
                 Label paid = Refresh("TranslateWSPaidRemain", new Label());
                 Assert.Equal(AttrType.Visibility.Visible, paid.Visibility);
-                Assert.Equal("IDS_TranslateChargedRemainFormat", paid.Caption);
+                Assert.Equal("7 paid", paid.Caption);
                 Assert.Equal(AttrType.Visibility.Visible, Refresh("TranslateWSAdditionalPayment", new Label()).Visibility);
             }
             finally
             {
                 TalretecTranslatorSessionUIProxy.LoginUserId = null;
+                for (int i = 0; i < formats.Length; i += 2)
+                {
+                    HclApp.StringManager.Strings.Remove(formats[i]);
+                }
             }
         }
 
