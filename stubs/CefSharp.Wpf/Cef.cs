@@ -9,11 +9,8 @@ namespace CefSharp
     {
         private static readonly List<ChromiumWebBrowser> browsers = new List<ChromiumWebBrowser>();
 
-        public static bool IsInitialized { get; private set; }
-
         public static bool Initialize()
         {
-            IsInitialized = true;
             return true;
         }
 
@@ -23,7 +20,6 @@ namespace CefSharp
             {
                 browser.Dispose();
             }
-            IsInitialized = false;
         }
 
         internal static void Opened(ChromiumWebBrowser browser)

@@ -1,5 +1,5 @@
 // Stand-in for the native engine (HclAppModule): the spreadsheet engine's application object. It keeps
-// the state the app sets (instance, site, registrations, caption) and closes the frames it knows.
+// the state the app sets and reads back (instance, site, caption) and closes the frames it knows.
 using System;
 using System.Linq;
 
@@ -18,19 +18,7 @@ namespace HclAppModule
 
         public bool Initialized { get; private set; }
 
-        public bool Embedded { get; private set; }
-
-        public int AutomationMode { get; private set; }
-
         public bool PostInitialized { get; private set; }
-
-        public bool DelayInitialized { get; private set; }
-
-        public bool ClassObjectsRegistered { get; private set; }
-
-        public bool DocObjectRegistered { get; private set; }
-
-        public bool DRMModuleRegistered { get; private set; }
 
         public bool RangePickerRunning { get; set; }
 
@@ -67,8 +55,6 @@ namespace HclAppModule
         public void InitInstance(bool embedded, int automationMode)
         {
             Initialized = IsValidNativeInstance();
-            Embedded = embedded;
-            AutomationMode = automationMode;
         }
 
         public bool PostInitInstance()
@@ -79,7 +65,6 @@ namespace HclAppModule
 
         public void DelayInitialize()
         {
-            DelayInitialized = true;
             if (Site != null)
             {
                 Site.InitHNetComService();
@@ -126,17 +111,14 @@ namespace HclAppModule
 
         public void RegisterClassObjects()
         {
-            ClassObjectsRegistered = true;
         }
 
         public void RegisterDocObject()
         {
-            DocObjectRegistered = true;
         }
 
         public void RegisterDRMModule()
         {
-            DRMModuleRegistered = true;
         }
 
         public string GetCaption()

@@ -34,10 +34,6 @@ namespace HclAppModule
 
         public bool ScriptRunning { get; set; }
 
-        public bool Valid { get; private set; } = true;
-
-        public bool Disposed { get; private set; }
-
         public int SelectedSheets { get; set; } = 1;
 
         public int ActiveSheet { get; set; }
@@ -58,7 +54,6 @@ namespace HclAppModule
             ExecutedActions.Clear();
             SelectedObjectTypes.Clear();
             EditingMode = false;
-            Valid = true;
         }
 
         /// <summary>The document now stands for the file it was saved to; its content stays.</summary>
@@ -108,7 +103,6 @@ namespace HclAppModule
 
         public void SetValid(bool valid)
         {
-            Valid = valid;
         }
 
         public bool IsScriptRunning()
@@ -208,9 +202,6 @@ namespace HclAppModule
 
         public HashSet<int> RightToLeftSheets { get; } = new HashSet<int>();
 
-        /// <summary>The name given to the selected memo or object, if any.</summary>
-        public string SelectedObjectName { get; private set; }
-
         public bool IsEditing()
         {
             return EditingMode;
@@ -297,12 +288,10 @@ namespace HclAppModule
 
         public void SetMemoName(string name)
         {
-            SelectedObjectName = name;
         }
 
         public void SetObjectName(string name)
         {
-            SelectedObjectName = name;
         }
 
         /// <summary>Puts the recent functions into item 16396 of the set (set 1090).</summary>
@@ -319,7 +308,6 @@ namespace HclAppModule
 
         public void Dispose()
         {
-            Disposed = true;
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the native engine (HclAppModule): the engine side of one frame. It holds the frame's
-// document and the state the frame sets (activation, size, plug-ins, bars).
+// document and the state the frame reads back (activation, focus, bars, print preview).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,28 +31,11 @@ namespace HclAppModule
 
         public bool Active { get; private set; }
 
-        public int Width { get; private set; }
-
-        public int Height { get; private set; }
-
-        public int IdleCount { get; private set; }
-
         public bool SheetTabsVisible { get; set; }
 
         public bool HScrollBarVisible { get; set; }
 
         public bool VScrollBarVisible { get; set; }
-
-        public bool PluginActionModuleRegistered { get; private set; }
-
-        public bool PluginWorkspaceModuleRegistered { get; private set; }
-
-        public bool XllActionModuleRegistered { get; private set; }
-
-        /// <summary>The printer of the last print from the shell; null before any.</summary>
-        public string PrintedTo { get; private set; }
-
-        public int AutoSaveLoadCount { get; private set; }
 
         /// <summary>True while the frame shows the print preview.</summary>
         public bool Preview { get; private set; }
@@ -150,13 +133,11 @@ namespace HclAppModule
         /// <summary>Reopens the autosaved copies of the last session; the stand-in keeps none, so nothing opens.</summary>
         public bool LoadAutoSaveFiles(bool embedded)
         {
-            AutoSaveLoadCount++;
             return false;
         }
 
         public void PrintDocFromShell(string printerName, string printerDriver, string printerPort)
         {
-            PrintedTo = printerName ?? string.Empty;
         }
 
         public void OnActivate(bool active)
@@ -167,13 +148,10 @@ namespace HclAppModule
 
         public void OnIdle()
         {
-            IdleCount++;
         }
 
         public void OnSizeChanged(int width, int height)
         {
-            Width = width;
-            Height = height;
         }
 
         public void LayoutUpdated()
@@ -245,22 +223,18 @@ namespace HclAppModule
 
         public void RegisterStartPluginActionModule()
         {
-            PluginActionModuleRegistered = true;
         }
 
         public void RegisterXllActionModule()
         {
-            XllActionModuleRegistered = true;
         }
 
         public void UnRegisterXllActionModule()
         {
-            XllActionModuleRegistered = false;
         }
 
         public void RegisterStartPluginWorkspaceModule()
         {
-            PluginWorkspaceModuleRegistered = true;
         }
 
         private TranslateManager translateManager;

@@ -75,9 +75,6 @@ namespace HclAppModule
 
         public int RemainChargedAmount { get; set; }
 
-        /// <summary>The item last brought into view.</summary>
-        public TranslateData ActiveItem { get; private set; }
-
         public bool CheckTranslateNetworkState()
         {
             return NetworkAvailable;
@@ -136,7 +133,6 @@ namespace HclAppModule
 
         public void ActivateTranslateItem(TranslateData item)
         {
-            ActiveItem = item;
         }
 
         public int GetLastErrorCode()
@@ -197,8 +193,6 @@ namespace HclAppModule
 
         public int RefreshCount { get; private set; }
 
-        public bool CancelSessionCheck { get; private set; }
-
         public int TranslatedLength { get; set; }
 
         public int TranslatedLengthLimit { get; set; } = 100000;
@@ -256,7 +250,6 @@ namespace HclAppModule
 
         public void SetCancelSessionCheck(bool cancel)
         {
-            CancelSessionCheck = cancel;
         }
 
         /// <summary>Takes the applied texts out of the pending ones; they stay as the previous result.</summary>

@@ -96,10 +96,6 @@ namespace HclAppModule
 
         public void SetRecentBrush(TalretecParameterSet set, bool isText)
         {
-            if (Document != null && set != null)
-            {
-                Document.RecentBrushes.Insert(0, set.Copy());
-            }
         }
 
         /// <summary>The form of the selected chart; -1 when no chart is selected.</summary>
@@ -170,9 +166,6 @@ namespace HclAppModule
         public TalretecParameterSet Brush { get; set; }
 
         public TalretecParameterSet TextBrush { get; set; }
-
-        /// <summary>The brushes used lately, newest first.</summary>
-        public List<TalretecParameterSet> RecentBrushes { get; } = new List<TalretecParameterSet>();
 
         public int SelectedChartForm { get; set; } = -1;
 

@@ -118,15 +118,11 @@ namespace HclAppModule
 
         public System.Collections.Generic.Dictionary<int, int> ItemCounts { get; } = new System.Collections.Generic.Dictionary<int, int>();
 
-        /// <summary>The pane (layout hash code) that the next calls concern.</summary>
-        public int UserHashCode { get; private set; }
-
         /// <summary>Which sections of the pane are open, by position.</summary>
         public System.Collections.Generic.Dictionary<uint, bool> OpenStatus { get; } = new System.Collections.Generic.Dictionary<uint, bool>();
 
         public void SetUserHashCode(int hashCode)
         {
-            UserHashCode = hashCode;
         }
 
         public void SetUserCatalogOpenStatus(uint index, bool open)
