@@ -1,5 +1,5 @@
 // Stand-in for the native engine (HclAppModule): one workbook. It keeps the state the app reads back:
-// its file, editing state, selection, defined names, and the actions run on it.
+// its file, editing state, selection and its format, defined names, and the actions run on it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,7 +8,7 @@ using TalretecParameterSetModule;
 
 namespace HclAppModule
 {
-    public partial class HclDocProxy : IDisposable
+    public class HclDocProxy : IDisposable
     {
         private string fullName;
         private bool readOnly;
@@ -304,6 +304,58 @@ namespace HclAppModule
             }
             set.SetItemArray(16396, array);
             return set;
+        }
+
+        /// <summary>The colour each colour action applies, by action id.</summary>
+        public Dictionary<int, uint> ColorRefs { get; } = new Dictionary<int, uint>();
+
+        public Dictionary<ParameterType, TalretecParameterSet> ParameterSets { get; } = new Dictionary<ParameterType, TalretecParameterSet>();
+
+        /// <summary>The cell format of the selection (Talretec.Office.ParameterSet.FormatInfo items).</summary>
+        public TalretecParameterSet FormatInfo { get; set; }
+
+        public TalretecParameterSet ObjectsFormat { get; set; }
+
+        public TalretecParameterSet Brush { get; set; }
+
+        public TalretecParameterSet TextBrush { get; set; }
+
+        public int SelectedChartForm { get; set; } = -1;
+
+        public string FontName { get; set; } = string.Empty;
+
+        public HashSet<string> SafeFonts { get; } = new HashSet<string>();
+
+        public int FontSize { get; set; }
+
+        public int LineSpacing { get; set; }
+
+        /// <summary>The style of the selected table (false) and pivot table (true): group and index.</summary>
+        public Dictionary<bool, KeyValuePair<int, int>> TableStyles { get; } = new Dictionary<bool, KeyValuePair<int, int>>();
+
+        public Dictionary<bool, int> CustomTableStyles { get; } = new Dictionary<bool, int>();
+
+        /// <summary>The protections of the active sheet, as GetEnableSheetProtection's flags.</summary>
+        public int SheetProtection { get; set; }
+
+        public bool IsObjectSelected(int objectType)
+        {
+            return IsObjectSelected(objectType, false);
+        }
+
+        /// <summary>The address of the selected cells; empty while objects are selected.</summary>
+        public string GetSelection(bool withSheet)
+        {
+            return IsRangeSelected() ? ActiveCell : string.Empty;
+        }
+
+        /// <summary>Running an action without a set toggles its checked state, as a toggle command does.</summary>
+        internal void OnActionRun(int actionId, TalretecParameterSet set)
+        {
+            if (set == null && !CheckedActions.Remove(actionId))
+            {
+                CheckedActions.Add(actionId);
+            }
         }
 
         public void Dispose()

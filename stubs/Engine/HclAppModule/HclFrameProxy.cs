@@ -6,7 +6,7 @@ using System.IO;
 
 namespace HclAppModule
 {
-    public partial class HclFrameProxy : IDisposable
+    public class HclFrameProxy : IDisposable
     {
         internal static readonly List<HclFrameProxy> Live = new List<HclFrameProxy>();
 

@@ -24,7 +24,7 @@ namespace HclAppModule
         }
     }
 
-    public partial class HclWSSelectObjectProxy
+    public class HclWSSelectObjectProxy
     {
         private static readonly HclWSSelectObjectProxy instance = new HclWSSelectObjectProxy();
 
