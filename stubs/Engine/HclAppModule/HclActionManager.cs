@@ -44,12 +44,7 @@ namespace HclAppModule
                 marker.Frame.TogglePreview();
                 return true;
             }
-            TalretecParameterSet copy = null;
-            if (set != null)
-            {
-                copy = new TalretecParameterSet(set.SetId);
-                copy.CopyFrom(set);
-            }
+            TalretecParameterSet copy = set == null ? null : set.Copy();
             DocumentOf(marker).ExecutedActions.Add(new KeyValuePair<int, TalretecParameterSet>(actionId, copy));
             DocumentOf(marker).OnActionRun(actionId, copy);
             return true;

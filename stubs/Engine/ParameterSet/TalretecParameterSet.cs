@@ -1,10 +1,11 @@
-// Stand-in for the native engine (TalretecParameterSetModule): a parameter set of an action, items by id.
+// Stand-in for the native engine (TalretecParameterSetModule): a parameter set of an action, items by id. A
+// nested set is handed out as a copy, since its reader disposes it.
 using System;
 using System.Collections.Generic;
 
 namespace TalretecParameterSetModule
 {
-    public partial class TalretecParameterSet : IDisposable
+    public class TalretecParameterSet : IDisposable
     {
         private readonly Dictionary<uint, object> items = new Dictionary<uint, object>();
 
@@ -14,12 +15,6 @@ namespace TalretecParameterSetModule
         }
 
         public int SetId { get; private set; }
-
-        /// <summary>The item ids present, for the engine stand-in's copies.</summary>
-        public IEnumerable<uint> ItemIds
-        {
-            get { return items.Keys; }
-        }
 
         public bool ItemExist(uint itemId)
         {
@@ -76,6 +71,52 @@ namespace TalretecParameterSetModule
             {
                 items[item.Key] = item.Value;
             }
+        }
+
+        public void SetUInt(uint itemId, uint value)
+        {
+            items[itemId] = value;
+        }
+
+        public uint GetUInt(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) && value is uint ? (uint)value : 0;
+        }
+
+        public void SetFloat(uint itemId, float value)
+        {
+            items[itemId] = value;
+        }
+
+        public float GetFloat(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) && value is float ? (float)value : 0f;
+        }
+
+        public void SetItemSet(uint itemId, TalretecParameterSet set)
+        {
+            items[itemId] = set;
+        }
+
+        public TalretecParameterSet GetItemSet(uint itemId)
+        {
+            object value;
+            TalretecParameterSet set = items.TryGetValue(itemId, out value) ? value as TalretecParameterSet : null;
+            return set == null ? null : set.Copy();
+        }
+
+        /// <summary>A copy of this set (nested sets copied too), for a reader that disposes what it gets.</summary>
+        public TalretecParameterSet Copy()
+        {
+            TalretecParameterSet copy = new TalretecParameterSet(SetId);
+            foreach (KeyValuePair<uint, object> item in items)
+            {
+                TalretecParameterSet nested = item.Value as TalretecParameterSet;
+                copy.items[item.Key] = nested == null ? item.Value : nested.Copy();
+            }
+            return copy;
         }
 
         public void Dispose()
