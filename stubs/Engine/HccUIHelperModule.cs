@@ -1,4 +1,4 @@
-// Stand-in for the native engine (HccUIHelperModule, HclEngineWrapperModule): constants of the formula
+// Stand-in for the native engine (HccUIHelperModule): constants of the formula
 // bar's controls and of the document's objects and properties.
 namespace HccUIHelperModule
 {

@@ -1,5 +1,5 @@
 // Stand-in for the native engine (HclAppModule): the spreadsheet engine's application object. It keeps
-// the state the app sets and reads back (instance, site, caption) and closes the frames it knows.
+// the state the app sets (instance, site, registrations, caption) and closes the frames it knows.
 using System;
 using System.Linq;
 
