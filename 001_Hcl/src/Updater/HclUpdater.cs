@@ -56,19 +56,6 @@ namespace Hcl.Updater
         }
     }
 
-    /// <summary>A toggle command: enabled and checked as its engine action is.</summary>
-    internal class HclActionUpdater : HclUpdater
-    {
-        protected override void OnUpdate(Widget widget, int flag)
-        {
-            ICheckable checkable = widget as ICheckable;
-            if (checkable != null)
-            {
-                checkable.IsChecked = HclApp.Instance.Current.IsCheckedAction(ActionId);
-            }
-        }
-    }
-
     /// <summary>A check item (the empty/default/none items of the colour menus): checked as OnIsChecked says.</summary>
     internal class HclCheckableUpdater : HclUpdater
     {
@@ -87,6 +74,11 @@ namespace Hcl.Updater
             HclFrame frame = HclApp.Instance.Current;
             return frame != null && frame.IsCheckedAction(ActionId);
         }
+    }
+
+    /// <summary>A toggle command: enabled and checked as its engine action is.</summary>
+    internal class HclActionUpdater : HclCheckableUpdater
+    {
     }
 
     /// <summary>
