@@ -13,6 +13,8 @@ namespace Hcl
     {
         private const string OpenFilter = "Spreadsheets (*.cell;*.xlsx;*.xls;*.csv)|*.cell;*.xlsx;*.xls;*.csv|All files (*.*)|*.*";
         private const string PdfFilter = "PDF (*.pdf)|*.pdf";
+        /// <summary>The open attribute of a file opened read-only.</summary>
+        private const uint OpenReadOnly = 0x40;
         private static readonly HclFileDialogManager instance = new HclFileDialogManager();
 
         public enum Type
@@ -30,21 +32,13 @@ namespace Hcl
         /// <summary>Shows the dialog of this type; false when it is cancelled.</summary>
         public bool OnPopupDialog(ref HclFileDialogInfo info, HclAppModule.HclMarker marker, IntPtr owner, Type type, int filterIndex, string title, bool allowMultiSelect)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = type == Type.PDF_CONVERT ? PdfFilter : OpenFilter;
-            dialog.FilterIndex = filterIndex + 1;
-            dialog.Multiselect = allowMultiSelect;
-            dialog.ReadOnlyChecked = false;
-            dialog.ShowReadOnly = true;
-            if (!string.IsNullOrEmpty(title))
-            {
-                dialog.Title = title;
-            }
-            if (ShowDialog(dialog, owner) != true)
+            List<string> paths = null;
+            uint openAttr = 0;
+            if (!GetOpenFilename(ref paths, ref openAttr, marker, owner, type == Type.PDF_CONVERT ? PdfFilter : OpenFilter, filterIndex + 1, title, allowMultiSelect))
             {
                 return false;
             }
-            info = new HclFileDialogInfo { ReadOnlyChecked = dialog.ReadOnlyChecked, FileNames = dialog.FileNames };
+            info = new HclFileDialogInfo { ReadOnlyChecked = (openAttr & OpenReadOnly) != 0, FileNames = paths };
             return true;
         }
 
@@ -62,7 +56,7 @@ namespace Hcl
             pathList = new List<string>(dialog.FileNames);
             if (dialog.ReadOnlyChecked)
             {
-                openAttr |= 0x40;
+                openAttr |= OpenReadOnly;
             }
             return true;
         }
