@@ -20,12 +20,9 @@ namespace Hcl
         /// <summary>Held from the start until the first frame has loaded.</summary>
         public static Mutex FrameMutex { get; set; }
 
-        /// <summary>How far the start has come, in percent.</summary>
-        public static double SplashProgress { get; private set; }
-
+        /// <summary>How far the start has come, in percent; the spreadsheet shows no splash screen here.</summary>
         public static void UpdateSplashProgress(double percent)
         {
-            SplashProgress = percent;
         }
 
         [STAThread]
