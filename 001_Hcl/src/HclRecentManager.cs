@@ -1,24 +1,17 @@
 namespace Hcl
 {
-    using System.Collections.Generic;
-
     /// <summary>
-    /// The spreadsheet's recent files and start-screen settings: per app, whether the user asked
-    /// the start screen (launcher) not to show again.
+    /// The spreadsheet's recent files and start-screen settings.
     /// </summary>
     internal class HclRecentManager : Talretec.Office.Util.OfficeRecentManager
     {
-        private readonly HashSet<string> launcherDontShowAgain = new HashSet<string>();
-
-        /// <summary>The apps whose start screen the user asked not to show again.</summary>
-        public ISet<string> LauncherDontShowAgain
-        {
-            get { return launcherDontShowAgain; }
-        }
-
+        /// <summary>
+        /// Whether the user asked the app's start screen (launcher) not to show again. Nothing in the
+        /// program records that choice, so the start screen is always shown.
+        /// </summary>
         public bool GetLauncherDontShowAgain(string appName)
         {
-            return appName != null && launcherDontShowAgain.Contains(appName);
+            return false;
         }
     }
 }
