@@ -11,23 +11,22 @@ namespace Hcl.Updater
     /// </summary>
     internal class HclOwnerDrawUpdater : HclUpdater
     {
-        /// <summary>What an item's image needs to be drawn: its group, its item and the gallery.</summary>
+        /// <summary>
+        /// What an item's image needs to be drawn: its group, its item and the gallery. The index given
+        /// is not kept: the item's place in its gallery decides what is drawn.
+        /// </summary>
         public class HclOwnerDrawingInfo
         {
             public HclOwnerDrawingInfo(int groupIndex, Talretec.Controls.Data data, int index, Widget widget)
             {
                 GroupIndex = groupIndex;
                 Data = data;
-                Index = index;
                 Widget = widget;
             }
 
             public int GroupIndex { get; private set; }
 
             public Talretec.Controls.Data Data { get; private set; }
-
-            /// <summary>The index given at creation; the item's place in its gallery decides what is drawn.</summary>
-            public int Index { get; private set; }
 
             public Widget Widget { get; private set; }
         }
