@@ -2,58 +2,48 @@ namespace Hcl.Widgets
 {
     using Talretec.Frame;
 
-    /// <summary>
-    /// The loaders of the spreadsheet's own UX XML controls (defined-name list, function list,
-    /// text-to-columns, pivot field list and tree, rich edit); each keeps the frame engine it loads for.
-    /// </summary>
-    public abstract class HclControlLoader
-    {
-        protected HclControlLoader(FrameEngine frameEngine)
-        {
-            FrameEngine = frameEngine;
-        }
+    // The loaders of the spreadsheet's own UX XML controls (defined-name list, function list,
+    // text-to-columns, pivot field list and tree, rich edit), which HclFrameEngine.Init registers for
+    // its frame engine. The framework stand-in loads no UX XML, so they keep nothing.
 
-        public FrameEngine FrameEngine { get; private set; }
-    }
-
-    public class DefinedNameListLoader : HclControlLoader
+    public class DefinedNameListLoader
     {
-        public DefinedNameListLoader(FrameEngine frameEngine) : base(frameEngine)
+        public DefinedNameListLoader(FrameEngine frameEngine)
         {
         }
     }
 
-    public class FunctionListLoader : HclControlLoader
+    public class FunctionListLoader
     {
-        public FunctionListLoader(FrameEngine frameEngine) : base(frameEngine)
+        public FunctionListLoader(FrameEngine frameEngine)
         {
         }
     }
 
-    public class TextToColumnsLoader : HclControlLoader
+    public class TextToColumnsLoader
     {
-        public TextToColumnsLoader(FrameEngine frameEngine) : base(frameEngine)
+        public TextToColumnsLoader(FrameEngine frameEngine)
         {
         }
     }
 
-    public class PivotListLoader : HclControlLoader
+    public class PivotListLoader
     {
-        public PivotListLoader(FrameEngine frameEngine) : base(frameEngine)
+        public PivotListLoader(FrameEngine frameEngine)
         {
         }
     }
 
-    public class PivotTreeLoader : HclControlLoader
+    public class PivotTreeLoader
     {
-        public PivotTreeLoader(FrameEngine frameEngine) : base(frameEngine)
+        public PivotTreeLoader(FrameEngine frameEngine)
         {
         }
     }
 
-    public class HclRichEditLoader : HclControlLoader
+    public class HclRichEditLoader
     {
-        public HclRichEditLoader(FrameEngine frameEngine) : base(frameEngine)
+        public HclRichEditLoader(FrameEngine frameEngine)
         {
         }
     }
