@@ -5,7 +5,7 @@ namespace Hcl
     /// <summary>
     /// The parts of a frame's status bar that the user can show or hide from its context menu.
     /// </summary>
-    public partial class HclStatusbarManager : IDisposable
+    public class HclStatusbarManager : IDisposable
     {
         public enum Id
         {
