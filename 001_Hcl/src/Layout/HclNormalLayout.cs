@@ -14,7 +14,6 @@ namespace Hcl.Layout
     {
         private readonly HclLayoutManager layoutManager;
         private Hcl.View.HclViewHost viewHost;
-        private WorkspaceManager workspaceManager;
         private int eqBarVisibleLines = 1;
 
         public HclNormalLayout(HclLayoutManager layoutManager)
@@ -50,11 +49,6 @@ namespace Hcl.Layout
             }
         }
 
-        public WorkspaceManager WorkspaceManager
-        {
-            get { return workspaceManager; }
-        }
-
         public void InitLayout()
         {
             RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
@@ -85,9 +79,9 @@ namespace Hcl.Layout
             };
         }
 
+        /// <summary>The frame's task panes stay with its frame window; the layout reads nothing of them.</summary>
         public void SetWorkspaceManager(WorkspaceManager manager)
         {
-            workspaceManager = manager;
         }
 
         public void SetEqViewVisibility(Visibility visibility)

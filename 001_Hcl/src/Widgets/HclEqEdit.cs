@@ -5,11 +5,8 @@ namespace Hcl.Widgets
     /// <summary>The formula bar's edit box: the active cell's formula, several lines when the bar is taller.</summary>
     public class HclEqEdit : TextBox
     {
-        public HclFrame Frame { get; private set; }
-
         public void InitHclEqEdit(HclFrame frame)
         {
-            Frame = frame;
             AcceptsReturn = true;
             TextWrapping = System.Windows.TextWrapping.Wrap;
             VerticalScrollBarVisibility = ScrollBarVisibility.Hidden;
@@ -17,7 +14,6 @@ namespace Hcl.Widgets
 
         public void Dispose()
         {
-            Frame = null;
         }
     }
 }
