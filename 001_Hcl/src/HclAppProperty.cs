@@ -36,11 +36,6 @@ namespace Hcl
             properties[id] = value;
         }
 
-        public void SetProperty(uint id, uint value)
-        {
-            properties[id] = value;
-        }
-
         public void SetProperty(uint id, string value)
         {
             properties[id] = value;
