@@ -54,11 +54,9 @@ namespace Hcl
                         ShellCommand = ShellCommandType.appEmbedded;
                         break;
                     case "regserver":
-                    case "register":
                         ShellCommand = ShellCommandType.AppRegister;
                         break;
                     case "unregserver":
-                    case "unregister":
                         ShellCommand = ShellCommandType.AppUnregister;
                         break;
                     case "p":
