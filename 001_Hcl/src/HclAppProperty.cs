@@ -11,43 +11,18 @@ namespace Hcl
     {
         private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
 
-        public void GetProperty(uint id, ref bool value)
-        {
-            Get(id, ref value);
-        }
-
-        public void GetProperty(uint id, ref int value)
-        {
-            Get(id, ref value);
-        }
-
-        public void GetProperty(uint id, ref uint value)
-        {
-            Get(id, ref value);
-        }
-
-        public void SetProperty(uint id, bool value)
-        {
-            properties[id] = value;
-        }
-
-        public void SetProperty(uint id, int value)
-        {
-            properties[id] = value;
-        }
-
-        public void SetProperty(uint id, string value)
-        {
-            properties[id] = value;
-        }
-
-        private void Get<T>(uint id, ref T value)
+        public void GetProperty<T>(uint id, ref T value)
         {
             object stored;
             if (properties.TryGetValue(id, out stored) && stored is T)
             {
                 value = (T)stored;
             }
+        }
+
+        public void SetProperty<T>(uint id, T value)
+        {
+            properties[id] = value;
         }
     }
 }
