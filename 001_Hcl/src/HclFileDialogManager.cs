@@ -45,11 +45,7 @@ namespace Hcl
         public static bool GetOpenFilename(ref List<string> pathList, ref uint openAttr, HclAppModule.HclMarker marker, IntPtr owner, string fileFilter, int filterIndex, string dialogTitle, bool allowMultiSelect)
         {
             OpenFileDialog dialog = new OpenFileDialog { Filter = string.IsNullOrEmpty(fileFilter) ? OpenFilter : fileFilter, FilterIndex = filterIndex, Multiselect = allowMultiSelect, ShowReadOnly = true };
-            if (!string.IsNullOrEmpty(dialogTitle))
-            {
-                dialog.Title = dialogTitle;
-            }
-            if (ShowDialog(dialog, owner) != true)
+            if (!ShowDialog(dialog, owner, dialogTitle))
             {
                 return false;
             }
@@ -64,11 +60,7 @@ namespace Hcl
         public static bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, HclAppModule.HclMarker marker, IntPtr owner, string initialFileName, string fileFilter, string dialogTitle)
         {
             SaveFileDialog dialog = new SaveFileDialog { Filter = string.IsNullOrEmpty(fileFilter) ? OpenFilter : fileFilter, FilterIndex = filterIndex, FileName = initialFileName ?? string.Empty };
-            if (!string.IsNullOrEmpty(dialogTitle))
-            {
-                dialog.Title = dialogTitle;
-            }
-            if (ShowDialog(dialog, owner) != true)
+            if (!ShowDialog(dialog, owner, dialogTitle))
             {
                 return false;
             }
@@ -77,10 +69,15 @@ namespace Hcl
             return true;
         }
 
-        private static bool? ShowDialog(FileDialog dialog, IntPtr owner)
+        /// <summary>Shows the dialog with this title (none keeps the dialog's own) over the owner's window; false when it is cancelled.</summary>
+        private static bool ShowDialog(FileDialog dialog, IntPtr owner, string title)
         {
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
             System.Windows.Window ownerWindow = owner == IntPtr.Zero ? null : HwndSource.FromHwnd(owner).RootVisual as System.Windows.Window;
-            return ownerWindow == null ? dialog.ShowDialog() : dialog.ShowDialog(ownerWindow);
+            return (ownerWindow == null ? dialog.ShowDialog() : dialog.ShowDialog(ownerWindow)) == true;
         }
 
         public class HclFileDialogInfo
