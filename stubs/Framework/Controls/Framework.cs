@@ -7,7 +7,6 @@ namespace Talretec.Controls
         public enum Result_Code
         {
             result_ok = 1,
-            result_cancel = 2,
         }
     }
 }

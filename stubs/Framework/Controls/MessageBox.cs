@@ -32,7 +32,6 @@ namespace Talretec.Controls
             ButtonOK = OK,
             Button1 = OK,
             Cancel = 2,
-            Button2 = Cancel,
         }
 
         /// <summary>The texts shown so far, oldest first.</summary>

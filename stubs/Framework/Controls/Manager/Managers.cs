@@ -86,12 +86,6 @@ namespace Talretec.Controls.Manager
             OpenedTarget = target;
         }
 
-        public void Close()
-        {
-            OpenedMenuId = null;
-            OpenedTarget = null;
-        }
-
         public bool IsOpenedContextMenu(bool includeSubMenu)
         {
             return OpenedMenuId != null;

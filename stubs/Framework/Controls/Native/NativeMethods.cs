@@ -35,7 +35,6 @@ namespace Talretec.Controls.Native
     /// <summary>How a file association is looked up (shlwapi).</summary>
     public enum ASSOCF
     {
-        ASSOCF_NONE = 0,
         ASSOCF_INIT_NOREMAPCLSID = 1,
         Init_NoRemapCLSID = ASSOCF_INIT_NOREMAPCLSID,
     }
@@ -43,7 +42,6 @@ namespace Talretec.Controls.Native
     /// <summary>What a file association lookup gives (shlwapi).</summary>
     public enum ASSOCSTR
     {
-        ASSOCSTR_COMMAND = 1,
         ASSOCSTR_EXECUTABLE = 2,
         Executable = ASSOCSTR_EXECUTABLE,
     }
@@ -52,7 +50,6 @@ namespace Talretec.Controls.Native
     {
         public enum ShowCommands
         {
-            SW_HIDE = 0,
             SW_NORMAL = 1,
         }
 

@@ -41,7 +41,6 @@ namespace Talretec.Office.Dlg
         public enum NetfficeDlgType
         {
             Open,
-            Save,
         }
     }
 
@@ -172,8 +171,6 @@ namespace Talretec.Office.Dlg
         public enum Type
         {
             CELL_TYPE,
-            WORD_TYPE,
-            SHOW_TYPE,
         }
     }
 

@@ -26,12 +26,6 @@ namespace Talretec.Office.Controls.Widgets
             bar.Text = text;
         }
 
-        public static Progress Get(FrameWindow frame)
-        {
-            Progress bar;
-            return bars.TryGetValue(frame, out bar) ? bar : null;
-        }
-
         public class Progress
         {
             public bool Enabled { get; set; }
