@@ -8,7 +8,7 @@ namespace Hcl.Actor
     {
         protected override bool OnRun(RunEventArgs args)
         {
-            INumberEditable numberEditable = args.Sender as INumberEditable;
+            Talretec.Controls.Widgets.INumberEditable numberEditable = args.Sender as Talretec.Controls.Widgets.INumberEditable;
             if (numberEditable == null || ActionId == -1)
             {
                 return false;

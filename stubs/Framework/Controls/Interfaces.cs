@@ -17,10 +17,4 @@ namespace Talretec.Controls
     {
         int SelectedIndex { get; set; }
     }
-
-    /// <summary>A widget that holds a number (spin boxes).</summary>
-    public interface INumberEditable
-    {
-        double Value { get; set; }
-    }
 }
