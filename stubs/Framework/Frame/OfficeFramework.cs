@@ -1,12 +1,12 @@
 // Stand-in for the maker's UI framework (Talretec.Frame): the office framework an app's engine talks to
-// (options, messages, UI refresh, popup menus). It keeps what it was asked; there are no dialogs. Its
-// string options are read from the environment (option NetfficeTestServer is the variable of that name).
+// (options, messages, UI refresh, popup menus, OLE server mode). It keeps what it was asked; there are no
+// dialogs. Its string options are read from the environment (option NetfficeTestServer is the variable of that name).
 using System;
 using System.Collections.Generic;
 
 namespace Talretec.Frame
 {
-    public partial class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
+    public class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
     {
         /// <summary>The product options that are on, such as "TFOffice".</summary>
         public HashSet<string> Options { get; } = new HashSet<string>();
@@ -66,6 +66,14 @@ namespace Talretec.Frame
         public void ExecuteCommand(string commandName, string argument)
         {
             ExecutedCommands.Add(new KeyValuePair<string, string>(commandName, argument));
+        }
+
+        /// <summary>Set when the app was started to serve an embedded document.</summary>
+        public bool OleServerMode { get; set; }
+
+        public bool IsOleServerMode()
+        {
+            return OleServerMode;
         }
     }
 }

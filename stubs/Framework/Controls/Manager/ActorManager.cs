@@ -11,7 +11,7 @@ namespace Talretec.Controls.Manager
         public abstract HclMarker GetMarker();
     }
 
-    public partial class ActorManager
+    public class ActorManager
     {
         private readonly Engine engine;
 
@@ -33,6 +33,11 @@ namespace Talretec.Controls.Manager
         public bool Run(Command command, HclMarker marker)
         {
             return Run(new RunEventArgs { Command = command, CommandType = CommandType.Click, Marker = marker });
+        }
+
+        public bool Run(Command command)
+        {
+            return Run(command, null);
         }
 
         /// <summary>

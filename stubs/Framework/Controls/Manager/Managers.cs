@@ -1,12 +1,13 @@
-// Stand-in for the maker's UI framework (Talretec.Controls.Manager): the string, path, image, skin,
+// Stand-in for the maker's UI framework (Talretec.Controls.Manager): the string, path, skin,
 // context-menu, data-source and recent-file managers of an app, as plain objects that keep their state.
 using System.Collections.Generic;
+using Talretec.Controls.Views;
 using Talretec.Controls.Widgets;
 
 namespace Talretec.Controls.Manager
 {
     /// <summary>The part's strings by key; a key the part has no string for is its own text.</summary>
-    public partial class StringManager
+    public class StringManager
     {
         public Dictionary<string, string> Strings { get; } = new Dictionary<string, string>();
 
@@ -37,9 +38,14 @@ namespace Talretec.Controls.Manager
         {
             return GetString(key);
         }
+
+        public string GetString(string id, ContainerType container)
+        {
+            return GetString(id);
+        }
     }
 
-    public partial class PathManager
+    public class PathManager
     {
         /// <summary>The program's folder, ending with a separator.</summary>
         public static string ExeDir
@@ -73,7 +79,7 @@ namespace Talretec.Controls.Manager
         }
     }
 
-    public partial class ContextMenuManager
+    public class ContextMenuManager
     {
         /// <summary>The context menu open now; null when none is.</summary>
         public string OpenedMenuId { get; private set; }
@@ -90,10 +96,29 @@ namespace Talretec.Controls.Manager
         {
             return OpenedMenuId != null;
         }
+
+        /// <summary>The context menu of the UX XML with this id.</summary>
+        public ContextMenu Load(string menuId)
+        {
+            return menuId == null ? null : new ContextMenu { Id = menuId };
+        }
+
+        public void Open(ContextMenu menu, Widget target)
+        {
+            Open(menu.Id, target, target, true);
+        }
     }
 
-    public partial class DataSourceManager
+    public class DataSourceManager
     {
+        /// <summary>The app's data sources (image sets of galleries and buttons) by id.</summary>
+        public Dictionary<string, DataSource> DataSources { get; } = new Dictionary<string, DataSource>();
+
+        public DataSource GetAt(string id)
+        {
+            DataSource source;
+            return id != null && DataSources.TryGetValue(id, out source) ? source : null;
+        }
     }
 
     /// <summary>The recently used files and the settings kept with them.</summary>

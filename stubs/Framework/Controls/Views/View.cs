@@ -1,5 +1,5 @@
 // Stand-in for the maker's UI framework (Talretec.Controls.Views): the views that the UX XML builds, as
-// plain objects that keep their attributes.
+// plain objects that keep their attributes, where they sit (parent, engine) and their native WPF element.
 using System;
 using System.Collections.Generic;
 
@@ -26,11 +26,32 @@ namespace Talretec.Controls.Views
         AttrType.Visibility Visibility { get; set; }
     }
 
-    public partial class View : IView
+    public class View : IView
     {
+        private object nativeImpl;
+
         public string Id { get; set; }
 
         public AttrType.Visibility Visibility { get; set; }
+
+        public View Parent { get; set; }
+
+        public Engine Engine { get; set; }
+
+        /// <summary>The WPF element that shows the view, made on first use.</summary>
+        public object GetNativeImpl()
+        {
+            if (nativeImpl == null)
+            {
+                nativeImpl = new System.Windows.Controls.ContentControl();
+            }
+            return nativeImpl;
+        }
+    }
+
+    /// <summary>A context menu of the UX XML, by id.</summary>
+    public class ContextMenu : View
+    {
     }
 
     public class DocumentTabItem

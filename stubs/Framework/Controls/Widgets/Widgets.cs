@@ -1,12 +1,34 @@
 // Stand-in for the maker's UI framework (Talretec.Controls.Widgets): the widgets that the UX XML builds,
-// as plain objects that keep their attributes.
+// as plain objects that keep their attributes and state (enabled, their command, the event lock), and
+// their refresh, which runs their command's updater.
 using System.Collections.Generic;
 using Talretec.Controls.Views;
 
 namespace Talretec.Controls.Widgets
 {
-    public partial class Widget : View
+    public class Widget : View
     {
+        public bool IsEnabled { get; set; } = true;
+
+        /// <summary>The command of the command list that the widget runs and whose updater refreshes it.</summary>
+        public Command CommandRef { get; set; }
+
+        public bool IsVisible
+        {
+            get { return Visibility == AttrType.Visibility.Visible; }
+        }
+
+        /// <summary>While set, changes made by the app raise no events back to it.</summary>
+        public bool IsEventLock { get; set; }
+
+        /// <summary>Refreshes the widget: runs its command's updater, as the framework does on idle.</summary>
+        public void Update(int flag)
+        {
+            if (Engine != null && CommandRef != null)
+            {
+                Engine.UpdaterManager.Update(CommandRef, this, flag);
+            }
+        }
     }
 
     public class Label : Widget
@@ -20,7 +42,7 @@ namespace Talretec.Controls.Widgets
         public string Text { get; set; }
     }
 
-    public partial class Linear : Widget
+    public class Linear : Widget
     {
         public List<View> Children { get; } = new List<View>();
 
@@ -52,10 +74,40 @@ namespace Talretec.Controls.Widgets
             }
             return null;
         }
+
+        public int Count
+        {
+            get { return Children.Count; }
+        }
+
+        public void Clear()
+        {
+            Children.Clear();
+        }
     }
 
-    public partial class MenuItemBase : View
+    public class MenuItemBase : View
     {
+        public List<View> Children { get; } = new List<View>();
+
+        /// <summary>The view with this id among the children (and theirs, when descendant).</summary>
+        public View Find(string id, bool descendant)
+        {
+            foreach (View child in Children)
+            {
+                if (child.Id == id)
+                {
+                    return child;
+                }
+                MenuItemBase item = child as MenuItemBase;
+                View found = descendant && item != null ? item.Find(id, true) : null;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
     }
 
     public enum MainMenuItemStyle
@@ -82,10 +134,7 @@ namespace Talretec.Controls.Widgets
         /// <summary>True for the contextual tabs of an object (shape, chart...).</summary>
         public bool IsObjectItem { get; set; }
     }
-}
 
-namespace Talretec.Controls.Widgets
-{
     /// <summary>The list of open windows in the View tab; SelectedId names the document picked.</summary>
     public class WindowList : Widget
     {
@@ -108,5 +157,19 @@ namespace Talretec.Controls.Widgets
         {
             return uiHelper.OnComboBoxSelChange(actionId, combo.SelectedIndex, combo.Text);
         }
+    }
+
+    /// <summary>A widget that can be checked (toggle buttons, check boxes, tree items).</summary>
+    public interface ICheckable
+    {
+        bool? IsChecked { get; set; }
+    }
+
+    /// <summary>A widget that edits a number (spin boxes); IsDontCare shows no value.</summary>
+    public interface INumberEditable
+    {
+        double Value { get; set; }
+
+        bool IsDontCare { get; set; }
     }
 }

@@ -1,7 +1,11 @@
 // Stand-in for the maker's UI framework (Talretec.Office.Util): the office suite's shared helpers for an
-// app's frames: automation site, engine resource sites, recent files, cloud locks, the shared opener.
+// app's frames: automation site, engine resource sites, recent files and colours, cloud locks, the shared
+// opener, the shell's file associations and colours out of the engine's parameter sets.
 using System;
 using System.Collections.Generic;
+using Talretec.Controls.Native;
+using Talretec.Controls.Widgets;
+using TalretecParameterSetModule;
 
 namespace Talretec.Office.Util
 {
@@ -71,8 +75,22 @@ namespace Talretec.Office.Util
         }
     }
 
-    public partial class OfficeRecentManager : Talretec.Controls.Manager.RecentManager
+    public class OfficeRecentManager : Talretec.Controls.Manager.RecentManager
     {
+        private readonly Dictionary<string, List<ColorInfo>> recentColors = new Dictionary<string, List<ColorInfo>>();
+
+        /// <summary>The colours used lately in the app, newest first.</summary>
+        public List<ColorInfo> GetColors(string appName, object filter)
+        {
+            List<ColorInfo> colors;
+            if (!recentColors.TryGetValue(appName ?? string.Empty, out colors))
+            {
+                colors = new List<ColorInfo>();
+                recentColors[appName ?? string.Empty] = colors;
+            }
+            return colors;
+        }
+
         /// <summary>The options of the last save as PDF, as name and value.</summary>
         public List<KeyValuePair<string, string>> SaveAsPdfOptions { get; } = new List<KeyValuePair<string, string>>();
 
@@ -96,7 +114,7 @@ namespace Talretec.Office.Util
         }
     }
 
-    public static partial class OfficeUtil
+    public static class OfficeUtil
     {
         /// <summary>
         /// Hands a file that belongs to another program of the suite to that program; true when it
@@ -123,6 +141,16 @@ namespace Talretec.Office.Util
                 return process != null;
             }
         }
+
+        /// <summary>The programs that open each file type ("open" verb), by extension: this machine's associations.</summary>
+        public static Dictionary<string, string> Associations { get; } = new Dictionary<string, string>();
+
+        /// <summary>The executable associated with the extension; null when there is none.</summary>
+        public static string AssocQueryString(ASSOCF flags, ASSOCSTR kind, string assoc, string extra)
+        {
+            string program;
+            return kind == ASSOCSTR.Executable && assoc != null && Associations.TryGetValue(assoc, out program) ? program : null;
+        }
     }
 
     /// <summary>The embedded web browser shared by the suite's panes.</summary>
@@ -139,10 +167,7 @@ namespace Talretec.Office.Util
         {
         }
     }
-}
 
-namespace Talretec.Office.Util
-{
     /// <summary>The settings of the suite kept in the user's cloud space.</summary>
     public static class TalretecSpaceConfigUtil
     {
@@ -175,6 +200,65 @@ namespace Talretec.Office.Util
         public static void TalretecDownloadInternalAddin(string addinNameId)
         {
             OfferedDownloads.Add(addinNameId);
+        }
+    }
+
+    public static class ParameterSetUtil
+    {
+        /// <summary>The item of a colour set that holds its COLORREF (0x00BBGGRR).</summary>
+        public const uint ColorRefItem = 1;
+
+        /// <summary>The colour of a colour set; null for no set or a set without a colour.</summary>
+        public static ColorInfo ToColorInfo(TalretecParameterSet set)
+        {
+            if (set == null || !set.ItemExist(ColorRefItem))
+            {
+                return null;
+            }
+            uint rgb = set.GetUInt(ColorRefItem);
+            return new ColorInfo(System.Windows.Media.Color.FromRgb((byte)(rgb & 0xFF), (byte)((rgb >> 8) & 0xFF), (byte)((rgb >> 16) & 0xFF)), null, null);
+        }
+
+        /// <summary>The theme colours that a colour set refers to.</summary>
+        public static ColorScheme ToColorScheme(TalretecParameterSet set)
+        {
+            return set == null ? null : new ColorScheme(set.SetId);
+        }
+    }
+}
+
+namespace Talretec.Office.ParameterSet
+{
+    /// <summary>The items of the engine's cell format set (UIHelper.GetFormatInfoSet).</summary>
+    public static class FormatInfo
+    {
+        public enum FormatItemType : uint
+        {
+            FIT_ITEM_FIT_CELL = 1,
+            FIT_ITEM_FIT_SIZE = 2,
+            FIT_ITEM_FIT_WIDTH = 3,
+            FIT_ITEM_FIT_CELL_VALUE = 4,
+            TEXT_DIRECTION = 5,
+            TEXT_ROTATION = 6,
+        }
+    }
+}
+
+namespace Talretec.Office.Controls.Widgets
+{
+    /// <summary>The font name combo: the name shown and the icon of the font's type.</summary>
+    public class FontNameCombo : Talretec.Controls.Widgets.Widget
+    {
+        public bool IsDropDownOpen { get; set; }
+
+        public string Text { get; set; }
+
+        /// <summary>The image index of the font type icon shown before the name.</summary>
+        public int TypeIcon { get; private set; } = -1;
+
+        public void SetTypeIcon(int imageIndex)
+        {
+            TypeIcon = imageIndex;
         }
     }
 }
