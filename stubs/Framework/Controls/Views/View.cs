@@ -34,6 +34,8 @@ namespace Talretec.Controls.Views
 
         public AttrType.Visibility Visibility { get; set; }
 
+        public bool IsEnabled { get; set; } = true;
+
         public View Parent { get; set; }
 
         public Engine Engine { get; set; }

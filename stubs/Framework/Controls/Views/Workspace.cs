@@ -10,7 +10,6 @@ namespace Talretec.Controls.Views
     {
         public WorkspaceItem()
         {
-            IsEnabled = true;
             VisibilityStatus = AttrType.Visibility.Hidden;
         }
 
@@ -18,8 +17,6 @@ namespace Talretec.Controls.Views
             : this()
         {
         }
-
-        public bool IsEnabled { get; set; }
 
         public AttrType.Visibility VisibilityStatus { get; set; }
 

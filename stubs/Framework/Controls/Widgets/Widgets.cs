@@ -8,8 +8,6 @@ namespace Talretec.Controls.Widgets
 {
     public class Widget : View
     {
-        public bool IsEnabled { get; set; } = true;
-
         /// <summary>The command of the command list that the widget runs and whose updater refreshes it.</summary>
         public Command CommandRef { get; set; }
 
@@ -120,13 +118,6 @@ namespace Talretec.Controls.Widgets
 
     public class MainMenuItem : MenuItemBase
     {
-        public MainMenuItem()
-        {
-            IsEnabled = true;
-        }
-
-        public bool IsEnabled { get; set; }
-
         public string ToolBoxId { get; set; }
 
         public MainMenuItemStyle ItemStyle { get; set; }
