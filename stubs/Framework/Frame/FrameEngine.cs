@@ -89,17 +89,13 @@ namespace Talretec.Frame
             {
                 return;
             }
-            foreach (string line in File.ReadAllLines(path))
+            foreach (string[] words in CommandManager.ReadWords(path))
             {
-                string[] words = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (words.Length > 0)
+                if (ControlEngine.DefaultStatusBarId == null)
                 {
-                    if (ControlEngine.DefaultStatusBarId == null)
-                    {
-                        ControlEngine.DefaultStatusBarId = words[0];
-                    }
-                    ControlEngine.StatusBars[words[0]] = words.Skip(1).ToArray();
+                    ControlEngine.DefaultStatusBarId = words[0];
                 }
+                ControlEngine.StatusBars[words[0]] = words.Skip(1).ToArray();
             }
         }
 

@@ -37,13 +37,8 @@ namespace Talretec.Controls.Manager
             {
                 return false;
             }
-            foreach (string line in File.ReadAllLines(path))
+            foreach (string[] words in ReadWords(path))
             {
-                string[] words = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (words.Length == 0)
-                {
-                    continue;
-                }
                 Command command = CommandFactory != null ? CommandFactory.Create(words[0]) : new Command(words[0]);
                 for (int i = 1; i < words.Length; i++)
                 {
@@ -75,6 +70,19 @@ namespace Talretec.Controls.Manager
         public void Clear()
         {
             Commands.Clear();
+        }
+
+        /// <summary>The words of each line of a list file that has any; '#' starts a comment.</summary>
+        internal static IEnumerable<string[]> ReadWords(string path)
+        {
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] words = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length > 0)
+                {
+                    yield return words;
+                }
+            }
         }
     }
 }
