@@ -50,7 +50,7 @@ namespace Talretec.Controls.Widgets
 
         public Data SelectedItem
         {
-            get { return SelectedIndex >= 0 && SelectedIndex < items.Count ? items.GetAt(SelectedIndex) : null; }
+            get { return items.GetAt(SelectedIndex); }
         }
 
         /// <summary>The item that the last right click was on.</summary>
@@ -63,7 +63,7 @@ namespace Talretec.Controls.Widgets
 
         public ITalretecData GetItemAt(int index)
         {
-            return index >= 0 && index < items.Count ? items.GetAt(index) : null;
+            return items.GetAt(index);
         }
 
         public void Clear()
