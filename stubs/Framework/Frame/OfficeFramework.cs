@@ -29,10 +29,11 @@ namespace Talretec.Frame
             return Environment.GetEnvironmentVariable(name);
         }
 
+        /// <summary>An OK box (buttons 0) answers OK; a box with a choice answers MessageAnswer.</summary>
         public int WarningMessage(string message, string caption = "", int buttons = 0, object owner = null, int defaultButton = 0, string checkText = "")
         {
             Messages.Add(message);
-            return 1;
+            return buttons == 0 ? Talretec.Framework.MessageBoxResult.OK : MessageAnswer;
         }
 
         /// <summary>Refreshes the state of every widget.</summary>
@@ -55,8 +56,7 @@ namespace Talretec.Frame
 
         public int InfoMessage(string message, string caption = "", Talretec.Framework.MessageBoxButton buttons = Talretec.Framework.MessageBoxButton.OK)
         {
-            Messages.Add(message);
-            return buttons == Talretec.Framework.MessageBoxButton.OK ? Talretec.Framework.MessageBoxResult.OK : MessageAnswer;
+            return WarningMessage(message, caption, (int)buttons);
         }
 
         /// <summary>The commands run by name, each with its argument, oldest first.</summary>
