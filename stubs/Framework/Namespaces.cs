@@ -1,23 +1,16 @@
 // Stand-in for the maker's UI framework: namespaces that the program's usings name and whose types
-// it does not call.
+// it does not call. A namespace that holds types, or a namespace below it, needs no marker.
 namespace Talretec.Framework.UI { internal static class NamespaceMarker { } }
-namespace Talretec.Foundation { internal static class NamespaceMarker { } }
-namespace Talretec.Office { internal static class NamespaceMarker { } }
 namespace Talretec.Window.Win32Native { internal static class NamespaceMarker { } }
 namespace Talretec.Static { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.Panels { internal static class NamespaceMarker { } }
 namespace Talretec.Frame.Command { internal static class NamespaceMarker { } }
-namespace Talretec.Office.UI { internal static class NamespaceMarker { } }
-namespace Talretec.Foundation.UI { internal static class NamespaceMarker { } }
-namespace Talretec.Foundation.Interface { internal static class NamespaceMarker { } }
-namespace Talretec.Chart { internal static class NamespaceMarker { } }
 namespace Talretec.Chart.HDP { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.Uix.Menu { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.Uix.Ribbon { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.ColorPickerHelper { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.WPFControls { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.WPFPanes { internal static class NamespaceMarker { } }
-namespace Talretec.Controls.WPFWidgets { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.WPFWidgets.Interface { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.WPFWidgets.ViewPanes { internal static class NamespaceMarker { } }
 namespace Talretec.Controls.WPFWidgets.Workspace { internal static class NamespaceMarker { } }
@@ -40,7 +33,6 @@ namespace Talretec.General { internal static class NamespaceMarker { } }
 namespace Talretec.PerfData { internal static class NamespaceMarker { } }
 namespace Talretec.Help { internal static class NamespaceMarker { } }
 namespace Talretec.Command { internal static class NamespaceMarker { } }
-namespace Talretec.Office.Controls { internal static class NamespaceMarker { } }
 namespace Talretec.Office.Native.Printing { internal static class NamespaceMarker { } }
 namespace Talretec.Foundation.Owm { internal static class NamespaceMarker { } }
 namespace Talretec.Foundation.UI.Dialog { internal static class NamespaceMarker { } }
