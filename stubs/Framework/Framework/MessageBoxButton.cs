@@ -9,7 +9,6 @@ namespace Talretec.Framework
 
     public static class MessageBoxResult
     {
-        public const int None = 0;
         public const int OK = 1;
         public const int Yes = 6;
         public const int No = 7;
