@@ -216,6 +216,7 @@ namespace Talretec.Controls.Views
     public class SheetTabView
     {
         private readonly Dictionary<DocumentTabItem.ViewPos, object> views = new Dictionary<DocumentTabItem.ViewPos, object>();
+        private object viewAreaSize;
 
         public bool IsLoaded { get; set; }
 
@@ -231,7 +232,12 @@ namespace Talretec.Controls.Views
 
         public double ViewPanesHeight { get; set; }
 
-        public System.Windows.Size ViewAreaSize { get; set; }
+        /// <summary>The size of the view panes (a WPF Size, kept as object); empty until set.</summary>
+        public System.Windows.Size ViewAreaSize
+        {
+            get { return viewAreaSize == null ? new System.Windows.Size() : (System.Windows.Size)viewAreaSize; }
+            set { viewAreaSize = value; }
+        }
 
         public int SplitX { get; private set; }
 
