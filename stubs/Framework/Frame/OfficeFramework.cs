@@ -1,6 +1,7 @@
 // Stand-in for the maker's UI framework (Talretec.Frame): the office framework an app's engine talks to
 // (options, messages, UI refresh, popup menus, OLE server mode). It keeps what it was asked; there are no
-// dialogs. Its string options are read from the environment (option NetfficeTestServer is the variable of that name).
+// dialogs. Its string options are read from the environment (option NetfficeTestServer is the variable of
+// that name).
 using System;
 using System.Collections.Generic;
 
