@@ -1,12 +1,13 @@
 // Stand-in for the maker's UI framework (Talretec.Frame): the office framework an app's engine talks to
-// (options, messages, UI refresh, popup menus). It keeps what it was asked; there are no dialogs. Its
-// string options are read from the environment (option NetfficeTestServer is the variable of that name).
+// (options, messages, UI refresh, popup menus, OLE server mode). It keeps what it was asked; there are no
+// dialogs. Its string options are read from the environment (option NetfficeTestServer is the variable of
+// that name).
 using System;
 using System.Collections.Generic;
 
 namespace Talretec.Frame
 {
-    public partial class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
+    public class OfficeFramework : HclAppModule.IOfficeFrameworkSiteCli
     {
         /// <summary>The product options that are on, such as "TFOffice".</summary>
         public HashSet<string> Options { get; } = new HashSet<string>();
@@ -29,10 +30,11 @@ namespace Talretec.Frame
             return Environment.GetEnvironmentVariable(name);
         }
 
+        /// <summary>An OK box (buttons 0) answers OK; a box with a choice answers MessageAnswer.</summary>
         public int WarningMessage(string message, string caption = "", int buttons = 0, object owner = null, int defaultButton = 0, string checkText = "")
         {
             Messages.Add(message);
-            return 1;
+            return buttons == 0 ? Talretec.Framework.MessageBoxResult.OK : MessageAnswer;
         }
 
         /// <summary>Refreshes the state of every widget.</summary>
@@ -55,8 +57,7 @@ namespace Talretec.Frame
 
         public int InfoMessage(string message, string caption = "", Talretec.Framework.MessageBoxButton buttons = Talretec.Framework.MessageBoxButton.OK)
         {
-            Messages.Add(message);
-            return buttons == Talretec.Framework.MessageBoxButton.OK ? Talretec.Framework.MessageBoxResult.OK : MessageAnswer;
+            return WarningMessage(message, caption, (int)buttons);
         }
 
         /// <summary>The commands run by name, each with its argument, oldest first.</summary>
@@ -66,6 +67,14 @@ namespace Talretec.Frame
         public void ExecuteCommand(string commandName, string argument)
         {
             ExecutedCommands.Add(new KeyValuePair<string, string>(commandName, argument));
+        }
+
+        /// <summary>Set when the app was started to serve an embedded document.</summary>
+        public bool OleServerMode { get; set; }
+
+        public bool IsOleServerMode()
+        {
+            return OleServerMode;
         }
     }
 }
