@@ -28,8 +28,7 @@ namespace TalretecParameterSetModule
 
         public int GetInt(uint itemId)
         {
-            object value;
-            return items.TryGetValue(itemId, out value) && value is int ? (int)value : 0;
+            return Get<int>(itemId);
         }
 
         public void SetString(uint itemId, string value)
@@ -49,8 +48,7 @@ namespace TalretecParameterSetModule
 
         public string GetString(uint itemId)
         {
-            object value;
-            return items.TryGetValue(itemId, out value) ? value as string : null;
+            return Get<string>(itemId);
         }
 
         public void SetItemArray(uint itemId, TalretecParameterArray array)
@@ -60,8 +58,7 @@ namespace TalretecParameterSetModule
 
         public TalretecParameterArray GetItemArray(uint itemId)
         {
-            object value;
-            return items.TryGetValue(itemId, out value) ? value as TalretecParameterArray : null;
+            return Get<TalretecParameterArray>(itemId);
         }
 
         /// <summary>Copies every item of the other set into this one.</summary>
@@ -80,8 +77,7 @@ namespace TalretecParameterSetModule
 
         public uint GetUInt(uint itemId)
         {
-            object value;
-            return items.TryGetValue(itemId, out value) && value is uint ? (uint)value : 0;
+            return Get<uint>(itemId);
         }
 
         public void SetFloat(uint itemId, float value)
@@ -91,8 +87,7 @@ namespace TalretecParameterSetModule
 
         public float GetFloat(uint itemId)
         {
-            object value;
-            return items.TryGetValue(itemId, out value) && value is float ? (float)value : 0f;
+            return Get<float>(itemId);
         }
 
         public void SetItemSet(uint itemId, TalretecParameterSet set)
@@ -102,8 +97,7 @@ namespace TalretecParameterSetModule
 
         public TalretecParameterSet GetItemSet(uint itemId)
         {
-            object value;
-            TalretecParameterSet set = items.TryGetValue(itemId, out value) ? value as TalretecParameterSet : null;
+            TalretecParameterSet set = Get<TalretecParameterSet>(itemId);
             return set == null ? null : set.Copy();
         }
 
@@ -122,6 +116,13 @@ namespace TalretecParameterSetModule
         public void Dispose()
         {
             items.Clear();
+        }
+
+        /// <summary>The item's value; the type's default when the item is missing or of another type.</summary>
+        private T Get<T>(uint itemId)
+        {
+            object value;
+            return items.TryGetValue(itemId, out value) && value is T ? (T)value : default(T);
         }
     }
 
