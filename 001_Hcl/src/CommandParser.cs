@@ -1,8 +1,8 @@
+using System;
+using System.Collections.Generic;
+
 namespace Hcl
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// Reads the program's command line. No argument means a new workbook; file paths open those
     /// files; the switches /dde, /Automation, /Embedding, /RegServer, /UnregServer, /p (print),

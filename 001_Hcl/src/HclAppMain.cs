@@ -1,10 +1,10 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+
 namespace Hcl
 {
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-    using System.Threading;
-
     /// <summary>
     /// The start of the spreadsheet: reads the command line, sets the engine going through HclApp,
     /// runs the WPF application while a frame is open, and shuts the engine down at the end.

@@ -1,7 +1,7 @@
+using System.Collections.Generic;
+
 namespace Hcl
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// The application's settings by property id (14 formula bar shown, 0x10 status bar shown, 136
     /// task pane shown on the start screen; number settings such as colours, command ids and text

@@ -1,8 +1,8 @@
+using System.Collections.Generic;
+using Talretec.Controls;
+
 namespace Hcl
 {
-    using System.Collections.Generic;
-    using Talretec.Controls;
-
     /// <summary>
     /// A command of the spreadsheet's command list (HCell.commands), with the engine action it runs
     /// (ActionId=...) and the parameter set that action takes (ParamSetId=...); -1 where the list

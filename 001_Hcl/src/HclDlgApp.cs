@@ -1,9 +1,9 @@
+using Talretec.Controls.Manager;
+using Talretec.Frame;
+using Talretec.Frame.Loader;
+
 namespace Hcl
 {
-    using Talretec.Controls.Manager;
-    using Talretec.Frame;
-    using Talretec.Frame.Loader;
-
     /// <summary>Gives the shared dialogs the marker of the document they work on.</summary>
     public interface ICurrentMakerGetter
     {

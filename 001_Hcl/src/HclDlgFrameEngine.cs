@@ -1,7 +1,7 @@
+using Talretec.Frame;
+
 namespace Hcl
 {
-    using Talretec.Frame;
-
     /// <summary>
     /// The frame engine shared by the spreadsheet and its embeddable control: a framework frame
     /// engine whose actors run on the marker that HclDlgMarkerSetter gives.

@@ -1,10 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Interop;
+using Microsoft.Win32;
+
 namespace Hcl
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Windows.Interop;
-    using Microsoft.Win32;
-
     /// <summary>
     /// The spreadsheet's file dialogs: open (also for a recent file and for PDF conversion) and
     /// save as, owned by the frame's window.

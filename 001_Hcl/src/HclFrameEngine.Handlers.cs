@@ -1,8 +1,8 @@
+using System;
+using Talretec.Controls.Widgets;
+
 namespace Hcl
 {
-    using System;
-    using Talretec.Controls.Widgets;
-
     /// <summary>The view-event handlers that HclFrameEngine.Init registers.</summary>
     internal partial class HclFrameEngine
     {

@@ -1,7 +1,7 @@
+using System;
+
 namespace Hcl
 {
-    using System;
-
     /// <summary>
     /// The parts of a frame's status bar that the user can show or hide from its context menu.
     /// </summary>

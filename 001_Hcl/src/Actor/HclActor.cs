@@ -1,7 +1,7 @@
+using Talretec.Controls;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-
     /// <summary>
     /// The base of the spreadsheet's actors. A run binds the actor to its command (the engine action
     /// and parameter set that the command list names) and to the marker of the document, then runs

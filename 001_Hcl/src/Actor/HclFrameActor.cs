@@ -1,7 +1,7 @@
+using Talretec.Controls;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-
     /// <summary>
     /// An actor that works on the current frame: it runs only while there is one, and by default runs
     /// the command's engine action on it.

@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using Talretec.Controls.Native;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Native;
-
     /// <summary>Shows the current frame's launcher (start screen) with the body that GetBodyType names.</summary>
     public class HclLauncherActor : HclFrameActor
     {

@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using TalretecParameterSetModule;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-    using TalretecParameterSetModule;
-
     /// <summary>Runs the action with the number that the sender (a spin or number box) holds.</summary>
     public class HclNumberEditableActor : HclParamActor
     {

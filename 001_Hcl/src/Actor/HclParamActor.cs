@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using TalretecParameterSetModule;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-    using TalretecParameterSetModule;
-
     /// <summary>
     /// Runs the command's action with its parameter set: the set is filled with the action's defaults
     /// (OnGetDefault), may be changed (OnModify; 0 or less cancels) and is then executed (OnExecute).

@@ -1,7 +1,7 @@
+using Talretec.Controls;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-
     /// <summary>A command of the print preview: it runs its action only while the frame shows the preview.</summary>
     public class HclPreviewFrameActor : HclFrameActor
     {

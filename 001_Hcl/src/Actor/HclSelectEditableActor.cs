@@ -1,10 +1,10 @@
+using Talretec.Controls;
+using Talretec.Controls.Views;
+using Talretec.Controls.Widgets;
+using TalretecParameterSetModule;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Views;
-    using Talretec.Controls.Widgets;
-    using TalretecParameterSetModule;
-
     /// <summary>
     /// Runs the action of a gallery or list pick: the sender's id names the group (OnGetGroupIndex),
     /// the item picked (a list's executed item, else the selected one) and the group give the set

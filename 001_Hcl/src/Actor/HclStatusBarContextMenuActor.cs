@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-
     /// <summary>
     /// An entry of the status bar's context menu: it shows its part of the status bar when hidden and
     /// hides it when shown, checks or unchecks the entry to match, and refreshes the status bar.

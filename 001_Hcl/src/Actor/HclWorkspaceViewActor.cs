@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using Talretec.Controls.Views;
+
 namespace Hcl.Actor
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Views;
-
     /// <summary>
     /// Shows or hides one task pane (workspace) of the current frame: the pane of WorkspaceId. Its
     /// widget toggles the pane; a run by name only shows it.

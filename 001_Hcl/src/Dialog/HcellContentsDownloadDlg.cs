@@ -1,7 +1,7 @@
+using Talretec.Office.Dlg;
+
 namespace Hcl.Dialog
 {
-    using Talretec.Office.Dlg;
-
     /// <summary>The asset download dialog of the spreadsheet: the shared download dialog, for spreadsheet files.</summary>
     public class HcellContentsDownloadDlg : ContentsDownloadDlg
     {

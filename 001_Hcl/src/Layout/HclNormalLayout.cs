@@ -1,11 +1,11 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using Talretec.Controls.Views;
+
 namespace Hcl.Layout
 {
-    using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Controls.Primitives;
-    using System.Windows.Input;
-    using Talretec.Controls.Views;
-
     /// <summary>
     /// The normal layout of a frame: the formula bar on top, a splitter that drags it taller, and
     /// the sheet's view below, which the sheet tab view keeps as its left pane.

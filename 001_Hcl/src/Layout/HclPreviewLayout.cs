@@ -1,9 +1,9 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
 namespace Hcl.Layout
 {
-    using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Input;
-
     /// <summary>
     /// The print-preview layout of a frame: the engine draws the pages into its view.
     /// </summary>

@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+
 namespace Hcl.Updater
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-
     /// <summary>The spreadsheet's additions to a ribbon button: the image it shows.</summary>
     internal class HclButtonEx
     {

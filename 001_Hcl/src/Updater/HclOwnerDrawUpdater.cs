@@ -1,10 +1,10 @@
+using System;
+using System.Windows;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+
 namespace Hcl.Updater
 {
-    using System;
-    using System.Windows;
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-
     /// <summary>
     /// Base of the updaters of owner-drawn galleries: the engine draws each item's image
     /// (HclFrame.GetOwnerDrawItem), when the image asks for its picture or at once.

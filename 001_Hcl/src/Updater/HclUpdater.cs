@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+
 namespace Hcl.Updater
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-
     /// <summary>
     /// Base of the spreadsheet's updaters. The framework's updater manager runs the updater named
     /// after a widget's command whenever the widget refreshes: it shows or hides the widget
@@ -18,7 +18,7 @@ namespace Hcl.Updater
             get { return (command == null) ? -1 : command.ActionId; }
         }
 
-        void IUpdater.Update(Command command, Widget widget, int flag)
+        void IUpdater.Update(Talretec.Controls.Command command, Widget widget, int flag)
         {
             CheckEnableAndUpdate(command as HclCommand, widget, flag);
         }

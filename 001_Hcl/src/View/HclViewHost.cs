@@ -1,9 +1,9 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Interop;
+
 namespace Hcl.View
 {
-    using System;
-    using System.Runtime.InteropServices;
-    using System.Windows.Interop;
-
     /// <summary>
     /// Hosts the engine's native sheet view: a child window that the engine draws the sheet into.
     /// </summary>

@@ -1,7 +1,7 @@
+using Talretec.Frame;
+
 namespace Hcl.Widgets
 {
-    using Talretec.Frame;
-
     // The loaders of the spreadsheet's own UX XML controls (defined-name list, function list,
     // text-to-columns, pivot field list and tree, rich edit), which HclFrameEngine.Init registers for
     // its frame engine. The framework stand-in loads no UX XML, so they keep nothing.

@@ -1,7 +1,7 @@
+using System.Windows.Controls;
+
 namespace Hcl.Widgets
 {
-    using System.Windows.Controls;
-
     /// <summary>The formula bar's edit box: the active cell's formula, several lines when the bar is taller.</summary>
     public class HclEqEdit : TextBox
     {

@@ -1,7 +1,7 @@
+using Talretec.Controls.Views;
+
 namespace Hcl.Workspace
 {
-    using Talretec.Controls.Views;
-
     /// <summary>The object property pane (size, fill and line of the selected object).</summary>
     public class ObjectPropertyWS : WorkspaceItem
     {

@@ -1,8 +1,8 @@
+using System.Collections.Generic;
+using TalretecParameterSetModule;
+
 namespace Hcl.Actor.Picture
 {
-    using System.Collections.Generic;
-    using TalretecParameterSetModule;
-
     /// <summary>
     /// Changes the selected picture (or form image) to a file the user picks in the open dialog: the
     /// file's path goes to the action's set as its first item (1).

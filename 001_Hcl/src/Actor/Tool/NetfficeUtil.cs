@@ -1,9 +1,9 @@
+using HclAppModule;
+using Talretec.Office.Dlg;
+using Talretec.Office.Util;
+
 namespace Hcl.Actor.Tool
 {
-    using HclAppModule;
-    using Talretec.Office.Dlg;
-    using Talretec.Office.Util;
-
     /// <summary>Signs the user in to and out of the cloud (Netffice) account that the translator and the cloud files share.</summary>
     public static class NetfficeUtil
     {

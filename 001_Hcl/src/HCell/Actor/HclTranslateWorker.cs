@@ -1,7 +1,7 @@
+using System.ComponentModel;
+
 namespace HCell.Actor
 {
-    using System.ComponentModel;
-
     /// <summary>The frame's background worker that runs a translation off the UI thread.</summary>
     public class HclTranslateWorker : BackgroundWorker
     {

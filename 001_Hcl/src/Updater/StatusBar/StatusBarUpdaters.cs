@@ -1,8 +1,8 @@
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+
 namespace Hcl.Updater.StatusBar
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-
     /// <summary>
     /// An entry of the status bar's context menu: checked while the status bar shows its part
     /// (the frame's HclStatusbarManager keeps which parts are shown).
