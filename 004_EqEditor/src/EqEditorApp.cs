@@ -14,9 +14,7 @@ namespace EqEditor
         private static readonly EqEditorApp instance = new EqEditorApp();
 
         private FrameEngine frameEngine;
-        private TalretecOfficeModule.CEqDataSet dataSet;
         private IntPtr owner;
-        private int appMode;
 
         public static EqEditorApp Instance
         {
@@ -35,9 +33,7 @@ namespace EqEditor
         /// </summary>
         public bool InitInstance(TalretecOfficeModule.CEqDataSet managedSet, IntPtr ownerHandle, int appMode)
         {
-            dataSet = managedSet;
             owner = ownerHandle;
-            this.appMode = appMode;
 
             frameEngine = new FrameEngine();
             frameEngine.CommandManager.CommandFactory = new EqEditorCommandFactory();
@@ -62,9 +58,7 @@ namespace EqEditor
                 frameEngine.Exit();
                 frameEngine = null;
             }
-            dataSet = null;
             owner = IntPtr.Zero;
-            appMode = AppMode.HWPAPP_NORMAL_MODE;
         }
     }
 }

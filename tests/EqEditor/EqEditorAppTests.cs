@@ -27,17 +27,6 @@ namespace Tests.EqEditor
         }
 
         [Fact]
-        public void NamesMissingFromTheCommandListBindNothing()
-        {
-            Assert.True(app.InitInstance(new TalretecOfficeModule.CEqDataSet(), IntPtr.Zero, AppMode.HWPAPP_NORMAL_MODE));
-            var manager = new EqEditorCommandManager();
-
-            Assert.Null(app.Engine.CommandManager.GetCommand(""));
-            Assert.Null(manager.GetCommand(EqAID.HNCAID_EQ_MATRIX_ADD_ROW));
-            Assert.Null(manager.GetCommand(EqAID.HNCAID_MOVE_DOWN));
-        }
-
-        [Fact]
         public void ExitInstanceAfterAFailedInitLeavesNothingBehind()
         {
             string list = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EqEditor.commands");

@@ -31,11 +31,14 @@ namespace Tests.Hcl.Updater
         [Fact]
         public void CloudSaveDialogsFollowTheirApplicationSettingAlone()
         {
-            HclApp.Instance.AppProperty.SetProperty(136, false);
-            Assert.False(UpdaterFixture.Refresh("SaveDropboxDlg", new Button()).IsEnabled);
-
-            HclApp.Instance.AppProperty.SetProperty(136, true);
-            Assert.True(UpdaterFixture.Refresh("SaveGoogleDriveDlg", new Button()).IsEnabled);
+            foreach (string command in new[] { "SaveDropboxDlg", "SaveGoogleDriveDlg" })
+            {
+                foreach (bool setting in new[] { false, true })
+                {
+                    HclApp.Instance.AppProperty.SetProperty(136, setting);
+                    Assert.Equal(setting, UpdaterFixture.Refresh(command, new Button()).IsEnabled);
+                }
+            }
         }
 
         [Fact]
