@@ -45,7 +45,7 @@ namespace Hcl.Actor
 
         protected virtual int OnGetActionId(int groupIndex, int itemIndex)
         {
-            return ActionId;
+            return itemIndex == -1 ? -1 : ActionId;
         }
     }
 }

@@ -97,7 +97,7 @@ namespace Tests.Hcl.Actor
         }
 
         [Fact]
-        public void ACancelledStepExecutesNothing()
+        public void ACancelledStepOrNoItemExecutesNothing()
         {
             Linear linear = new Linear { Id = "IDC_UserCatalogLinear" };
             Pane("IDC_UserCatalog", linear);
@@ -105,6 +105,7 @@ namespace Tests.Hcl.Actor
 
             Assert.False(Run("InitUsertCatalog"));
             Assert.False(Run("UserCatalogList", new List { Id = "IDC_UserCatalog" }));
+            Assert.True(Run("RemoveUsertCatalogItem", null, Talretec.Controls.CommandType.Click, null, new List { ExecuteIndex = -1 }));
             Assert.Empty(Executed);
         }
 

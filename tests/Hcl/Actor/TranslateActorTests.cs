@@ -87,6 +87,11 @@ namespace Tests.Hcl.Actor
             Assert.True(Run("TranslateUserAccount"));
             Assert.True(NetfficeUtilProxy.SessionOpen);
             Assert.Equal(refreshed + 2, translator.RefreshCount);
+
+            TalretecOfficeModule.TalretecTranslatorSessionUIProxy account = new TalretecOfficeModule.TalretecTranslatorSessionUIProxy();
+            Assert.True(account.IsLogined());
+            Assert.True(Run("TranslateLogOut"));
+            Assert.False(account.IsLogined());
         }
 
         [Fact]

@@ -55,6 +55,22 @@ namespace Tests.Hcl.Actor
         }
 
         [Fact]
+        public void CommandsRunByNameReachTheEngine()
+        {
+            foreach (string command in new[] { "PageSetupDlg", "FunctionDlg", "FunctionAlways" })
+            {
+                Assert.True(HclApp.ActorManager.Run(command, null));
+                Assert.Equal(ActionIdOf(command), LastExecuted.Key);
+            }
+
+            // The engine enters and leaves its preview; the frame's layout switch needs WPF.
+            Record.Exception(() => HclApp.ActorManager.Run("PrintPreview", null));
+            Assert.True(Frame.FrameProxy.Preview);
+            Record.Exception(() => HclApp.ActorManager.Run("Close", null));
+            Assert.False(Frame.FrameProxy.Preview);
+        }
+
+        [Fact]
         public void TheCloudSignInTogglesAndTellsTheChatPane()
         {
             Assert.True(Run("OfficeTalkWorkspace"));

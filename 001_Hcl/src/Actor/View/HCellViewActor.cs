@@ -327,6 +327,27 @@ namespace Hcl.Actor.View
     }
 
     /// <summary>
+    /// Page setup outside the preview: the width and height combos' "other" entry.
+    /// </summary>
+    class PageSetupDlgActor : HclFrameActor
+    {
+    }
+
+    /// <summary>
+    /// Enters and leaves the print preview.
+    /// </summary>
+    class PrintPreviewActor : HclFrameActor
+    {
+    }
+
+    /// <summary>
+    /// Closing the preview tab: the engine leaves its preview too.
+    /// </summary>
+    class CloseActor : HclFrameActor
+    {
+    }
+
+    /// <summary>
     /// 좌측 표시
     /// </summary>
     class PreviewLeftActor : HclPreviewFrameActor

@@ -815,6 +815,15 @@ namespace HCell.Actor
 
     }
 
+    class TranslateLogOutActor : HclFrameActor
+    {
+        protected override bool OnRun(RunEventArgs args)
+        {
+            TranslateUtil.LogoutTranslatorSession();
+            return true;
+        }
+    }
+
     /// <summary>
     /// Opens the account page URL supplied by the session proxy in the default handler.
     /// </summary>

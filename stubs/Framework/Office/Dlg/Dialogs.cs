@@ -7,7 +7,7 @@ using Talretec.Controls;
 
 namespace Talretec.Office.Dlg
 {
-    /// <summary>The cloud sign-in page; a confirmed sign-in opens the cloud session on this machine.</summary>
+    /// <summary>The cloud sign-in page; a confirmed sign-in opens the cloud session and the translation account's on this machine.</summary>
     public class NetfficeLoginWebViewDlg : IDisposable
     {
         public NetfficeLoginWebViewDlg(Engine engine)
@@ -27,6 +27,7 @@ namespace Talretec.Office.Dlg
             if (result == true)
             {
                 HclAppModule.NetfficeUtilProxy.SessionOpen = true;
+                new TalretecOfficeModule.TalretecTranslatorSessionUIProxy().Login();
             }
             return result;
         }
