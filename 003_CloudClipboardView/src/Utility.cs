@@ -40,7 +40,7 @@ namespace CloudClipboard
             }
         }
 
-        /// <summary>Whether two clipboard copies hold the same formats, text and image.</summary>
+        /// <summary>Whether two clipboard copies hold the same formats, text, HTML and image.</summary>
         public static bool IsSameClipboard(IDataObject data1, IDataObject data2)
         {
             return contents.GetValue(data1, Content) == contents.GetValue(data2, Content);
@@ -63,7 +63,7 @@ namespace CloudClipboard
                         }
                     }
                 }
-                return string.Join("|", data.GetFormats()) + "\n" + image + "\n" + CloudClipboardUtils.getSystemClipDataText(data);
+                return string.Join("|", data.GetFormats()) + "\n" + image + "\n" + CloudClipboardUtils.getSystemClipDataText(data) + "\n" + data.GetData(System.Windows.Forms.DataFormats.Html);
             }
             catch (Exception)
             {
