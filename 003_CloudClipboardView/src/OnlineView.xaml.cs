@@ -330,7 +330,9 @@ namespace CloudClipboard.View{
             ResourceDictionary resourceList = new ResourceDictionary();
             resourceList.Source = new System.Uri("/CloudClipboard;component/View/resource/ListViewResource.xaml", UriKind.RelativeOrAbsolute);
             listView.ItemsSource = this.clipCollection;
+            listView.SelectionChanged -= listView_SelectionChanged;
             listView.SelectionChanged += new SelectionChangedEventHandler(listView_SelectionChanged);
+            listView.KeyDown -= listView_KeyDown;
             listView.KeyDown += new KeyEventHandler(listView_KeyDown);
             listView.Resources = resourceList;
 
