@@ -26,8 +26,21 @@ namespace Talretec.Controls.Native
         /// <summary>Whether a click on the button itself commands; its drop-down is apart.</summary>
         public bool IsContentEnabled { get; set; } = true;
 
+        private bool enabled = true, expanderEnabled = true;
+
+        /// <summary>Whether a click on the button commands; while its drop-down is enabled, that stays usable.</summary>
+        public new bool IsEnabled
+        {
+            get { return enabled; }
+            set { enabled = value; base.IsEnabled = value || expanderEnabled && HasItems; }
+        }
+
         /// <summary>Whether its drop-down items open.</summary>
-        public bool IsExpanderEnabled { get; set; } = true;
+        public bool IsExpanderEnabled
+        {
+            get { return expanderEnabled; }
+            set { expanderEnabled = value; IsEnabled = enabled; }
+        }
 
         public void Dispose()
         {
@@ -45,7 +58,7 @@ namespace Talretec.Controls.Native
 
         protected override void OnClick()
         {
-            if (IsContentEnabled && Commanding != null)
+            if (IsEnabled && IsContentEnabled && Commanding != null)
             {
                 Commanding(this, EventArgs.Empty);
             }
