@@ -18,6 +18,7 @@ namespace HclCtrlHost
                 + ", " + helper.GetEditorResSiteCli() + ", " + helper.GetTableResSiteCli() + ", " + helper.GetChartResSiteCli() + ", " + helper.GetDiagramEngineResSiteCli());
             helper.SetOwner((HWND__*)Process.GetCurrentProcess().MainWindowHandle);
             Console.WriteLine("Owner: " + Hcl.HclDlgApp.ControlEngine.Owner);
+            helper.SetCurrentMarker(new HclAppModule.HclFrameProxy(null, null).GetMarker());
             helper.Exit();
             Console.WriteLine("Exit done");
         }

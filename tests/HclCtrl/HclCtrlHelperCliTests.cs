@@ -1,5 +1,6 @@
 using System;
 using Hcl;
+using HclAppModule;
 using HclCtrl;
 using Talretec.Frame;
 using Xunit;
@@ -7,15 +8,17 @@ using Xunit;
 namespace Tests.HclCtrl
 {
     // The helper publishes its frame engine to HclDlgApp, which the spreadsheet's tests share: these run
-    // in their collection and put the spreadsheet's engine back.
+    // in their collection and put the spreadsheet's engine and current-marker getter back.
     [Collection("Hcl")]
     public class HclCtrlHelperCliTests : IDisposable
     {
         private readonly FrameEngine spreadsheetEngine = HclDlgApp.Instance.FrameEngine;
+        private readonly ICurrentMakerGetter spreadsheetGetter = HclDlgApp.Instance.CurrentMakerGetter;
 
         public void Dispose()
         {
             HclDlgApp.Instance.FrameEngine = spreadsheetEngine;
+            HclDlgApp.Instance.CurrentMakerGetter = spreadsheetGetter;
         }
 
         [Fact]
@@ -37,13 +40,15 @@ namespace Tests.HclCtrl
         }
 
         [Fact]
-        public unsafe void SetOwnerGivesTheHostWindowToTheControlEngine()
+        public void SetCurrentMarkerGivesTheControlsMarkerSetterThatMarker()
         {
             var helper = new HclCtrlHelperCli();
+            using (var frame = new HclFrameProxy(null, null))
+            {
+                helper.SetCurrentMarker(frame.GetMarker());
 
-            helper.SetOwner((HWND__*)0x1234);
-
-            Assert.Equal(new IntPtr(0x1234), HclDlgApp.ControlEngine.Owner);
+                Assert.Same(frame.GetMarker(), HclDlgApp.ControlEngine.ActorManager.MarkerSetter.GetMarker());
+            }
         }
     }
 }

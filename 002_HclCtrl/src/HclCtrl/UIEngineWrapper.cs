@@ -147,6 +147,13 @@ namespace HclCtrl
             frameEngine.ControlEngine.Owner = (IntPtr)hwnd;
         }
 
+        /// <summary>Keeps the host's current marker and gives it to the dialogs and actors through HclDlgApp.</summary>
+        public void SetCurrentMarker(HclMarker marker)
+        {
+            this.marker = marker;
+            HclDlgApp.Instance.CurrentMakerGetter = new HclCurrentMakerGetter(marker);
+        }
+
         /// <summary>
         /// Releases nothing itself; Dispose() never calls Exit, so the host has to call Exit on its
         /// own.
