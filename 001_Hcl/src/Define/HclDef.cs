@@ -10,8 +10,8 @@ namespace Hcl.Define
         {
             Normal = 0,
             Preview = 1,
-            Graphic = 2,
             NORMAL = Normal,
+            Graphic = Normal,
             PRINTPREVIEW = Preview,
         }
 

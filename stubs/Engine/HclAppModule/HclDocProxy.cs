@@ -233,6 +233,17 @@ namespace HclAppModule
             return ActiveSheet;
         }
 
+        /// <summary>The page that the view shows and the document's page count; none until set.</summary>
+        public int PageNum { get; set; }
+
+        public int PageCount { get; set; }
+
+        public void GetPageNumCount(ref int pageNum, ref int pageCount)
+        {
+            pageNum = PageNum;
+            pageCount = PageCount;
+        }
+
         public bool IsSheetDirectionRTL(int sheet)
         {
             return RightToLeftSheets.Contains(sheet);

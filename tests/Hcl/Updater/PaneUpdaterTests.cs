@@ -29,27 +29,36 @@ namespace Tests.Hcl.Updater
         }
 
         [Fact]
-        public void TheObjectPaneAndItsToggleWaitForALoadedFrame()
+        public void TheObjectPaneAndItsToggleFillTheShapeTreeInTheNormalLayout()
         {
-            Assert.False(Refresh("SelectObjectList", new ObjectTreeView()).IsEnabled);
-            Assert.False(Refresh("ToggleSelectionShape", new Button()).IsEnabled);
+            HclWSSelectObjectProxy shapes = HclWSSelectObjectProxy.GetInstance();
+            shapes.Shapes.Clear();
+            shapes.Shapes.Add(new HclShapeIdData { shapeID = 7, Caption = "Rectangle 7" });
+            shapes.Shapes.Add(new HclShapeIdData { shapeID = 9, Caption = "Oval 9" });
+            // Set by the frame window's Loaded event, which needs WPF.
+            typeof(HclFrame).GetProperty("FrameLoaded").SetValue(Frame, true);
+
+            ObjectTreeView tree = Refresh("SelectObjectList", new ObjectTreeView());
+            Assert.True(tree.IsEnabled);
+            Assert.Equal("Oval 9", ((ObjectTreeViewItem)tree.GetRootItem()).Caption);
+            Assert.Equal("Rectangle 7", ((ObjectTreeViewItem)tree.GetNextItem(tree.GetRootItem())).Caption);
+            Assert.True(Refresh("ToggleSelectionShape", new Button()).IsEnabled);
         }
 
         [Fact]
-        public void ThePageCountPartAndItsMenuEntryFollowTheStatusBarMenu()
+        public void ThePageCountPartOfTheLoadedStatusBarFollowsItsMenuEntry()
         {
-            StatusText pageCount = new StatusText { Engine = HclApp.ControlEngine, CommandRef = HclApp.CommandManager.GetCommand("StatusBarPageNumCount"), Visibility = AttrType.Visibility.Collapsed };
-            Linear part = new Linear();
-            part.Add(pageCount);
-            Button entry = new Button();
-            Assert.True(Refresh("StatusBarPageNumCountCtx", entry).IsChecked);
-            Refresh("StatusBarFuncLinear", part);
-            Assert.Equal(AttrType.Visibility.Visible, pageCount.Visibility);
+            // Loaded as the frame window's Loaded event does.
+            Frame.FrameWindow.StatusBarPanel.LoadCurrent();
+            StatusText pageCount = (StatusText)Frame.FrameWindow.StatusBarPanel.Find("StatusBarPageNumCount", true);
+            Frame.DocProxy.PageNum = 2;
+            Frame.DocProxy.PageCount = 3;
 
-            Assert.True(Run("StatusBarPageNumCountCtx", entry));
-            Assert.False(Refresh("StatusBarPageNumCountCtx", new Button()).IsChecked);
-            Refresh("StatusBarFuncLinear", part);
+            Assert.True(Run("StatusBarPageNumCountCtx", new Button()));
             Assert.Equal(AttrType.Visibility.Collapsed, pageCount.Visibility);
+            Assert.True(Run("StatusBarPageNumCountCtx", new Button()));
+            Assert.Equal(AttrType.Visibility.Visible, pageCount.Visibility);
+            Assert.Equal("2/3", pageCount.Text);
         }
 
         [Fact]

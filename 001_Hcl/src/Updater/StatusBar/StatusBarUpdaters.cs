@@ -22,10 +22,25 @@ namespace Hcl.Updater.StatusBar
         }
     }
 
-    /// <summary>A text part of the status bar: shown while the user keeps its part shown.</summary>
+    /// <summary>
+    /// A text part of the status bar: shown while the user keeps its part shown, with the document's page number
+    /// and page count.
+    /// </summary>
     internal abstract class StatusBarTextVisibleWidgetUpdater : HclUpdater
     {
         protected abstract HclStatusbarManager.Id GetContextId();
+
+        protected override void OnUpdate(Widget widget, int flag)
+        {
+            ITextable textable = widget as ITextable;
+            HclFrame frame = HclApp.Instance.Current;
+            int pageNum = 0, pageCount = 0;
+            if (textable != null && frame.DocProxy != null)
+            {
+                frame.DocProxy.GetPageNumCount(ref pageNum, ref pageCount);
+                textable.Text = pageNum + "/" + pageCount;
+            }
+        }
 
         protected override void OnVisible(Widget widget)
         {

@@ -46,7 +46,10 @@ namespace Talretec.Controls.Views
         /// <summary>How often the parts were asked to refresh their values.</summary>
         public int UpdateCount { get; private set; }
 
-        /// <summary>Makes the parts of the current status bar (at first the app's default one) as the app's list defines them.</summary>
+        /// <summary>
+        /// Makes the parts of the current status bar (at first the app's default one) as the app's list defines them,
+        /// each bound to the command of its id.
+        /// </summary>
         public void LoadCurrent()
         {
             string[] parts;
@@ -63,15 +66,22 @@ namespace Talretec.Controls.Views
             foreach (string part in parts)
             {
                 string[] kindAndId = part.Split(':');
-                View view = kindAndId[0] == "Label" ? new Label() : kindAndId[0] == "Text" ? new StatusText() : (View)new Widget();
+                Widget view = kindAndId[0] == "Label" ? new Label() : kindAndId[0] == "Text" ? new StatusText() : kindAndId[0] == "Linear" ? new Linear() : new Widget();
                 view.Id = kindAndId[1];
+                view.Engine = engine;
+                view.CommandRef = engine.CommandManager.GetCommand(view.Id);
                 Parts[view.Id] = view;
             }
         }
 
+        /// <summary>Refreshes each part through its command's updater.</summary>
         public void Update()
         {
             UpdateCount++;
+            foreach (IView part in Parts.Values)
+            {
+                ((Widget)part).Update(0);
+            }
         }
 
         public IView Find(string id, bool descendant)
