@@ -17,8 +17,16 @@ namespace Talretec.Controls.Widgets
 
     public class ColorInfo
     {
+        private readonly object color;
+
         public ColorInfo(System.Windows.Media.Color color, object themeColor, object tint)
         {
+            this.color = color;
+        }
+
+        public System.Windows.Media.Color Color
+        {
+            get { return (System.Windows.Media.Color)color; }
         }
 
         public ColorScheme ColorSchemeRef { get; set; }
