@@ -107,9 +107,9 @@ namespace Hcl.Layout
             PopupRecentFuncCombo = RecentFuncCombo.Template.FindName("PART_Popup", RecentFuncCombo) as Popup;
 
             // Replaces the drop-down toggle template of both combos with the shared
-            // EQComboToggleButton resource. A missing resource or toggle part leaves the default
+            // EQComboToggleButton resource (HclEqView.xaml). A missing toggle part leaves the default
             // look in place.
-            ControlTemplate controlTemplate = this.TryFindResource("EQComboToggleButton") as ControlTemplate;
+            ControlTemplate controlTemplate = this.FindResource("EQComboToggleButton") as ControlTemplate;
 
             ToggleButton toggleDefinedName = DefinedNameCombo.Template.FindName("5_T", DefinedNameCombo) as ToggleButton;
             ToggleButton toggleRecentFunc = RecentFuncCombo.Template.FindName("5_T", RecentFuncCombo) as ToggleButton;
