@@ -1,5 +1,5 @@
 // Stand-in for the native engine (HclAppModule): the engine side of one frame. It holds the frame's
-// document and the state the frame reads back (activation, focus, bars, print preview).
+// document and the state the frame reads back (activation, focus, bars, print preview), and what it printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -136,8 +136,12 @@ namespace HclAppModule
             return false;
         }
 
+        /// <summary>What the shell asked to print: the document's path, the printer, its driver and port (null: the default printer).</summary>
+        public List<string[]> Printed { get; } = new List<string[]>();
+
         public void PrintDocFromShell(string printerName, string printerDriver, string printerPort)
         {
+            Printed.Add(new[] { document == null ? null : document.GetDocumentFullName(), printerName, printerDriver, printerPort });
         }
 
         public void OnActivate(bool active)
