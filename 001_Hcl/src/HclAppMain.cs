@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -11,13 +12,16 @@ namespace Hcl
     /// </summary>
     public class HclAppMain
     {
-        /// <summary>Another instance hands this instance its command line (lParam: a COPYDATASTRUCT).</summary>
-        public const int UM_FILE_OPEN = 0x8001;
+        /// <summary>
+        /// Another instance hands this instance its command line (lParam: a COPYDATASTRUCT). It is WM_COPYDATA,
+        /// the one message whose data Windows copies into the receiving process.
+        /// </summary>
+        public const int UM_FILE_OPEN = 0x004A;
         public const int WM_COMMAND = 0x0111;
         public const int WM_CONTEXTMENU = 0x007B;
         public const int WM_DROPFILES = 0x0233;
 
-        /// <summary>Held from the start until the first frame has loaded.</summary>
+        /// <summary>Held from the start until the first frame has loaded; the mutex lasts while this instance runs.</summary>
         public static Mutex FrameMutex { get; set; }
 
         /// <summary>How far the start has come, in percent; the spreadsheet shows no splash screen here.</summary>
@@ -36,14 +40,18 @@ namespace Hcl
         {
             bool createdNew;
             Mutex mutex = new Mutex(true, "Hcl.FrameMutex", out createdNew);
-            if (createdNew)
+            if (!createdNew)
             {
-                FrameMutex = mutex;
-            }
-            else
-            {
+                // Another instance runs: once its first frame has loaded (it releases the mutex then), it opens this command line.
+                mutex.WaitOne();
+                SendToRunningInstance(args);
+                mutex.ReleaseMutex();
                 mutex.Dispose();
+                return true;
             }
+            FrameMutex = mutex;
+            // A second handle keeps the mutex after the first frame has loaded and disposed FrameMutex.
+            Mutex running = Mutex.OpenExisting("Hcl.FrameMutex");
 
             CommandParser parser = new CommandParser(args);
             HclApp app = HclApp.Instance;
@@ -71,8 +79,28 @@ namespace Hcl
             }
             app.Exit();
             app.ExitAppEngine();
+            running.Dispose();
             return started;
         }
+
+        /// <summary>Hands the command line to the running instance's frame window, in the layout OpenFromOtherInstance reads.</summary>
+        private static void SendToRunningInstance(string[] args)
+        {
+            string commandLine = string.Join(" ", Array.ConvertAll(args, arg => "\"" + arg + "\""));
+            COPYDATASTRUCT data = new COPYDATASTRUCT { cbData = commandLine.Length * 2, lpData = Marshal.StringToHGlobalUni(commandLine) };
+            foreach (Process other in Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName))
+            {
+                if (other.MainWindowHandle != IntPtr.Zero)
+                {
+                    SendMessage(other.MainWindowHandle, UM_FILE_OPEN, IntPtr.Zero, ref data);
+                    break;
+                }
+            }
+            Marshal.FreeHGlobal(data.lpData);
+        }
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref COPYDATASTRUCT lParam);
 
         /// <summary>Opens the files of another instance's command line in this instance.</summary>
         public void OpenFromOtherInstance(long lParam)
