@@ -238,12 +238,6 @@ namespace HclAppModule
 
         public int PageCount { get; set; }
 
-        public void GetPageNumCount(ref int pageNum, ref int pageCount)
-        {
-            pageNum = PageNum;
-            pageCount = PageCount;
-        }
-
         public bool IsSheetDirectionRTL(int sheet)
         {
             return RightToLeftSheets.Contains(sheet);

@@ -34,11 +34,9 @@ namespace Hcl.Updater.StatusBar
         {
             ITextable textable = widget as ITextable;
             HclFrame frame = HclApp.Instance.Current;
-            int pageNum = 0, pageCount = 0;
             if (textable != null && frame.DocProxy != null)
             {
-                frame.DocProxy.GetPageNumCount(ref pageNum, ref pageCount);
-                textable.Text = pageNum + "/" + pageCount;
+                textable.Text = frame.DocProxy.PageNum + "/" + frame.DocProxy.PageCount;
             }
         }
 
