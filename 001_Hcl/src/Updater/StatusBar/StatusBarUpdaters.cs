@@ -22,10 +22,23 @@ namespace Hcl.Updater.StatusBar
         }
     }
 
-    /// <summary>A text part of the status bar: shown while the user keeps its part shown.</summary>
+    /// <summary>
+    /// A text part of the status bar: shown while the user keeps its part shown, with the document's page number
+    /// and page count.
+    /// </summary>
     internal abstract class StatusBarTextVisibleWidgetUpdater : HclUpdater
     {
         protected abstract HclStatusbarManager.Id GetContextId();
+
+        protected override void OnUpdate(Widget widget, int flag)
+        {
+            ITextable textable = widget as ITextable;
+            HclFrame frame = HclApp.Instance.Current;
+            if (textable != null && frame.DocProxy != null)
+            {
+                textable.Text = frame.DocProxy.PageNum + "/" + frame.DocProxy.PageCount;
+            }
+        }
 
         protected override void OnVisible(Widget widget)
         {
