@@ -4,10 +4,10 @@ using System.Collections.Generic;
 namespace Hcl
 {
     /// <summary>
-    /// Reads the program's command line. No argument means a new workbook; file paths open those
-    /// files; the switches /dde, /Automation, /Embedding, /RegServer, /UnregServer, /p (print),
-    /// /pt (print to printer, driver, port) and /vfs (a path of the engine's virtual file system)
-    /// pick the other commands. An unknown switch gives Empty.
+    /// Reads the program's command line. No argument, or an unknown switch, gives Empty: a new
+    /// workbook; file paths open those files; the switches /dde, /Automation, /Embedding,
+    /// /RegServer, /UnregServer, /p (print), /pt (print to printer, driver, port) and /vfs (a path
+    /// of the engine's virtual file system) pick the other commands.
     /// </summary>
     public class CommandParser
     {
@@ -29,14 +29,14 @@ namespace Hcl
         public CommandParser(string[] args)
         {
             List<string> paths = new List<string>();
-            ShellCommand = ShellCommandType.FileNew;
+            ShellCommand = ShellCommandType.Empty;
             for (int i = 0; i < args.Length; i++)
             {
                 string arg = args[i];
                 if (!IsSwitch(arg))
                 {
                     paths.Add(arg);
-                    if (ShellCommand == ShellCommandType.FileNew)
+                    if (ShellCommand == ShellCommandType.Empty)
                     {
                         ShellCommand = ShellCommandType.FileOpen;
                     }

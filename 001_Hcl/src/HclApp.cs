@@ -405,6 +405,7 @@ namespace Hcl
                     }
                     
                     break;
+                case CommandParser.ShellCommandType.Empty:
                 case CommandParser.ShellCommandType.FileNew:
                 case CommandParser.ShellCommandType.FileDDE:
                     if (HclApp.Instance.CreateFrame() == null)

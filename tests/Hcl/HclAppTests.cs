@@ -69,7 +69,6 @@ namespace Tests.Hcl
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hcl folder")).FullName;
             int messages = HclApp.Framework.Messages.Count;
 
-            Assert.False(app.ProcessShellCommand(new CommandParser(new[] { "/unknown" }), true));
             Assert.False(app.ProcessShellCommand(new CommandParser(new[] { folder, Path.Combine(folder, "later.cell") }), true));
 
             Assert.Equal(messages + 1, HclApp.Framework.Messages.Count);
@@ -109,7 +108,7 @@ namespace Tests.Hcl
         [Fact]
         public void TheCommandLineNamesTheShellCommand()
         {
-            Assert.Equal(CommandParser.ShellCommandType.FileNew, new CommandParser(new string[0]).ShellCommand);
+            Assert.Equal(CommandParser.ShellCommandType.Empty, new CommandParser(new string[0]).ShellCommand);
 
             CommandParser open = new CommandParser(new[] { "a.cell", "b.xlsx" });
             Assert.Equal(CommandParser.ShellCommandType.FileOpen, open.ShellCommand);
