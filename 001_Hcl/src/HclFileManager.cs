@@ -163,8 +163,8 @@ namespace Hcl
 
         /// <summary>
         /// Cuts the name at the first invalid file or path character instead of removing just that
-        /// character. Example: "a:b.cell" becomes "a". The separators in a full path are invalid
-        /// file-name characters, so a full path gets cut at its first separator.
+        /// character. Example: "a:b.cell" becomes "a". It takes a file name alone: the separators
+        /// of a full path are invalid file-name characters.
         /// </summary>
         private string GetValidFileName(string fileName)
         {
@@ -205,7 +205,7 @@ namespace Hcl
                 string extension = HclApp.StringManager.GetString("IDS_CellFileExt", false);
                 newFileName = Path.ChangeExtension(newFileName, extension);
             }
-            newFileName = this.GetValidFileName(newFileName);
+            newFileName = Path.Combine(Path.GetDirectoryName(newFileName), this.GetValidFileName(Path.GetFileName(newFileName)));
             return newFileName;
         }
 
@@ -229,8 +229,9 @@ namespace Hcl
                 return false;
             }
             // A return value of 0 means success. On any other value the frame is closed without
-            // saving, but the method still returns true.
-            if (current.NewDocument() == 0)
+            // saving, and the method returns false.
+            bool bSucceeded = current.NewDocument() == 0;
+            if (bSucceeded)
             {
                 // Layout updates stay locked while the launcher and caption are set up, so the
                 // frame does not redraw halfway through.
@@ -275,7 +276,7 @@ namespace Hcl
             {
                 HclApp.Framework.Update(-1, false);
             }
-            return true;
+            return bSucceeded;
         }
 
         /// <summary>
@@ -395,8 +396,8 @@ namespace Hcl
                 return false;
             }
             // Waits until the normal layout has loaded before returning. It is only set from the
-            // Loaded event or when the layout is already loaded. If the layout or sheet tab view
-            // is missing, the event is never set and WaitOne blocks.
+            // Loaded event or when the layout is already loaded, so it is waited on only where the
+            // layout and its sheet tab view exist.
             ManualResetEvent openDocAvailableEvent = new ManualResetEvent(false);
             if (frame != null)
             {
@@ -455,8 +456,10 @@ namespace Hcl
                             frame.LayoutManager.HclNormalLayout.Loaded += handler;
                         }
                         flag2 = OpenDocumentFromEngineAsync(path, opentype, openattr, arg, frame);
+                        openDocAvailableEvent.WaitOne();
+                        frame.LayoutManager.HclNormalLayout.Loaded -= handler;
                     }
-                    openDocAvailableEvent.WaitOne();
+                    openDocAvailableEvent.Dispose();
                     return flag2;
                 }
             }
@@ -500,6 +503,8 @@ namespace Hcl
                         frame2.LayoutManager.HclNormalLayout.Loaded += handler2;
                     }
                     bSucceeded = OpenDocumentFromEngineAsync(path, opentype, openattr, arg, frame2);
+                    openDocAvailableEvent.WaitOne();
+                    frame2.LayoutManager.HclNormalLayout.Loaded -= handler2;
                 }
                 // A frame whose load failed is marked invalid before it is closed, so the close
                 // does not prompt to save it.
@@ -509,7 +514,7 @@ namespace Hcl
                     frame2.CloseFrame(HclDef.FrameSaveOption.NONE);
                 }
             }
-            openDocAvailableEvent.WaitOne();
+            openDocAvailableEvent.Dispose();
             return bSucceeded;
         }
 
@@ -530,9 +535,8 @@ namespace Hcl
             {
                 try
                 {
-                    // This is an exact equality check, so a folder that has any other attribute
-                    // set is not caught here.
-                    if (System.IO.File.GetAttributes(str) == FileAttributes.Directory)
+                    // A folder is caught whatever other attributes it has.
+                    if ((System.IO.File.GetAttributes(str) & FileAttributes.Directory) == FileAttributes.Directory)
                     {
                         string str2 = HclDlgApp.ControlEngine.StringManager.GetFormatString("IDS_DISABLE_OPEN_FOLDER");
                         HclDlgApp.ControlEngine.Framework.WarningMessage(str2, "", 0, null);
@@ -576,7 +580,7 @@ namespace Hcl
 
         /// <summary>
         /// Loads the file into a hidden new frame and prints it to the given printer. On a failed
-        /// load the hidden frame is left open.
+        /// load the hidden frame is closed.
         /// </summary>
         public bool PrintDocFromShell(string filePath, string PrinterName, string PrinterDriver, string PrinterPort)
         {
@@ -590,6 +594,8 @@ namespace Hcl
                     frame.FrameProxy.PrintDocFromShell(PrinterName, PrinterDriver, PrinterPort);
                     return true;
                 }
+                frame.DocProxy.SetValid(false);
+                frame.CloseFrame(HclDef.FrameSaveOption.NONE);
             }
             return false;
         }
