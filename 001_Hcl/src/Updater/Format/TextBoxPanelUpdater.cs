@@ -18,8 +18,7 @@ namespace Hcl.Updater.Format
     {
         protected override void OnUpdate(Widget widget, int flag)
         {
-            // Current is dereferenced here before its null check further down.
-            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
+            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current?.DocProxy;
             if (docProxy == null)
             {
                 return;

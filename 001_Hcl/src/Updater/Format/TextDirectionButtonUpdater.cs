@@ -75,9 +75,9 @@ namespace Hcl.Updater.Format
 
             (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = isChecked;
 
-            // The checked state is already set before this null check, so a missing document only
-            // skips enabling.
-            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
+            // The checked state is already set before this null check, so a missing frame or
+            // document only skips enabling.
+            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current?.DocProxy;
             if (docProxy == null)
             {
                 return;
@@ -197,7 +197,7 @@ namespace Hcl.Updater.Format
             bool isChecked = (angle == (int)HclAppModule.RotationAngleType.ROTATION_COUNTER_CLOCKWISE) ? true : false;
             (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = isChecked;
 
-            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
+            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current?.DocProxy;
             if (docProxy == null)
             {
                 return;
@@ -224,7 +224,7 @@ namespace Hcl.Updater.Format
             bool isChecked = (angle == (int)HclAppModule.RotationAngleType.ROTATION_CLOCKWISE) ? true : false;
             (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = isChecked;
 
-            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
+            HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current?.DocProxy;
             if (docProxy == null)
             {
                 return;

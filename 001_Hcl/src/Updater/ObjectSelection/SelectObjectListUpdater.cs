@@ -73,7 +73,7 @@ namespace Hcl.Updater.ObjectSelection
                 {
                     selectList.Add(childItem);
                 }
-                isSelectedChild = InsertChildItem(tree, engine, childItem, data);
+                isSelectedChild |= InsertChildItem(tree, engine, childItem, data);
 
                 parentItem.AddItem(childItem);
             }
@@ -212,7 +212,7 @@ namespace Hcl.Updater.ObjectSelection
                 {
                     selectList.Add(item);
                 }
-                isSelectedChild = InsertChildItem(treeWidget, widget.Engine, item, data);
+                isSelectedChild |= InsertChildItem(treeWidget, widget.Engine, item, data);
 
                 treeWidget.AddItem(item);
             }

@@ -221,7 +221,7 @@ namespace Hcl.Updater.Table
                         ++loopCount;
                         // A still-pending load for this image is reset before the item is queued
                         // for redraw.
-                        if (data.Image.DispatcherOperation != null && data.Image.DispatcherOperation.Status == System.Windows.Threading.DispatcherOperationStatus.Pending)
+                        if (data.Image != null && data.Image.DispatcherOperation != null && data.Image.DispatcherOperation.Status == System.Windows.Threading.DispatcherOperationStatus.Pending)
                         {
                             Image.ResetDispatcherOperation(data.Image);
                         }
@@ -236,10 +236,10 @@ namespace Hcl.Updater.Table
                     {
                         continue;
                     }
-                    // While the submenu is closed, a cleared item gets an empty placeholder that
-                    // draws on request. While it is open, the current image is invalidated and
-                    // redrawn at once.
-                    if (this.IsOwnerDrawItemClear() && pressed == false)
+                    // While the submenu is closed, a cleared item, or one with no image, gets an
+                    // empty placeholder that draws on request. While it is open, the current image
+                    // is invalidated and redrawn at once.
+                    if ((this.IsOwnerDrawItemClear() && pressed == false) || data.Image == null)
                     {
                         data.Image = Image.CreateNullImage(HclApp.ControlEngine, this.ImageWidth, this.ImageHeight);
                         data.Image.Tag = new HclOwnerDrawUpdater.HclOwnerDrawingInfo(this.OnGetGroupIndex(listWidget.Id), data, 0, widget);

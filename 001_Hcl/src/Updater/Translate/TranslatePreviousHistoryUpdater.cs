@@ -29,7 +29,13 @@ namespace Hcl.Updater.Translate
                 return false;
             }
 
-            string prevFilePath = frame.FrameProxy.GetTranslateManager().GetPreviousTempPath();
+            HclAppModule.TranslateManager translateManager = frame.FrameProxy.GetTranslateManager();
+            if (translateManager == null)
+            {
+                return false;
+            }
+
+            string prevFilePath = translateManager.GetPreviousTempPath();
             if (!string.IsNullOrEmpty(prevFilePath) && System.IO.File.Exists(prevFilePath))
             {
                 return true;

@@ -22,9 +22,13 @@ namespace Hcl.Updater.Translate
 			if (frame == null)
 				return;
 
-			int nTranslateState = frame.FrameProxy.GetTranslateManager().GetTranslateState();
-			int nTotalAmount = frame.FrameProxy.GetTranslateManager().GetTranslateTotalAmount();
-			int nRemainAmount = frame.FrameProxy.GetTranslateManager().GetTranslateRemainAmount();
+			TranslateManager TranslateManager = frame.FrameProxy.GetTranslateManager();
+			if (TranslateManager == null)
+				return;
+
+			int nTranslateState = TranslateManager.GetTranslateState();
+			int nTotalAmount = TranslateManager.GetTranslateTotalAmount();
+			int nRemainAmount = TranslateManager.GetTranslateRemainAmount();
 
 
 			if (nTranslateState == 0 || nTranslateState == 1)

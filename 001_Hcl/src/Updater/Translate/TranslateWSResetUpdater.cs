@@ -30,7 +30,7 @@ namespace Hcl.Updater.Translate
 				return false;
 
 			TranslateManager TranslateManager = frame.FrameProxy.GetTranslateManager();
-			if (TranslateManager.GetTranslateItemsSize() == 0)
+			if (TranslateManager == null || TranslateManager.GetTranslateItemsSize() == 0)
 				return false;
 
 			return true;

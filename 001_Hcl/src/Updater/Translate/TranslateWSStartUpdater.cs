@@ -50,7 +50,11 @@ namespace Hcl.Updater.Translate
 			if (frame == null)
 				return;
 
-			if (frame.FrameProxy.GetTranslateManager().GetTranslateState() == TranslateManager.TranslateState.STATE_TRANSLATING)
+			TranslateManager TranslateManager = frame.FrameProxy.GetTranslateManager();
+			if (TranslateManager == null)
+				return;
+
+			if (TranslateManager.GetTranslateState() == TranslateManager.TranslateState.STATE_TRANSLATING)
 				widgetButton.Caption = HclApp.StringManager.GetString("IDS_CancelTranslate");
 			else
 				widgetButton.Caption = HclApp.StringManager.GetString("IDS_TranslateCaption");
