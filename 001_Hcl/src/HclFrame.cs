@@ -1070,6 +1070,7 @@ namespace Hcl
 		{
 			frameWindow.Loaded						-= new FrameEventHandler(frameWindow_Loaded);
 			frameWindow.Activated					-= new FrameEventHandler(frameWindow_Activated);
+			frameWindow.Deactivated					-= new FrameEventHandler(frameWindow_Deactivated);
 			frameWindow.Closing						-= new CancelEventHandler(frameWindow_Closing);
 			frameWindow.SearchTextChanged				-= new Talretec.Controls.Native.StringEventHandler(frameWindow_SearchTextChanged);
 			frameWindow.LocationChanged				-= new EventHandler(frameWindow_LocationChanged);

@@ -30,7 +30,10 @@ namespace Hcl
         /// </summary>
         public override bool Init(string productName, string versionName, string appName, string uxXmlName = null, string skinName = null, string cultureName = null, string helpMainUrl = null)
         {
-            base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl);
+            if (!base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl))
+            {
+                return false;
+            }
             base.UxXmlLoader.Register(UxXmlLoader.NodeType.CONTROL, "DefinedNameList", new Hcl.Widgets.DefinedNameListLoader((FrameEngine) this));
             base.UxXmlLoader.Register(UxXmlLoader.NodeType.CONTROL, "FunctionList", new Hcl.Widgets.FunctionListLoader(this));
             base.UxXmlLoader.Register(UxXmlLoader.NodeType.CONTROL, "TextToColumns", new Hcl.Widgets.TextToColumnsLoader(this));

@@ -233,6 +233,7 @@ namespace Hcl.Layout
 		{
 			this.Opened -= new EventHandler(HclEqEditExt_Opened);
 			this.GotFocus -= new RoutedEventHandler(HclEqEditExt_GotFocus);
+			this.GotKeyboardFocus -= new System.Windows.Input.KeyboardFocusChangedEventHandler(HclEqEditExt_GotKeyboardFocus);
 			EqResizer.DragStarted -= new DragStartedEventHandler(EqResizer_DragStarted);
 			EqResizer.DragCompleted -= new DragCompletedEventHandler(EqResizer_DragCompleted);
 			EqResizer.PreviewMouseMove -= new System.Windows.Input.MouseEventHandler(EqResizer_PreviewMouseMove);

@@ -87,14 +87,13 @@ namespace Hcl.Layout
 
         void HclEqView_Loaded(object sender, EventArgs e)
         {
-            // The skin value is read only while ScrollButtonSize still holds its -1 sentinel. On
-            // any later Loaded event, or when the skin has no entry, the else branch resets the
-            // size to 20.
+            // The size is set only while ScrollButtonSize still holds its -1 sentinel: from the
+            // skin, or 20 when the skin has no entry. A later Loaded event keeps it.
             if (ScrollButtonSize == -1 && HclApp.SkinManager.Dic.Contains("_EquationBar.ScrollBar.Button.Size"))
             {
                 ScrollButtonSize = (double)HclApp.SkinManager.Dic["_EquationBar.ScrollBar.Button.Size"];
             }
-            else
+            else if (ScrollButtonSize == -1)
             {
                 ScrollButtonSize = 20.0;
             }

@@ -430,8 +430,8 @@ namespace Hcl.Actor.Tool
                         }
                         catch (Exception)
                         {
-                            // A failed launch returns false before the connection dialog is
-                            // disposed.
+                            // A failed launch disposes the connection dialog and returns false.
+                            toolsConnectionDlg.Dispose();
                             return false;
                         }
                     }

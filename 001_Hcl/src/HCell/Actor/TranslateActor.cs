@@ -327,7 +327,7 @@ namespace HCell.Actor
                 return;
             }
 
-            HclTranslateWorker newWorker = frame.TranslateWorker as HclTranslateWorker;
+            HclTranslateWorker newWorker = sender as HclTranslateWorker;
             if (newWorker != null)
             {
                 newWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(translateWorker_DoWork);

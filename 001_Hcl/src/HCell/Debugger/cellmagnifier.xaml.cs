@@ -23,8 +23,7 @@ namespace HCell.Debugger
         }
         /// <summary>
         /// Refreshes all four panels from a new set, so no state is carried over from an earlier
-        /// call. Keep UpdateTheOthers last: it and UpdateFormatInfo both write PART_2, and the last
-        /// writer wins.
+        /// call. UpdateTheOthers and UpdateFormatInfo both write PART_2, from item 2.
         /// </summary>
         public void Update(HclDocProxy docProxy)
         {
@@ -39,8 +38,7 @@ namespace HCell.Debugger
             if (PART_CHECKED_MIXFORMAT.IsChecked == true)
                 psSet.SetInt(8, 5, 0);
 
-            // UpdateFormatInfo sets PART_2 from item 2. The UpdateTheOthers call below then sets
-            // it again from item 1, so after Update the shown value comes from item 1.
+            // UpdateFormatInfo and the UpdateTheOthers call below both set PART_2 from item 2.
             UpdateFormatInfo(psSet);
             UpdateCharShape(psSet);
             UpdateParaShape(psSet);
@@ -55,9 +53,9 @@ namespace HCell.Debugger
         /// </summary>
         private void UpdateTheOthers(TalretecParameterSetModule.TalretecParameterSet set)
         {
-            // When item 1 is absent this shows false, not DontCare. An absent item cannot be told
+            // When item 2 is absent this shows false, not DontCare. An absent item cannot be told
             // apart from a value other than 1.
-            PART_2.SetRadioBool(set.ItemExist(1) ? set.GetInt(1) == 1 : false);
+            PART_2.SetRadioBool(set.ItemExist(2) ? set.GetInt(2) == 1 : false);
             PART_R1.SetText(set.ItemExist(11) ? set.GetInt(11).ToString() : "없음");
             PART_R2.SetText(set.ItemExist(12) ? set.GetInt(12).ToString() : "없음");
             PART_C1.SetText(set.ItemExist(13) ? set.GetInt(13).ToString() : "없음");
