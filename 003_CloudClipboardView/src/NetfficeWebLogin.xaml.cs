@@ -21,6 +21,7 @@ namespace CloudClipboard.View
         private bool disposed = false;
         private string homeurl = null;
         private ChromiumWebBrowser browser = null;
+        private bool loadFailed = false;
         /// <summary>
         /// Builds the embedded browser on the login page and starts on the offline notice instead
         /// if the network is already down.
@@ -147,14 +148,18 @@ namespace CloudClipboard.View
 
         private void browser_LoadingStateChanged(object sender, CefSharp.LoadingStateChangedEventArgs args)
         {
-            // Every finished load brings the browser panel back, including a reload after an
-            // error.
+            // A finished load brings the browser panel back unless it failed; a new load, such as
+            // a reload after an error, clears the failure when it starts.
             if (!args.IsLoading)
             {
                 updateVisible updateVisibleFunc = UpdateVisible;
                 // CefSharp raises this event off the UI thread, so the panel switch is marshalled
                 // to the dispatcher.
-                this.Dispatcher.Invoke(updateVisibleFunc, false);
+                this.Dispatcher.Invoke(updateVisibleFunc, this.loadFailed);
+            }
+            else
+            {
+                this.loadFailed = false;
             }
         }
 
@@ -227,6 +232,7 @@ namespace CloudClipboard.View
             else
             {
                 // Any other load failure shows the offline notice.
+                this.loadFailed = true;
                 updateVisible updateVisibleFunc = UpdateVisible;
                 this.Dispatcher.Invoke(updateVisibleFunc, true);
             }
