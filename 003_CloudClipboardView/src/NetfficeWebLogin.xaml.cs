@@ -132,7 +132,8 @@ namespace CloudClipboard.View
                 System.Diagnostics.Process[] cliplist = System.Diagnostics.Process.GetProcessesByName("CefSharp.BrowserSubprocess");
                 foreach (System.Diagnostics.Process proc in cliplist)
                 {
-                    proc.Kill();
+                    using (proc)
+                        proc.Kill();
                 }
             }
             catch
