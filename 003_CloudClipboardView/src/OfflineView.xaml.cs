@@ -492,15 +492,16 @@ namespace CloudClipboard.View
                 }
                 if (img != null)
                 {
-                    // Only the thumbnail is kept; the full-size image is disposed at once. With
-                    // OnLoad caching, the BitmapImage decodes the PNG stream during EndInit, so it
-                    // does not depend on the stream afterwards.
+                    // The full-size image is disposed at once and the thumbnail once it is saved.
+                    // With OnLoad caching, the BitmapImage decodes the PNG stream during EndInit, so
+                    // the stream is disposed afterwards.
                     Bitmap thumnail = CloudClipboardUtils.makeThumnail(img);
                     img.Dispose();
                     img = thumnail;
 
                     MemoryStream imgBytes = new MemoryStream();
                     thumnail.Save(imgBytes, ImageFormat.Png);
+                    thumnail.Dispose();
                     imgBytes.Position = 0;
 
                     BitmapImage bitmap = new BitmapImage();
@@ -508,6 +509,7 @@ namespace CloudClipboard.View
                     bitmap.StreamSource = imgBytes;
                     bitmap.CacheOption = BitmapCacheOption.OnLoad;
                     bitmap.EndInit();
+                    imgBytes.Dispose();
                     SystemItemLayout.Image = bitmap;
                     PreviewImage.Source = bitmap;
 
