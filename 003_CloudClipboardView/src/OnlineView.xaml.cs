@@ -492,12 +492,13 @@ namespace CloudClipboard.View{
                 }
                 if (sb != null){
                     // The thumbnail replaces the full bitmap, and the original is disposed right
-                    // away, so only the small image is kept.
+                    // away; the thumbnail is disposed once it is saved to the stream.
                     Bitmap sbThumb = CloudClipboardUtils.makeThumnail(sb);
                     sb.Dispose();
                     sb = sbThumb;
                     MemoryStream bitmapStream = new MemoryStream();
                     sbThumb.Save(bitmapStream,ImageFormat.Png);
+                    sbThumb.Dispose();
                     // The stream is rewound after Save so BitmapImage reads from the start. OnLoad
                     // decodes it fully during EndInit, so the image no longer depends on the
                     // stream afterwards.
