@@ -661,7 +661,7 @@ namespace CloudClipboard.View
                             citem.Thumbnailpath = thumnailPath;
                             citem.ThumbnailId = thumnailPath;
                         }
-                        else if (citem.description == null && citem.types.Contains("text/html"))
+                        else if (citem.description == null && citem.types != null && citem.types.Contains("text/html"))
                         {
                             foreach (string pair in sp)
                             {
