@@ -889,12 +889,12 @@ namespace CloudClipboard.View{
             Dispatcher.Invoke(CTS, sync, pasteData == null);
         }
         /// <summary>
-        /// The list is reloaded whether or not the copy worked. pasteData still holds the last
-        /// successful download, so after a failure it may be placed on the clipboard again.
+        /// The list is reloaded whether or not the copy worked. After a failure pasteData still
+        /// holds the last successful download, so it is placed on the clipboard only on success.
         /// </summary>
         private void copyToSystem(bool sync, bool fail){
             PasteDataUpdate();
-            if (pasteData != null)
+            if (!fail && pasteData != null)
                 PasteDataResult(pasteData);
             if (fail){
                 if (sync)
