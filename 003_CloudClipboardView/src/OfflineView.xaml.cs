@@ -1123,8 +1123,6 @@ namespace CloudClipboard.View
                     Utility.DirectoryCopy(localPath, filePath, true);
                     //복제본 폴더 삭제 (복재본은 반드시 저장공간에 있어야 합니다.)
                     Utility.DeleteDirectory(localPath);
-
-                    ClipboardListUpdate();
                 }
                 catch { }
 
@@ -1136,6 +1134,7 @@ namespace CloudClipboard.View
                 // to it. Copy=true keeps the data on the clipboard after the app exits.
                 this.Dispatcher.Invoke(endPaste, iData);
             }
+            ClipboardListUpdate();
         }
 
         /// <summary>
