@@ -1149,6 +1149,7 @@ namespace CloudClipboard.View
             }
             catch
             {
+                ShowWarningMassage(2);
             }
         }
 
