@@ -239,7 +239,8 @@ namespace CloudClipboard.View
         private delegate void closeProgress();
 
         /// <summary>
-        /// A one-shot timer closes the window on the UI thread after the given delay.
+        /// A one-shot timer closes the window on the UI thread after the given delay and is
+        /// disposed when it fires.
         /// </summary>
         private Task Delay(int milliseconds)
         {
@@ -247,6 +248,7 @@ namespace CloudClipboard.View
             System.Timers.Timer timer = new System.Timers.Timer();
             timer.Elapsed += (obj, args) =>
             {
+                timer.Dispose();
                 closeProgress closeProgressfunc = CloseProgress;
                 this.Dispatcher.Invoke(closeProgressfunc);
             };
