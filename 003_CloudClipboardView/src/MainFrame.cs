@@ -32,6 +32,7 @@ namespace CloudClipboard.View
 		public event IsShowFrame isShowFrame;
 		private bool networkAvailable = false;
 		private System.Timers.Timer autoSyncTimer;
+		private readonly object autoSyncLock = new object();
 		private System.Timers.Timer popupCloseTimer;
 		private System.Timers.Timer CopyDelayTimer;
 		private NotifyIcon notifyIcon;
@@ -538,20 +539,23 @@ namespace CloudClipboard.View
 	
 		void InitAutoSyncTimer() {
 			// Auto-sync runs only with an interval of at least 3 seconds; a smaller setting leaves
-			// the timer off. Example: 10 gives an Interval of 10000 ms.
-			if (ConfigData.GetAutoSync() && ConfigData.GetAutoSyncSec() >= 3) {
-				if (autoSyncTimer == null) {
-					autoSyncTimer = new System.Timers.Timer();
-					autoSyncTimer.Elapsed += new System.Timers.ElapsedEventHandler(autoSyncTimer_Elapsed);
-				} else
-					autoSyncTimer.Stop();
-				
-				autoSyncTimer.Interval = ConfigData.GetAutoSyncSec() * 1000;
-				autoSyncTimer.Start();
-			} else {
-				if (autoSyncTimer != null)
-					autoSyncTimer.Stop();
-				autoSyncTimer = null;
+			// the timer off. Example: 10 gives an Interval of 10000 ms. The lock keeps a tick on a
+			// pool thread from stopping or dropping the timer while it is set up here.
+			lock (autoSyncLock) {
+				if (ConfigData.GetAutoSync() && ConfigData.GetAutoSyncSec() >= 3) {
+					if (autoSyncTimer == null) {
+						autoSyncTimer = new System.Timers.Timer();
+						autoSyncTimer.Elapsed += new System.Timers.ElapsedEventHandler(autoSyncTimer_Elapsed);
+					} else
+						autoSyncTimer.Stop();
+					
+					autoSyncTimer.Interval = ConfigData.GetAutoSyncSec() * 1000;
+					autoSyncTimer.Start();
+				} else {
+					if (autoSyncTimer != null)
+						autoSyncTimer.Stop();
+					autoSyncTimer = null;
+				}
 			}
 		}
 
@@ -564,10 +568,12 @@ namespace CloudClipboard.View
 			}
 			// The timer stops itself once auto-sync is turned off or no account is logged in;
 			// InitAutoSyncTimer must be called again to restart it.
-			if (!ConfigData.GetAutoSync() || CloudUtils.accounData == null) {
-				if (autoSyncTimer != null)
-					autoSyncTimer.Stop();
-				autoSyncTimer = null;
+			lock (autoSyncLock) {
+				if (!ConfigData.GetAutoSync() || CloudUtils.accounData == null) {
+					if (autoSyncTimer != null)
+						autoSyncTimer.Stop();
+					autoSyncTimer = null;
+				}
 			}
 		}
 		
